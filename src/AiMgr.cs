@@ -1,0 +1,153 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.AI;
+
+public partial class AiMgr : UnitySingleton<AiMgr>
+{
+    GameObject PrefabBoy; //男学生
+    GameObject PrefabGirl; //女学生
+    GameObject PlanePrefab; //plane
+    GameObject VipPrefab; //vip
+    GameObject TeacherPrefab; //Teacher
+    GameObject BossPrefab; //Boss
+    GameObject IceBossPrefab; //Icepower
+    public GameObject IcePrefab;  //冰效果
+    /// <summary>
+    /// Keyed by floor number. Every per-floor method goes through GetFloor, so how it treats a
+    /// floor it has not seen applies to all of them.
+    /// </summary>
+    Dictionary<int, FloorAi> FloorDic; //楼层AI
+    Dictionary<int, float> AnimatorTimeDic; //学生animator的时间
+
+    public float CurrTime; //当前运行时间
+    int randomNum;
+    int sex;
+
+    /// <summary>
+    /// Auto-property with no logic: callers set and read it directly.
+    /// </summary>
+    public bool IsRandomCreateVIP { get; set; }
+
+    public void AddPlaneAnimator(int Floor, Animator ani)
+    {
+        GetFloor(Floor).AddPlaneParing(ani);
+    }
+
+    /// <summary>
+    /// 设置疯狂学生
+    /// </summary>
+    /// <param name="Floor"></param>
+    /// <returns></returns>
+    public GameObject CrazyStudent(int floor)
+    {
+        return GetFloor(floor).CrazyStudent();
+    }
+    /// <summary>
+    /// 检测所有的疯狂学生
+    /// </summary>
+    /// <param name="floor"></param>
+    /// <returns></returns>
+
+    public GameObject CheckrazyStudent(int floor)
+    {
+        return GetFloor(floor).CheckCrazyStudent();
+    }
+
+    /// <summary>
+    /// 设置疯狂老师
+    /// </summary>
+    /// <param name="Floor"></param>
+    /// <returns></returns>
+    public GameObject CrazyTeacher(int floor)
+    {
+        return GetFloor(floor).CrazyTeacher();
+    }
+
+
+    /// <summary>
+    /// 放火
+    /// </summary>
+    /// <param name="Floor"></param>
+    /// <returns></returns>
+    public GameObject BuildFire(int floor)
+    {
+        return GetFloor(floor).BuildFire();
+    }
+
+    /// <summary>
+    /// 得到修理位置
+    /// </summary>
+    /// <param name="Floor"></param>
+    public Vector3 GetCrazyPost(int Floor)
+    {
+        return GetFloor(Floor).GetCrazyPost();
+    }
+
+    /// <summary>
+    /// 删除楼层
+    /// </summary>
+    /// <param name="Floor"></param>
+    public void DeleteFloor(int Floor)
+    {
+        // Dictionary.Remove does nothing and returns false if the floor is not present. Calling it
+        // twice is harmless.
+        FloorDic.Remove(Floor);
+    }
+
+    /// <summary>
+    /// 设置携带值
+    /// </summary>
+    /// <param name="Floor"></param>
+    /// <param name="post"></param>
+    public void AddReception(int Floor, Vector3 post)
+    {
+        GetFloor(Floor).SetReception(post);
+    }
+
+
+    /// <summary>
+    /// 设置培训对象
+    /// </summary>
+    /// <param name="Item"></param>
+    public void AddLearnInflationary(int Floor, Inflationary Item)
+    {
+        GetFloor(Floor).AddLearn(Item);
+    }
+
+
+
+    /// <summary>
+    /// 生成学生
+    /// </summary>
+    public void RecuitStudent()
+    {
+        // Each call starts a new coroutine, so overlapping calls run RecuitStudentCon side by
+        // side.
+        StartCoroutine(RecuitStudentCon());
+    }
+
+    /// <summary>
+    /// 当携带钞票的人数增加时
+    /// </summary>
+    public void SetStudentSpeed(int Floor)
+    {
+        GetFloor(Floor).SetStudentSpeed();
+    }
+
+    /// <summary>
+    /// 生成vip
+    /// </summary>
+    public void CreateVipAi(int Floor)
+    {
+        // Each call starts its own CreatVip coroutine. Repeated calls for one floor run at the
+        // same time, and they stop if this object is disabled.
+        StartCoroutine(CreatVip(Floor));
+    }
+
+    /// <summary>
+    /// 改造Teacher
+    /// </summary>
+    public void ChangeTeacherLook()
+    {
+    }
+}

@@ -1,0 +1,84 @@
+using UnityEngine;
+using BehaviorDesigner.Runtime;
+using DG.Tweening;
+using System.Collections.Generic;
+using UnityEngine.SceneManagement;
+using DG.Tweening.Plugins;
+using UnityEngine.UI;
+using TMPro;
+using UnityEngine.AI;
+
+
+public partial class BossAi : AIBase
+{
+
+    int Floor;
+
+    //动画
+    Animator animator;
+
+    //boss 数据
+    DBoss data;
+
+    public bool IsTarget = false;
+
+    public float SeekTime = 0;//玩家追踪时间
+
+    public bool is_seek = false;//玩家追踪
+
+    float SkillTime;
+
+    float SkillCdTime;
+
+    List<MapCreator> buildList = new List<MapCreator>();
+
+    List<StudentAi> AiList = new List<StudentAi>();
+
+    int AttackNum = 0;
+
+    public Transform HitPost;
+
+    /// <summary>
+    /// Called when an attack finishes, removing health through DeleteHp(false).
+    /// </summary>
+    public void underAttackEnd()
+    {
+
+        DeleteHp(false);
+
+       
+    }
+
+    public  int HitNum = 0;
+
+
+    /// <summary>
+    /// Restores visibility and navigation; both checks skip work already done, so repeated calls
+    /// change nothing.
+    /// </summary>
+    void ShowSelf()
+    {
+
+        if (!this.gameObject.activeSelf)
+        {
+            this.gameObject.SetActive(true);
+        }
+        // Runs after activation, so the agent is enabled on an active object.
+        if (!Nav.enabled)
+        {
+
+            Nav.enabled = true;
+        }
+    }
+
+    float hideTime = 0;//隐身时间
+
+    float saveTime;
+
+    private RoleCamera roleCamera;
+
+    bool CanMove;
+
+    int retrun_start_num = 0;//用来检测回到出生点次数
+
+}

@@ -1,0 +1,227 @@
+using DG.Tweening;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// 窗体类
+/// </summary>
+public partial class ChangeSceneUI_UICtrl : UI_ctrl
+{
+    #region ---------- 组建 ----------
+    private Animator animator;
+    /// <summary>
+    /// 建造 模式进度
+    /// </summary>
+    Image Img_Base;
+    /// <summary>
+    /// 建造 模式进度
+    /// </summary>
+    Image Img_Base2;
+    /// <summary>
+    /// 建造 模式进度 左图标
+    /// </summary>
+    Image Img_Lock;
+    /// <summary>
+    /// 建造 模式进度 右图标
+    /// </summary>
+    Text Txt_Tips;
+
+    //建造预览用
+    TextMesh _3dtext_1;
+    MeshFilter L_stairs;
+
+    /// <summary>
+    /// 人气值
+    /// </summary>
+    Text Txt_value;
+    /// <summary>
+    /// 金币
+    /// </summary>
+    Text Txt_Gold;
+    /// <summary>
+    /// 楼层 标题
+    /// </summary>
+    Text Txt_Floor;
+    /// <summary>
+    /// 标题
+    /// </summary>
+    Text Txt_Title;
+    /// <summary>
+    /// 内容(分校解锁)
+    /// </summary>
+    Text Txt_IntoFloor;
+    /// <summary>
+    /// 等级 限制
+    /// </summary>
+    Text Txt_RoleLv;
+    /// <summary>
+    /// 进度 显示
+    /// </summary>
+    Text Txt_BuildProgress;
+    /// <summary>
+    /// 当前教室建造 进度
+    /// </summary>
+    Text Txt_CurrProgress;
+    /// <summary>
+    /// 解锁等级
+    /// </summary>
+    Text Txt_LockValue;
+    /// <summary>
+    /// 等级 进度
+    /// </summary>
+    Text Txt_LvProgress;
+    /// <summary>
+    /// 学生 数量 进度
+    /// </summary>
+    Text Txt_StudentCount;
+    /// <summary>
+    /// 星级 显示
+    /// </summary>
+    Text Txt_StarTxt;
+    /// <summary>
+    /// 星级 数值
+    /// </summary>
+    Text Txt_StarNum;
+
+
+    Image[] floors;
+
+
+    /// <summary>
+    /// 金币节点
+    /// </summary>
+    GameObject Emp_Gold;
+    GameObject Btn_Lock;
+
+
+
+    ScrollRect ScrollView;
+    Transform Content;
+    GameObject heiren;
+
+    Button Btn_Close;
+
+    Button Btn_Lock2;
+    #endregion
+    #region ---------- 变量 ----------
+    /// <summary>
+    /// 当前楼层
+    /// </summary>
+    private int CurrFloor = 0;
+    /// <summary>
+    /// 目标楼层
+    /// </summary>
+    private int TargetFloor = 0;
+    /// <summary>
+    /// 目标位置
+    /// </summary>
+    private float TargetPos = 0;
+    /// <summary>
+    /// position 间隔
+    /// </summary>
+    private float PosInterval = 0;
+
+    private floor CurrFloorData;
+
+    private Lister lister;
+
+    private bool startMove = false;
+
+    private bool CanTouch = true;
+    /// <summary>
+    /// 楼层建设程度 需要加上上一层的楼梯值
+    /// </summary>
+    private int BuildProgress = 0;
+    /// <summary>
+    /// Button state values: -1 locked, 0 upgrade, 1 unlock.
+    /// </summary>
+    private int BtnState = 0;       //按钮状态 -1 锁定 0 升级 1 解锁
+
+    private bool isGo = false;
+    private float CurrTime = 0;
+
+    private int PreFloor;
+
+    private float tempPos;
+    #endregion
+    /// <summary>
+    /// 用于协程
+    /// </summary>
+    /// <returns></returns>
+    IEnumerator SetPos()
+    {
+        ScrollView.enabled = false;
+        float LeaveInterval = 1;
+        // Ends once scrolling is enabled again, which also lets other code cut the wait short.
+        while (ScrollView.enabled == false)
+        {
+            // The countdown only runs while no move is under way; once startMove is set it stops.
+            if (startMove == false)
+            {
+                LeaveInterval -= Time.unscaledDeltaTime;
+                if (LeaveInterval <= 0)
+                {
+                    ScrollView.enabled = true;
+                    TargetPos = CurrFloor * PosInterval;
+                    startMove = true;
+                }
+            }
+
+            // Waits one frame each pass, so the timing follows real frame time.
+            yield return null;
+        }
+    }
+    #region ---------- UI事件 ---------- 
+
+
+    /// <summary>
+    /// Any update event redraws the current floor and ignores the event data.
+    /// </summary>
+    public void CheckUpdate(string name, object data)
+    {
+        UpdataUI(CurrFloor);
+    }
+    #endregion
+
+    #region   ---------- 触摸事件 ----------
+
+    private Vector2 DownPos = Vector2.zero;
+
+    /// <summary>
+    /// Stores where the press began, for comparing with the release position.
+    /// </summary>
+    private void OnPointerDown(PointerEventData pos)
+    {
+        DownPos = pos.position;
+    }
+
+
+    /// <summary>
+    /// Waits one scaled second, so a paused time scale delays the close. The animator is switched
+    /// off before closing.
+    /// </summary>
+    IEnumerator Del()
+    {
+        yield return new WaitForSeconds(1);
+
+        if (animator != null)
+        {
+            animator.enabled = false;
+        }
+        //恢复
+        Close();
+
+
+    }
+    /// <summary>
+    /// Closes straight away, without the one second delay used by Del.
+    /// </summary>
+    private void OnClickClose()
+    {
+        Close();
+    }
+    #endregion
+}

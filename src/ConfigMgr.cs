@@ -1,0 +1,665 @@
+using Newtonsoft.Json;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using DG.Tweening;
+using System;
+
+public class ConfigMgr : UnitySingleton<ConfigMgr>
+{
+    /// <summary>
+    ///  获取配置信息 
+    /// </summary>
+    /// <returns></returns>
+
+    #region 无人机配置信息类型无人机
+    public List<FDdrones> _FDdrones;
+    #endregion
+    #region 学生信息类型研究所类型研究所学生能力列表
+    public List<FDstudent> _FDstudent;
+    #endregion
+    #region 购买缩放项目表类型教育缩放
+    public List<itemPay> _itemPay;
+    #endregion
+    #region 项目里程碑项目进度项目类型研究所项目
+    public List<itemPro> _itemPro;
+    #endregion
+    #region 项目属性购买类型研究所升级类型研究所当前值
+    public List<projectPay> _projectPay;
+    #endregion
+    #region 项目属性类型研究所类型研究所属性
+    public List<projectPro> _projectPro;
+    #endregion
+    #region 老师基础属性教师缩放教育缩放基础经济
+    public List<teacher> _teacher;
+    #endregion
+    #region 任务名任务任务进度任务名称
+    public List<quest> _quest;
+    #endregion
+    #region 语言表
+    public List<language> _language;
+    #endregion
+    #region 评分表
+    public List<mgRating> _mgRating;
+    #endregion
+    #region 球小游戏气球难度
+    public List<mgBallLevel> _mgBallLevel;
+    #endregion
+    #region 球小游戏气球技能
+    public List<mgBallSpell> _mgBallSpell;
+    #endregion
+    #region 随机事件事件名事件名事件目标
+    public List<gameEvent> _gameEvent;
+    #endregion
+    #region 楼层楼层名称楼层
+    public List<floor> _floor;
+    #endregion
+    #region 朋友邀请列表
+    public List<babayy> _babayy;
+    #endregion
+    #region 教育员expNeed : 多少经济招聘一次列表基础值
+    public List<recruitTeacher> _recruitTeacher;
+    #endregion
+    #region 玩家升级列表类型难度升级
+    public List<playerLevel> _playerLevel;
+    #endregion
+    #region 对话
+    public List<talkNote> _talkNote;
+    #endregion
+    #region 皮肤
+    public List<goodsShop> _goodsShop;
+    #endregion
+    #region 皮肤LIST
+    public List<goodsShop> skinLst;
+    #endregion
+    #region 碎片LIST
+    public List<goodsShop> FragmentsLst;
+    #endregion
+    #region 球小游戏奖励
+    public List<mgBallReward> _mgBallReward;
+    #endregion
+    #region 皮肤类
+    public Dictionary<int, goodsShop> goodsShopDic;
+    #endregion
+    #region goodsPro
+    public List<goodsPro> _goodsPro;
+    #endregion
+    #region incomeRewards
+    public List<incomeRewards> _incomeRewards;
+    #endregion
+    #region achievements
+    public List<achievements> _achievements;
+    public Dictionary<int, List<achievements>> AchievementsDic;
+    public Dictionary<int, achievements> CurrAchievementsDic;
+    #endregion
+    #region acrewbox
+    public List<acrewbox> _acrewbox;
+    public Dictionary<int, List<acrewbox>> AcrewboxDic;
+    #endregion
+    #region 对话
+    public Dictionary<string, List<talkNote>> TalkDic;
+    public StringBuilder talkStringBuilder;
+    #endregion
+
+    private Dictionary<int, int> buildMaxCount;
+    private Dictionary<int, int> FloorMaxLv;
+    private Dictionary<string, int> ClassroomMaxCount;
+    private Dictionary<string, int> ClassroomMaxLv;
+    private Dictionary<int, int> MaxStarEachFloor;
+    private Dictionary<ItemKey, itemPay> itemDict;
+    private Dictionary<int, Dictionary<int, List<itemPay>>> itemTypeDic;
+    private Dictionary<string, Dictionary<int, List<teacher>>> teacherTypeDic;
+    private Dictionary<string, List<teacher>> teacherDic;
+    private Dictionary<int, List<FDdrones>> fDdronesDic;
+    private Dictionary<int, List<FDstudent>> fDstudentDic;
+    private Dictionary<string, projectPro> ResearchDataDic;
+    private Dictionary<int, List<projectPay>> ResearchPayDic;
+    private Dictionary<int, string> languageDic;
+    private Dictionary<string, mgRating> mgRatingDic;
+    private Dictionary<GoodsAddInfo, GoodsAddData> CurrGoodsDic;
+
+    public GData _gdata;
+    private bool mIsDataInited;
+    private float timer;
+    private bool is_save;
+    private string mSysPath;
+    private string RoleId;
+    public bool isNew;
+    public bool haveError;
+    private bool is_saving;
+    public SystemConfigData ConfigData;
+    public float CurrStudentSpeed;
+    private float currSaveTime;
+    public bool isOld;
+
+    public int TotalDataLstNum { get; set; }
+    public int CurrDataLstNum { get; set; }
+
+
+    public IEnumerator Init()
+    {
+        yield return null;
+    }
+
+    /// <summary>
+    /// 数据初始化完成之后
+    /// </summary>
+    /// <returns></returns>
+    public IEnumerator InitDataOver()
+    {
+        //赋值 没有就默认
+        buildMaxCount = new Dictionary<int, int>();
+        FloorMaxLv = new Dictionary<int, int>();
+        ClassroomMaxCount = new Dictionary<string, int>();
+        ClassroomMaxLv = new Dictionary<string, int>();
+        MaxStarEachFloor = new Dictionary<int, int>();
+
+        itemDict = new Dictionary<ItemKey, itemPay>();
+        itemTypeDic = new Dictionary<int, Dictionary<int, List<itemPay>>>();
+        teacherTypeDic = new Dictionary<string, Dictionary<int, List<teacher>>>();
+        teacherDic = new Dictionary<string, List<teacher>>();
+        fDdronesDic = new Dictionary<int, List<FDdrones>>();
+        fDstudentDic = new Dictionary<int, List<FDstudent>>();
+        ResearchDataDic = new Dictionary<string, projectPro>();
+        ResearchPayDic = new Dictionary<int, List<projectPay>>();
+        languageDic = new Dictionary<int, string>();
+        mgRatingDic = new Dictionary<string, mgRating>();
+        CurrGoodsDic = new Dictionary<GoodsAddInfo, GoodsAddData>();
+        goodsShopDic = new Dictionary<int, goodsShop>();
+        skinLst = new List<goodsShop>();
+        // Slot 0 is filled with null so skin entries start at index 1; code that walks this list
+        // must skip or tolerate the null.
+        skinLst.Add(null);
+        FragmentsLst = new List<goodsShop>();
+        // Slot 0 is null here too, so fragment entries start at index 1.
+        FragmentsLst.Add(null);
+        AchievementsDic = new Dictionary<int, List<achievements>>();
+        CurrAchievementsDic = new Dictionary<int, achievements>();
+        AcrewboxDic = new Dictionary<int, List<acrewbox>>();
+
+        TalkDic = new Dictionary<string, List<talkNote>>();
+        talkStringBuilder = new StringBuilder();
+
+        // goodsPro thresholds are stored scaled by 10,000,000 and percentages by 0.01, so a
+        // GoodsNeedValue of 3 becomes a key of 30,000,000 and a targetDamage of 25 becomes 0.25; a
+        // later row with the same type and scaled value overwrites the earlier one.
+        foreach (goodsPro p in _goodsPro)
+        {
+            CurrGoodsDic[new GoodsAddInfo(p.GoodsType, p.GoodsNeedValue * 10000000)] = new GoodsAddData(p.lifeTime, p.targetDamage * 0.01f, p.FixProf * 0.01f);
+        }
+        // Goods are indexed by goodID; a duplicate ID keeps the last row in the dictionary, but
+        // both rows still go into one of the lists.
+        foreach (goodsShop gs in _goodsShop)
+        {
+            goodsShopDic[gs.goodID] = gs;
+            // The type column is compared as a string against the enum's integer value, so every
+            // row that isn't exactly that text, including an empty one, lands in FragmentsLst.
+            if (gs.type == ((int)ItemType.type_Skin).ToString())
+                skinLst.Add(gs);
+            else FragmentsLst.Add(gs);
+        }
+        // Achievements are grouped by type in table order, so each type's list keeps the row order
+        // of the table.
+        foreach (achievements achv in _achievements)
+        {
+            if (AchievementsDic.ContainsKey(achv.type))
+                AchievementsDic[achv.type].Add(achv);
+            else AchievementsDic[achv.type] = new List<achievements>() { { achv } };
+        }
+        // Reward box rows are grouped by boxid, keeping table order within each box.
+        foreach (acrewbox acw in _acrewbox)
+        {
+            if (AcrewboxDic.ContainsKey(acw.boxid))
+                AcrewboxDic[acw.boxid].Add(acw);
+            else AcrewboxDic[acw.boxid] = new List<acrewbox>() { { acw } };
+        }
+
+        // Dialogue lines are grouped by their start trigger in table order; Add is safe here only
+        // because ContainsKey is checked first.
+        foreach (talkNote _Talk in _talkNote)
+        {
+            if (TalkDic.ContainsKey(_Talk.beginTrigger))
+                TalkDic[_Talk.beginTrigger].Add(_Talk);
+            else
+                TalkDic.Add(_Talk.beginTrigger, new List<talkNote>() { { _Talk } });
+        }
+
+        foreach (floor f in _floor)
+        {
+            foreach (building buildTmp in f.building)
+            {
+                // Add throws on a repeated buildID, so each buildID must appear in only one
+                // floor's building list.
+                buildMaxCount.Add(buildTmp.buildID, buildTmp.countLimit);
+            }
+            // Only the first row for a floor sets its teacher star limit; later rows for that
+            // floor are ignored.
+            if (!MaxStarEachFloor.ContainsKey(f.floorID))
+                MaxStarEachFloor.Add(f.floorID, f.teacherStarLimit);
+        }
+
+        // The loading panel is shown before the slower item and teacher indexing below.
+        UIManager.GetInstance().Show<SystemLoading>();
+
+        // 将经济数据转换为Dictionary缓存
+        foreach (itemPay ip in _itemPay)
+        {
+            // 设置Dictionary
+            itemDict.Add(new ItemKey() {
+                type = ip.itemType,
+                id = ip.itemID
+            }, ip);
+            // 楼层和教室最大等级
+            if (!FloorMaxLv.ContainsKey(ip.floorID))
+                FloorMaxLv.Add(ip.floorID, ip.LvLimit);
+            // The key is a plain string join with no separator, so floor 1 room 12 and floor 11
+            // room 2 both give "112…"; any such collision makes Add throw.
+            ClassroomMaxCount.Add("" + ip.floorID + ip.roomID + ip.itemType + ip.itemID, ip.countLimit);
+            ClassroomMaxLv.Add("" + ip.floorID + ip.roomID + ip.itemType + ip.itemID, ip.LvLimit);
+        }
+        // This second pass groups the same rows as floor, then item type, then the item list, in
+        // table order.
+        foreach (itemPay ip in _itemPay)
+        {
+            // 新建关键字 floor id
+            int floorid = ip.floorID;
+            if (!itemTypeDic.ContainsKey(floorid))
+                itemTypeDic.Add(floorid, new Dictionary<int, List<itemPay>>());
+            // 新建关键字 type
+            int type = ip.itemType;
+            if (!itemTypeDic[floorid].ContainsKey(type))
+                itemTypeDic[floorid].Add(type, new List<itemPay>());
+            // 添加对象
+            itemTypeDic[floorid][type].Add(ip);
+        }
+        foreach (teacher t in _teacher)
+        {
+            // If floorID and roomID are ints, + adds them before the string is made, so floor 1
+            // room 2 and floor 2 room 1 share the key "3".
+            string roomEconomyMaxKey = t.floorID + t.roomID + "";
+            // 新建最大值
+            if (teacherTypeDic.ContainsKey(roomEconomyMaxKey))
+            {
+                // Inside each room key, teachers are bucketed by their maxEconomyLv.
+                if (!teacherTypeDic[roomEconomyMaxKey].ContainsKey(t.maxEconomyLv))
+                    teacherTypeDic[roomEconomyMaxKey].Add(t.maxEconomyLv, new List<teacher>());
+            }
+            else
+            {
+                teacherTypeDic.Add(roomEconomyMaxKey, new Dictionary<int, List<teacher>>());
+                teacherTypeDic[roomEconomyMaxKey].Add(t.maxEconomyLv, new List<teacher>());
+            }
+            // 加入对象
+            teacherTypeDic[roomEconomyMaxKey][t.maxEconomyLv].Add(t);
+        }
+        foreach (teacher t in _teacher)
+        {
+            // 新建关键字 floor id
+            string floorid = t.floorID + t.roomID + t.level;
+            if (!teacherDic.ContainsKey(floorid))
+                teacherDic.Add(floorid, new List<teacher>());
+            // 添加对象
+            teacherDic[floorid].Add(t);
+        }
+        foreach (FDdrones fDdrones in _FDdrones)
+        {
+            // 新建关键字 floor id roomid
+            if (!fDdronesDic.ContainsKey(fDdrones.floorID))
+                fDdronesDic.Add(fDdrones.floorID, new List<FDdrones>());
+            // 添加对象
+            fDdronesDic[fDdrones.floorID].Add(fDdrones);
+        }
+        foreach (FDstudent fDstudent in _FDstudent)
+        {
+            // 新建关键字 floor id
+            if (!fDstudentDic.ContainsKey(fDstudent.floorID))
+                fDstudentDic.Add(fDstudent.floorID, new List<FDstudent>());
+            // 添加对象
+            fDstudentDic[fDstudent.floorID].Add(fDstudent);
+        }
+        foreach (projectPro proData in _projectPro)
+        {
+            // Only the first research property row for each name is kept; later rows with the same
+            // name are dropped.
+            var key = proData.name;
+            if (!ResearchDataDic.ContainsKey(key))
+            {
+                ResearchDataDic.Add(key, proData);
+            }
+        }
+        //研究所数据
+        foreach (projectPay resMuti in _projectPay)
+        {
+            // Research pay rows are grouped by payID in table order; GetProjectPays reads from
+            // these groups.
+            int payUid = resMuti.payID;
+            if (!ResearchPayDic.ContainsKey(payUid))
+            {
+                ResearchPayDic.Add(payUid, new List<projectPay>());
+            }
+            ResearchPayDic[payUid].Add(resMuti);
+        }
+        // 多国语言对应
+        foreach (language _lang in _language)
+        {
+            // Add throws on a repeated language id, so each id must be unique in the table.
+            languageDic.Add(_lang.id, _lang.text);
+        }
+        foreach (mgRating _rating in _mgRating)
+        {
+            // The rating key is modeType followed by roleType with no separator, and a later row
+            // with the same joined key replaces the earlier one.
+            mgRatingDic[_rating.modeType + "" + _rating.roleType] = _rating;
+        }
+        // The save file is loaded only after every lookup table above has been built, because the
+        // load path reads them.
+        StartCoroutine(LoadSystemData());
+        yield return null;
+    }
+
+    /// <summary>
+    /// 读取本地数据、创建新存档
+    /// </summary>
+    /// <returns></returns>
+    public IEnumerator LoadSystemData()
+    {
+        // _gdata is replaced at the start, so whatever was loaded before is discarded.
+        _gdata = new GData();
+
+        //判断 _gdata是否已经初始化
+        if (!mIsDataInited)
+        {
+            string dataLst = string.Empty;
+
+            if (!RoleId.IsNilOrEmpty())
+            {
+                SaveLocal.Save("roleid", RoleId);
+                SaveLocal.Save(KeyConstant.LocalSave_First, "0");
+                isNew = false;
+                WWW w = null;
+                // The save at mSysPath is used when it exists; otherwise data.txt from streaming
+                // assets is read.
+                if (File.Exists(mSysPath))
+                    w = new WWW("file:///" + mSysPath);
+                else w = new WWW(StreamingAssetsLoad.GetLocalPath() + "data.txt");
+
+                Debug.LogWarning("读取data.txt");
+                yield return w;
+                _gdata = new GData();
+                dataLst = w.text;
+                // Text shorter than 30 characters is treated as a failed read: an error box is
+                // shown and loading stops, leaving _gdata as an empty GData.
+                if (dataLst.Length < 30)
+                {
+                    ShowMsgBoxTran.Show(KeyConstant.System_Initialize_Fail);
+                    yield break;
+                }
+            }
+            else
+            {
+                isNew = true;
+                SaveLocal.Save(KeyConstant.LocalSave_First, "0");
+                WWW w = new WWW(StreamingAssetsLoad.GetLocalPath() + "SystemData.txt");
+                yield return w;
+                dataLst = w.text;
+            }
+            if (!string.IsNullOrEmpty(dataLst))
+            {
+                // The save text is AES-encrypted JSON, so it is decrypted before it is
+                // deserialized.
+                _gdata = JsonConvert.DeserializeObject<GData>(AESCrypt.Decrypt(dataLst));
+                if (_gdata != null)
+                {
+                    // The load total is 3 fixed tasks, plus one for each floor with CurrFloor
+                    // above 0, plus one for the map, which always shows. Two unlocked floors give
+                    // 3 + 2 + 1 = 6.
+                    this.CurrDataLstNum = 0;
+                    //  3 个任务要加载 任务/地图显示/静态数据
+                    this.TotalDataLstNum = 3;
+                    foreach (DMap itemDate in _gdata.map)
+                    {
+                        if (itemDate.CurrFloor > 0)
+                            this.TotalDataLstNum += 1;
+                    }
+                    //地图一定显示 + 1
+                    this.TotalDataLstNum += 1;
+
+                    // Listeners are registered before the map and quest loading starts, so their
+                    // progress events are not missed.
+                    EventMgr.Instance.AddListener(GameEvent.eBaseBirthNoQuest, OnProgress);
+                    EventMgr.Instance.AddListener(GameEvent.eAllFloorAttr, ShowOffline);
+
+                    // 加载buff
+                    new BuffHandler().LoadBuffData();
+
+                    StartCoroutine(BinaryBreakTest());
+                    EventMgr.Instance.AddListener(GameEvent.eCreateMap, OnProgress);
+                    for (int i = 0; i < _gdata.map.Length; i++)
+                    {
+                        if (_gdata.map[i].CurrFloor > 0)
+                        {
+                            if (i == 0)
+                                EventMgr.Instance.AddListener<int>(GameEvent.eReadlyQuest + i, OnProgress);
+                            else EventMgr.Instance.AddListener<int>(GameEvent.eReadlyQuest + i, OnProgress);
+                        }
+                    }
+                    // For a current layer above 0, an extra listener goes on that layer's event,
+                    // and another on the base ready-quest event.
+                    if (_gdata.CurMapLayer > 0)
+                    {
+                        EventMgr.Instance.AddListener<int>(GameEvent.eReadlyQuest + _gdata.CurMapLayer, OnProgress);
+                        EventMgr.Instance.AddListener(GameEvent.eReadlyQuest, OnProgress);
+                    }
+
+                    AllFloorAddSystem.AddAllFloorInit();
+
+                    // Offline earnings are worked out after every floor's attributes have been set
+                    // up.
+                    CalcOfflineSimple();
+                    CalcOfflineGold();
+                    Messenger.Broadcast(GameEvent.eStudentChangeClassRoom);
+                    // A new player starts at level 0 with 500 money.
+                    if (isNew)
+                    {
+                        _gdata.CurrPlayerLevel = 0;
+                        _gdata.Money = 500;
+                        UIManager.GetInstance().CloseAllPanel();
+                        //每日3点半刷新
+
+                        if (_gdata.PowerIndex <= 0)
+                        {
+                            _gdata.PowerIndex = 1;
+                            _gdata.CurrGetPower = 10;
+                        }
+                        else
+                        {
+                            // 28,801,000,000,000 ticks is 8 hours and 0.1 seconds after midnight.
+                            DateTime lastRefreshTime = DateTime.Now.Date.AddTicks(28801000000000);
+                            // Before 3:30 the last refresh point is moved back a day. Power goes
+                            // back to 10 once the refresh point and the service time are a full
+                            // day or more apart.
+                            if (DateTime.Now.Hour < 3 || (DateTime.Now.Hour == 3 && DateTime.Now.Minute < 30))
+                            {
+                                lastRefreshTime = lastRefreshTime.AddDays(-1);
+                            }
+                            TimeSpan diffDay = new TimeSpan(lastRefreshTime.Ticks);
+                            TimeSpan diffDay1 = new TimeSpan(DateMgr.GetInstance().GetServiceTime("yyyy-MM-dd HH:mm:ss").Ticks);
+                            TimeSpan diffDay2 = diffDay1.Subtract(diffDay).Duration();
+                            int dayDiffer = diffDay2.Days;
+                            if (dayDiffer > 0)
+                            {
+                                _gdata.CurrGetPower = 10;
+                            }
+                        }
+
+                        RefreshMoneyAdd();
+                        UIManager.GetInstance().Show<NcPanelNewPlayerAssist>();
+                        LocalStorageMgr.Save_Int_AB(LocalStorageMgr.Previously_LoginTime, DateMgr.getYear() * 10000 + DateMgr.getMonth() * 100 + DateMgr.getDay());
+                        LocalStorageMgr.Save_Int_AB(LocalStorageMgr.Previously_LoginWeek, DateMgr.getWeek());
+                        StartCoroutine(IE_AccLF());
+                    }
+                    else
+                    {
+                        // The date is packed as yyyyMMdd, so 5 March 2024 becomes 20240305. The
+                        // daily reset runs when this differs from the date stored at the last
+                        // login.
+                        int currTime = DateMgr.getYear() * 10000 + DateMgr.getMonth() * 100 + DateMgr.getDay();
+                        int myTime = LocalStorageMgr.Get_Int_AB(LocalStorageMgr.Previously_LoginTime);
+                        if (currTime != myTime)
+                        {
+                            _gdata.CurrPlayerLevel = 0;
+                            //每日3点半刷新
+                            DateTime lastRefreshTime = DateTime.Now.Date.AddTicks(28801000000000);
+                            if (DateTime.Now.Hour < 3 || (DateTime.Now.Hour == 3 && DateTime.Now.Minute < 30))
+                            {
+                                lastRefreshTime = lastRefreshTime.AddDays(-1);
+                            }
+                            TimeSpan diffDay = new TimeSpan(lastRefreshTime.Ticks);
+                            TimeSpan diffDay1 = new TimeSpan(DateMgr.GetInstance().GetServiceTime("yyyy-MM-dd HH:mm:ss").Ticks);
+                            TimeSpan diffDay2 = diffDay1.Subtract(diffDay).Duration();
+                            int dayDiffer = diffDay2.Days;
+                            if (dayDiffer > 0)
+                            {
+                                _gdata.CurrGetPower = 10;
+                            }
+                            // Only the stored week is updated here; nothing else is reset when the
+                            // week changes.
+                            if (DateMgr.getWeek() != LocalStorageMgr.Get_Int_AB(LocalStorageMgr.Previously_LoginWeek))
+                            {
+                                LocalStorageMgr.Save_Int_AB(LocalStorageMgr.Previously_LoginWeek, DateMgr.getWeek());
+                            }
+                        }
+                        if (_gdata.PowerIndex <= 0)
+                        {
+                            _gdata.PowerIndex = 1;
+                            _gdata.CurrGetPower = 10;
+                        }
+                        RefreshMoneyAdd();
+                        InitIsOver();
+                        LocalStorageMgr.Save_Int_AB(LocalStorageMgr.Previously_LoginTime, DateMgr.getYear() * 10000 + DateMgr.getMonth() * 100 + DateMgr.getDay());
+                        // Drone charging time is cleared on the current map every time an existing
+                        // save is loaded.
+                        this._gdata.getCurMap().CurrDroneChargingTime = 0;
+                        isOld = true;
+                        PowerMgr.GetInstance().CalPowerTime();
+                    }
+
+
+                }
+            }
+        }
+        yield return null;
+    }
+
+    /// <summary>
+    /// 获取roleId 
+    /// </summary>
+    /// <returns></returns>
+    public string GetRoleID()
+    {
+        return RoleId;
+    }
+    /// <summary>
+    /// 获取项目类型列表项目数据
+    /// </summary>
+    /// <param name="payID"></param>
+    /// <returns></returns>
+    public List<projectPay> GetProjectPays(int payID)
+    {
+        // This throws KeyNotFoundException when payID has no rows in the research pay table.
+        return ResearchPayDic[payID];
+    }
+    /// <summary>
+    /// 放在提示框一次
+    /// </summary>
+    /// <param name="str"></param>
+    /// <param name="_tran"></param>
+    private void ShowMsgBox(string _key, Transform _tran, bool isPrent)
+    {
+        ShowMsgBoxTran.Show(_key);
+    }
+    #region 时间重置
+    /// <summary>
+    /// 初始化保存时间
+    /// </summary>
+    public void InitSaveTime()
+    {
+        currSaveTime = 3.0f;
+    }
+    /// <summary>
+    /// 教室项目，读取地图数据
+    /// </summary>
+    /// <param name="path"></param>
+    public MapCreator GetMapCreator(string path)
+    {
+        // Find returns null for a missing or inactive object, and then GetComponent throws.
+        return GameObject.Find(path).GetComponent<MapCreator>();
+    }
+    /// <summary>
+    /// 更新建筑等级
+    /// </summary>
+    /// <returns></returns>
+    private IEnumerator UpdateBuildLvCon(MapCreator map)
+    {
+        yield return new WaitForSeconds(0.2f);
+    }
+    /// <summary>
+    /// 显示绿框
+    /// </summary>
+    /// <returns></returns>
+    private IEnumerator ShowGreenEffCon(MapCreator map)
+    {
+        yield return null;
+        // One cell is highlighted per frame, so the green frames show up one after another.
+        for (int i = 0; i < map.MapCells.Count; i++)
+        {
+            map.MapCells[i].EffCheckPrefab.SetActiveEx(true);
+            map.MapCells[i].EffCheck.SetActiveEx(true);
+            yield return new WaitForEndOfFrame();
+        }
+    }
+    /// <summary>
+    /// 更新建筑等级
+    /// </summary>
+    /// <returns></returns>
+    public IEnumerator UpdateBuildLv(int floor, int classroom)
+    {
+        yield return null;
+        // FindObjectsOfTypeAll also returns inactive MapCreators, so floors that are hidden are
+        // updated as well.
+        MapCreator[] _map = Resources.FindObjectsOfTypeAll<MapCreator>();
+        for (int i = 0; i < _map.Length; i++)
+        {
+            // The first-floor base classroom is never updated here.
+            if (_map[i].gameObject.name != ("First_floor_BaseClassroom"))
+            {
+                if (_map[i].Fid <= floor)
+                {
+                    // MapType.One rooms up to the given classroom only get the short wait, while
+                    // MapType.Two rooms are fully re-initialised.
+                    if (_map[i].CurrMapType == MapType.One && _map[i].Rid <= classroom)
+                        StartCoroutine(UpdateBuildLvCon(_map[i]));
+                    else if (_map[i].CurrMapType == MapType.Two && _map[i].Rid <= classroom)
+                        StartCoroutine(_map[i].Init());
+                }
+            }
+            // The method yields once per map, so large scenes spread the work over several frames.
+            yield return null;
+        }
+        UIManager.GetInstance().Show<NcPanelUpgradeFloor>();
+    }
+    #endregion
+
+    /// <summary>
+    /// 获取路径
+    /// </summary>
+    /// <returns></returns>
+    public string GetSysPath()
+    {
+        return mSysPath;
+    }
+}

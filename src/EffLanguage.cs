@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class EffLanguage : MonoBehaviour
+{
+    public SpriteRenderer spriteRenderer;
+
+}

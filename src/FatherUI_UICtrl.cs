@@ -1,0 +1,75 @@
+using Welmerel.TorlaNix.Script.Language;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// 窗体类
+/// </summary>
+public partial class FatherUI_UICtrl : UI_ctrl
+{
+    private Text Txt_Talk;
+    private Text Txt_FatherName;
+
+    private Image Img_Father;
+
+    private Button Btn_Close;
+
+    private GameObject Img_OnClick;
+
+    private string TargetStr = "";
+
+    private int CurrIndex = 0;
+
+    /// <summary>
+    /// Interval is 1.1 seconds and the overall timeout is 9 seconds.
+    /// </summary>
+    private float Interval = 1.1f;
+
+    private float CurrTime = 0;
+
+
+    private bool IsShow = false;
+
+    Animator animator;
+
+    QuestState questState;
+    quest quest;
+
+    int LangeuageID;
+
+
+    /// <summary>
+    /// Starts at zero.
+    /// </summary>
+    int clickCount = 0;
+
+    bool isCanClose = false;
+
+    private float overTime = 9f;
+    private string BBid;
+    #region ---------- 窗体事件 ----------
+
+    /// <summary>
+    /// The event closes the dialogue only while no text is showing.
+    /// </summary>
+    void OnHideTeachingRocker(string event_name, System.Object udata)
+    {
+        if (!IsShow)
+        {
+            OnClickClose();
+        }
+    }
+
+    /// <summary>
+    /// Blocks closing for one second so an early tap cannot dismiss the dialogue.
+    /// </summary>
+    IEnumerator CanClose()
+    {
+        yield return new WaitForSeconds(1f);
+        isCanClose = true;
+    }
+
+    #endregion
+}

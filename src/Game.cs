@@ -1,0 +1,28 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class Game : UnitySingleton<Game>
+{
+	/// <summary>
+	/// Loads an asset bundle asynchronously from the path get_file returns; the bundle is only held
+	/// in a local, so the coroutine hands nothing back.
+	/// </summary>
+	private IEnumerator get_asset(string name)
+	{
+		AssetBundleCreateRequest asset_loading = AssetBundle.LoadFromFileAsync(AssetBundleDir.instance.get_file(name));
+		yield return asset_loading;
+		AssetBundle ab = asset_loading.assetBundle;
+		yield break;
+	}
+
+	/// <summary>
+	/// Loads the "Login" scene asynchronously and yields until the load completes.
+	/// </summary>
+	private IEnumerator enter_login_scene()
+	{
+		AsyncOperation ao = SceneManager.LoadSceneAsync("Login");
+		yield return ao;
+		yield break;
+	}
+}

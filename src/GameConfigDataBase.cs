@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using UnityEngine;
+using System.Collections;
+using System.Reflection;
+
+public partial class GameConfigDataBase
+{
+    /// <summary>
+    /// 植入数据
+    /// </summary>
+    public static Dictionary<string, Dictionary<string, GameConfigDataBase>> dataDic = new Dictionary<string, Dictionary<string, GameConfigDataBase>>();
+
+
+    //从文档中读取
+    protected virtual string getFilePath()
+    {
+        // Subclasses return their table name, which is joined before the file name when loading.
+        return "";
+    }
+    public void DebugPrint()
+    {
+        Debug.Log(11111);
+    }
+    private IEnumerator LoadFromResources<T>(string path, string fileName) where T : GameConfigDataBase
+    {
+        var resource = Resources.LoadAsync(path + fileName);
+        yield return resource;
+        // Polls each frame until the load request reports done.
+        while (resource.isDone == false)
+            yield return null;
+
+ 
+        // Null when the asset is missing or is not a text asset, and reading text then throws.
+        TextAsset txt = resource.asset as TextAsset;
+        Debug.Log("path " + path + fileName);
+        CsvReaderByString csvReader = new CsvReaderByString();
+        Debug.LogError(1111111111);
+        csvReader.LoadFromString<T>(txt.text);
+        Debug.LogError(2222233333);
+        for (int i = 0; i < csvReader.RowCount ; i++)
+        {
+
+            Debug.LogError( fileName);
+        }
+
+        // Releases the text asset once its contents have been read.
+        Resources.UnloadAsset(txt);
+
+        yield break;
+
+    }
+    private IEnumerator LoadFromStreamingAssets<T>(string fileName, List<T> tempLst) where T : GameConfigDataBase
+    {
+        // The jar URL form reads files packed inside the Android APK under assets.
+        WWW www = new WWW("jar:file://" + Application.dataPath + "!/assets/" + getFilePath() + fileName);
+        yield return www;
+        try
+        {
+            // Entries are added only for a finished request with no error string.
+            if (www.isDone && string.IsNullOrEmpty(www.error))
+            {
+                MethodInfo method = GetType().GetMethod("LoadFromString");
+                MethodInfo generic = method.MakeGenericMethod(GetType());
+
+                List<T> y = tempLst;
+
+                foreach (var d in y)
+                    dataDic[fileName].Add(d.getid().ToString(), d);
+                Debug.LogError("dataDic[fileName].Add(y.id.ToString(), y)");
+            }
+        }
+        finally
+        {
+            // Runs in finally, so the request is released even when adding entries throws.
+            if (www != null) www.Dispose();
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Item_ClassroomAdd_UICtrl : UI_ctrl
+{
+    private Text Txt_Value;
+
+    bool isStart = false;
+
+    private RectTransform Root;
+    private Camera UICamera;
+
+    /// <summary>
+    /// Clears the start flag when destroyed so nothing keeps running.
+    /// </summary>
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        isStart = false;
+    }
+}

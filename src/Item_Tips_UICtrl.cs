@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// 通用飘字挂件
+/// </summary>
+public partial class Item_Tips_UICtrl : UI_ctrl
+{
+    private Text Txt_TipsValue;
+    private Text Txt_TipsValue2;
+    public override void Awake()
+    {
+        base.Awake();
+        // Components are looked up in Awake, before any tip text is set.
+        InitComponent();
+    }
+    private Animation animation;
+    /// <summary>
+    /// Starts true, so a new tip item begins in the shown state.
+    /// </summary>
+    private bool isShow = true;
+    private string Value;
+}

@@ -1,0 +1,725 @@
+using System.Collections;
+using System.Collections.Generic;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class MainUI_UICtrl : UI_ctrl
+{
+    private UI_manager uI_Manager;
+
+    #region 
+
+    /// <summary>
+    /// 正常模式的相关数据
+    /// </summary>
+    
+    //ui进度条
+    private Image Img_progress;
+    private Image Img_AlphaIco;
+    private Image Img_CancelBG;
+    private Image Img_ConfirmBG;
+    private Image Img_CancelIco;
+    private Image Img_ConfirmIco;
+    //摇杆底图
+    private Image Img_RockerBase;
+    //摇杆
+    private Image Img_Rocker;
+    //ui进度值
+    private Text Txt_Gold;
+    //ui进度值
+    private Text Txt_ManCount;
+    //ui金币/进度值
+    private Text Txt_progressValue;
+    //ui建造等级
+    private Text Txt_BuildLevel;
+    //ui右边等级
+    private Text Txt_NameAndLv2;
+
+    //ui每秒收益
+    private Text Txt_SecRevenue;
+
+    //ui左边等级
+    private Text Txt_NameAndLvBase;
+    //ui上层当前二级
+    private Text Txt_Up;
+
+    //ui下层当前二级
+    private Text Txt_Leave;
+    
+    //ui事件提示
+    private Text Txt_EventTips;
+
+    //ui商店
+    private Text Txt_Shop;
+
+    //ui升级楼层进度
+    private Text Txt_FloorProgress;
+
+
+    //ui震动
+    private Text Txt_Shock;
+
+    //ui音效
+    private Text Txt_Audio;
+
+    //ui透明度
+    private Text Txt_Alpha;
+
+    //ui恢复默认
+    private Text Txt_ResetView;
+
+    //ui右上设置
+    private Text Txt_Setting;
+
+    //ui版本号
+    private Text Txt_Version;
+
+    //ui右展示数
+    private Text Txt_SecRevenueTemp;
+
+    //ui假展示数
+    private Text Txt_SecRevenueFalseTemp;
+
+    // 增益时长
+    private Text Txt_RevenueTip;
+
+    //ui升级楼层数值
+    private Text Txt_FloorProgressValue;
+
+    //ui 1==转盘
+    private Text Txt_Turntable;
+
+    //ui 1==红点
+    private Text Txt_CanGetTurntable;
+
+    //ui 1==红点
+    private Text Txt_CanGetSignIn;
+    //ui 1==红点
+    private Text Txt_SignIn;
+
+    //ui恢复默认数值
+    private Text Txt_ResetViewValue;
+
+    //ui物流按钮红点转盘
+    private Button Btn_Delivery;
+
+    //ui物流时间
+    private Text Txt_Delivery;
+
+    //ui物流数值
+    private Text Txt_DeliveryValue;
+
+    //ui屏幕不动时的收益
+    private Text Txt_Revenue;
+
+    //ui单个校区箭头
+    private Transform Arrow;
+
+    //ui右上+商店红点
+    private Transform RightTop;
+    
+
+    //ui点击建造建造主角菜单
+    //select two的UI list根节点
+    private Transform Emp_TaskList;
+    //select two的UI list根节点
+    private Transform Emp_SelectTwoLst;
+    //
+    private Animator Emp_SelectTwoLstAnim;
+    
+    //ui关卡美化特效
+    private Transform Img_LevelBG;
+    
+    //UI 添加金币
+    private Transform Emp_AddGetGold;
+
+    //UI 星星动画
+    private Transform Emp_StarEff;
+
+    //UI buff列表
+    private Transform Emp_BuffLst;
+
+    //ui二级确定取消
+    private GameObject Emp_OKAndCancel;
+    //ui新手引导指引摇杆
+    private GameObject Img_teachingRocker;
+    //ui右上 == 商店红点
+    private GameObject Img_ShopRed;
+    //ui右上 == 设置☑
+    private GameObject Img_CanGetNotice;
+    //ui右上 == 成就**
+    private GameObject Img_Star;
+    //ui在点击建造发工作子物体模板
+    private GameObject Emp_SelectTwoLstItem;
+    //ui 领取按钮红点地方
+    private GameObject Img_CanGetRevenue;
+    //科研时间
+    private Button Emp_ResearchTime;
+    //科研红
+    private GameObject Img_ResearchIcon2;
+    //科研进度
+    private Slider Slider_Research;
+    //科研倍数
+    private Text Txt_ResearchSpeed;
+    //科研时间
+    private Text Txt_ResearchTime;
+    //TUI - 进度平分数显
+    private Text Txt_StarProgressValue;
+    //添加一个物体用来设置标准值
+    private RectTransform Emp_SelectTwoLstItemBase;
+    //子元素对齐
+    private VerticalLayoutGroup Emp_Group;
+    //UI点击建造确定
+    private Button Btn_Confirm;
+    //UI点击建造确定解锁
+    private Lister Lister_Confirm;
+    //ui点击建造取消
+    private Button Btn_Cancel;
+
+    //UI点击建造升级
+    private Button Btn_LevelUp;
+    //UI右下设置跳商店
+    private Button Btn_Setting;
+
+    
+
+    //UI右下图标设置跳图片
+    private Button Img_Setting;
+
+    //UI隐藏/弹出剩余楼层进度显示
+    private Button Btn_Attack;
+
+
+    #endregion
+
+    #region 
+
+    /// <summary>
+    /// 优化模式的界面切换、设置UI按下
+    /// </summary>
+    //ui切换菜单1/2下的升级
+    private Button Btn_FloorProgress;
+
+    //ui取消按钮
+    private Button Btn_CancelSetting;
+
+
+    //ui切换菜单1下的点转盘
+    private Button Btn_Turntable;
+
+    // 签到按钮
+    private Button Btn_SignIn;
+
+    //ui切换菜单2下的复制钮
+    private Button Btn_Copy;
+
+    //ui切换菜单2上层下层选择
+    private Button Img_SecRevenueBase;
+    
+
+    //设置按钮==成就
+    private Button Btn_Achievement;
+    //设置按钮==退出
+    private Button Btn_Quit;
+
+    //设置按钮==成就数量
+    private Text Txt_Achievement;
+    //设置按钮==成就小红
+    private GameObject Img_CanGetAchievement;
+    #endregion
+
+    //按钮==领取
+    private Button Btn_Revenue;
+
+    //设置按钮==通知
+    private Button Btn_Notice;
+    //设置按钮==通知红点
+    private Text Txt_Notice;
+    //复制ID
+    private Text Txt_CopyNum;
+    //ui设置按钮 离开
+    private Button Btn_SettingClose;
+
+    //ui恢复箭头按钮活动
+    private GameObject Btn_ResetView;
+
+    //UI事件标题
+    private RectTransform Img_EventTitleBase;
+    //UI事件标题 - 话题 
+    private Text Txt_EventTitle;
+
+    
+    
+    //剩余物流金钱
+    private Text Txt_SurplusRevenue;
+
+    private Text Txt_SecRevenue2;
+    
+    //tui 获取特效
+    private GameObject Img_RevenueEffBase;
+
+    //预防多次判断
+    private bool m_IsSelectUI = false;
+    //摇杆计时器
+    private float DargTime;
+    //是否在摇杆处按下
+    private bool IsDarg = false;
+    //摇杆监听
+    private Lister RockerLister;
+    //房间==Parant
+    private Transform FloorTrans;
+
+    //收益计时器
+    private float RevenueTime;
+
+    //当前每秒产出 1 第一次 2 第2次 3 倍数
+    private double CurrSecRevenue;
+
+    /// <summary>
+    /// Sampled per-second revenue values, read and written through RealRevenuesIndex.
+    /// </summary>
+    private double[] RealSecRevenues;
+
+    /// <summary>
+    /// Per-second revenue values shown on screen, read and written through UseRevenuesIndex.
+    /// </summary>
+    private double[] UseSecRevenues;
+
+    private int RealRevenuesIndex;
+
+    private int UseRevenuesIndex;
+
+    private float RealSecRevenueTime;
+
+    private float RealSecRevenueTimeBase;
+
+    private bool isCheckUseRevenue;
+
+
+    //当前每秒产出 1 第一次 2 第2次 倍数
+    private double CurrSecRevenue2;
+
+    private Text Txt_CurrTime;
+
+    private Text Txt_TotalGold;
+
+    /// <summary>
+    /// Test hook that fires a special event on demand instead of waiting for its timer.
+    /// </summary>
+    public void TestShowEvent()
+    {
+        TouchSpeciaEvent();
+    }
+
+
+    /// <summary>
+    /// Test hook that fires a floor event on demand instead of waiting for its timer.
+    /// </summary>
+    public void TestShowFloorEvent()
+    {
+        TouchFloorEvent();
+    }
+    /// <summary>
+    /// 角色聚焦脚本
+    /// </summary>
+    private RoleCamera roleCamera;
+
+    /// <summary>
+    /// 设置UI的父节点
+    /// </summary>
+    private RectTransform Root;
+
+    /// <summary>
+    /// 主角
+    /// </summary>
+    private Role role;
+    
+    /// <summary>
+    /// UI摄像机
+    /// </summary>
+    private Camera UICamera;
+
+    /// <summary>
+    /// 默认摄像机
+    /// </summary>
+    private Camera MainCamera;
+    
+    private bool isHor;
+    
+    //当前Audio的索引
+    private int m_CurrAIndex = 0;
+    
+    /// <summary>
+    /// 是否开启音效
+    /// </summary>
+    private bool IsOpenAudio = true;
+
+    /// <summary>
+    /// 是否开启震动
+    /// </summary>
+    private bool IsOpenShock = true;
+
+    /// <summary>
+    /// 当前建筑格子
+    /// </summary>
+    private DMap CurrMap;
+
+    /// <summary>
+    /// 当前楼层
+    /// </summary>
+    private int CurrFloor;
+    /// <summary>
+    /// 当前楼层监听
+    /// </summary>
+    private MapCreator currMapCreator;
+    /// <summary>
+    /// 配置表初始化数据
+    /// </summary>
+    private GData CurrGdata;
+    /// <summary>
+    /// 完成物流任务
+    /// </summary>
+    private bool CompleteQuest;
+
+    private bool isOpenAddGold;
+
+    
+    //提示对象池
+    private Queue<Item_Tips_UICtrl> tipsPool = new Queue<Item_Tips_UICtrl>();
+    //加金币对象池
+    private Queue<Item_AddGold_UICtrl> addGoldPool = new Queue<Item_AddGold_UICtrl>();
+    
+    //显示获取金币对象池
+    private Queue<Item_AddGetGold_UICtrl> addGetGoldPool = new Queue<Item_AddGetGold_UICtrl>();
+    
+    //多久加一次获取
+    private Queue<Item_Expressions_UICtrl> ExpressionsPool = new Queue<Item_Expressions_UICtrl>();
+    
+    //多久加一次获取
+    private Queue<Item_Progress_UICtrl> Progress_UICtrlPool = new Queue<Item_Progress_UICtrl>();
+
+    /// <summary>
+    /// Tip texts wait here so several tips arriving together are shown one at a time, spaced by
+    /// tipsInterval.
+    /// </summary>
+    private Queue<string> tipsQueue = new Queue<string>();
+    /// <summary>
+    /// Gold popup texts wait here and are spaced by addGetGoldInterval, the same way as tipsQueue.
+    /// </summary>
+    private Queue<string> addGetGoldQueue = new Queue<string>();
+    private float tipsInterval = 0;
+
+    //显示获取金币计时器
+    private float addGetGoldInterval = 0;
+    
+    //清理索引
+    private float ClearPoolInterval = 20f;
+
+    
+    /// <summary>
+    /// 初始化基础数据
+    /// </summary>
+    #region 
+
+    /// <summary>
+    /// 正常模式的相关数据
+    /// </summary>
+    /// 是否显示Arrow
+    private bool IsShowArrow = false;
+    //Arrow指向的物体
+    private Transform ArrowTarget;
+    //缓存的单个物体提示信息
+    private Dictionary<string, Item_Task_UICtrl> TaskDic = new Dictionary<string, Item_Task_UICtrl>();
+
+    //插入事件当前展示时间
+    private float CurrShowInsertTime = 0;
+
+    
+    //插入事件下一次弹出时间
+    private float NextInsertTime = 0;
+
+    //插入事件去弹出
+    private bool InsertEventGo = false;
+
+    //他是否有插入事件
+    private bool haveInsert = false;
+
+    //有插入事件就不显示 摇杆
+    private List<string> InsertEventKeys = new List<string>();
+
+    //buff列表
+    private Item_BuffList_UICtrl buffList;
+
+    /// <summary>
+    /// 特殊事件表
+    /// </summary>
+    private List<gameEvent> SpecialEvent = new List<gameEvent>();
+    
+    /// <summary>
+    /// 用来判断特殊事件的
+    /// </summary>
+    private List<gameEvent> tempSpecialEvent = new List<gameEvent>();
+    
+    /// <summary>
+    /// 实例化的list
+    /// </summary>
+    private List<GameObject> tempSpecialObj = new List<GameObject>();
+    
+    /// <summary>
+    /// 多久加一个
+    /// </summary>
+    private float specialInterval = 0;
+    
+    /// <summary>
+    /// 下一次加的时间
+    /// </summary>
+    private float specialNextTime = 0;
+
+
+    /// <summary>
+    /// 楼层事件表
+    /// </summary>
+    private List<gameEvent> FloorEvent = new List<gameEvent>();
+    
+    /// <summary>
+    /// 用来判断楼层的
+    /// </summary>
+    private List<gameEvent> tempFloorEvent = new List<gameEvent>();
+    
+    /// <summary>
+    /// 实例化的list
+    /// </summary>
+    private List<GameObject> tempFloorObj = new List<GameObject>();
+    
+    /// <summary>
+    /// 多久加一个
+    /// </summary>
+    private float FloorInterval = 0;
+    
+    /// <summary>
+    /// 下一次加的时间
+    /// </summary>
+    private float FloorNextTime = 0;
+
+    #endregion
+
+    //是否在攻击
+    private bool isAttackState = false; 
+    //是否在攻击
+    private bool isAttacking = false;
+
+
+    //擦除CD
+    private bool isAttackCD = false;
+
+    //擦除CD完成了没有
+    private bool isAttacked = false;
+
+    //是否按下擦除
+    private bool isAttack = false;
+
+    //擦除中的进度
+    private float attack_TargetProgress = 0;
+    //0.02每帧增加
+    private float attack_CurrProgress = 0;
+    /// <summary>
+    /// Added to attack_CurrProgress on each Attacking step. Attacking runs from FixedUpdate, so
+    /// going from 0 to 1 takes 50 fixed steps, independent of frame rate.
+    /// </summary>
+    private float attack_addProgress = 0.02f;
+    /// <summary>
+    /// Cap on the number of Attacking steps in one erase.
+    /// </summary>
+    private int attack_Times = 500;
+
+    private Lister attackLister;
+
+    //擦除CD进度条
+    private Image Img_AttackProgress;
+
+    //擦除CD箭头
+    private Transform Img_AttackArrow;
+
+    //设置BuffBtn队列
+    private Dictionary<float, Item_BuffBtn_UICtrl> buffDic = new Dictionary<float, Item_BuffBtn_UICtrl>();
+
+    private int NoticeCount = 0;
+
+    //当前解锁的摄像头数量
+    private int CurrFloorProgress = 0;
+    //剩余楼层数量的汇总情况 1 完成啦升级2 
+    private int ProgressBtnState = 0;
+
+    /// <summary>
+    /// Keyed by the Transform an expression is attached to, so each target has at most one
+    /// expression item.
+    /// </summary>
+    private Dictionary<Transform,Item_Expressions_UICtrl> ExpressionsDic = new Dictionary<Transform,Item_Expressions_UICtrl>();
+
+
+    private int ArrowLevel;
+
+
+    private bool isStop = false;
+    
+    //点击金币不足累加
+    private int GoldNoEnoughCount = 0;
+    //当前金币不足累加
+    private int CurrNoEnoughCount = 0;
+
+    //插badge的值
+    private string CurrTipsValue = "";
+    /// <summary>
+    /// 运行时的代码
+    /// </summary>
+    #region 
+    public void ErrotTask(string id)
+    {
+        // Dictionary.Remove on an id that is not present returns false and changes nothing, so a
+        // repeated call is harmless.
+        TaskDic.Remove(id);
+    }
+
+    /// <summary>
+    /// 第一次引导
+    /// </summary>
+    IEnumerator ShowFirstQuest()
+    {
+        // Ends at once. Starting this coroutine has no effect.
+        yield break;
+    }
+
+
+    
+
+    private double sub = 0;
+
+
+    
+    bool isPlayRevenue = false;
+
+    //上层当前+可领取数量
+    private double currSurplusRevenue = 0;
+
+    //上层当前+可领取数量临时
+    private double currSurplusRevenueTemp = 0;
+    
+    private float currRevenueTime = 0;
+    
+    private int canAddGold = 0;
+
+    private float currPauseRevenueTime = 0;
+    #endregion
+
+    //是否在缩放
+    private bool IsZoom;
+    //双指当前距离
+    private float DoubleTouchCurrDis;
+    //双指上一次距离
+    private float DoubleTouchLastDis;
+
+    
+    /// <summary>
+    /// Plays the shared click sound as a one-shot with false as the second argument. Handlers call
+    /// this before acting.
+    /// </summary>
+    void PlayAudio()
+    {
+        UnitySingleton<SoundMgr>.Instance.play_one_shot("Sounds/UIOnClick.mp3", false);
+    }
+
+    void TestMove()
+    {
+        role.StopNav(false);
+    }
+
+    /// <summary>
+    /// Erase progress is driven here so its speed follows the fixed timestep, not the frame rate.
+    /// </summary>
+    private void FixedUpdate()
+    {
+        Attacking();
+    }
+
+    /// <summary>
+    /// Event listener signature (name, data). The data argument is ignored.
+    /// </summary>
+    private void CloseInsert(string name, object obj)
+    {
+        haveInsert = false;
+    }
+
+    private void OnClickTestAddLevel()
+    {
+        TestAddLevel();
+    }
+
+    private void OnClickAddGoldBtn()
+    {
+        OnClickAddGold("", null);
+    }
+
+    //擦除按下
+    private void OnAttackPointerDown(UnityEngine.EventSystems.PointerEventData eventData)
+    {
+        // Runs one step right away so the press counts even before the next FixedUpdate.
+        isAttack = true;
+        Attacking();
+    }
+
+    //擦除按起
+    private void OnAttackPointerUp(UnityEngine.EventSystems.PointerEventData eventData)
+    {
+        // Only clears the flag. Progress already made stays where it is.
+        isAttack = false;
+    }
+
+    private void PlayRevenueTip()
+    {
+        // DORestart rewinds the tween and plays it from the start, so repeated calls replay the
+        // tip instead of stacking.
+        Img_RevenueTip.DORestart();
+    }
+
+    private void CloseAddGoldCallback(string name, object data)
+    {
+        isOpenAddGold = false;
+    }
+
+    private void CompleteQuestCallback(string name, object data)
+    {
+        CompleteQuest = true;
+    }
+
+    private void ShowAttackCallback(string name, object data)
+    {
+        ShowAttack();
+    }
+
+    private void HideAttackCallback(string name, object data)
+    {
+        HideAttack();
+    }
+
+    private void AttackOverCallback(string name, object data)
+    {
+        OnAttackOver();
+    }
+    
+    /// <summary>
+    /// Shows the shop red dot when the event arrives. Nothing in this handler hides it again.
+    /// </summary>
+    private void ShowShopRed(string event_name, object udata)
+    {
+        Img_ShopRed.SetActive(true);
+    }
+
+    /// <summary>
+    /// Listener with an empty body. The event is received and nothing happens.
+    /// </summary>
+    private void OnGetPower(string event_name, object udata)
+    {
+        
+    }
+}

@@ -1,0 +1,33 @@
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class MiniGameLoadingUI_UICtrl : UI_ctrl
+{
+    public bool isLoadingFinished = false;
+    public float loadingCounter = 0;
+
+    private int miniGameId;
+
+
+    private Transform centreIcon;
+    //UI上界背景
+    private Transform BG_Up;
+    
+    //UI下界背景
+    private Transform BG_Down;
+
+    public override void OnInit()
+    {
+        base.OnInit();
+        // Listeners are registered after base.OnInit, so the base class finishes its own setup
+        // first.
+        InitEventLister();
+    }
+
+    void OnLoadingOver(string event_name, object udata)
+    {
+        // Set only by the loading-over event. Polling code reads this flag rather than the event.
+        isLoadingFinished = true;
+    }
+}

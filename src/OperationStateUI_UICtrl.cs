@@ -1,0 +1,129 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+public class OperationStateUI_UICtrl : UI_ctrl
+{
+    private string operationStateStr;
+
+    private double revenueThisFloor;
+    private double revenueRequiredThisFloor;
+    private int studentsThisFloor;
+    private int studentsRequiredThisFloor;
+    private int buildingsThisFloor;
+    private int buildingsMaxThisFloor;
+    private int droneThisFloor;
+    private int droneThisFloorMax;
+    private int buildingStarThisFloor;
+    private int buildingStarMaxThisFloor;
+    private double operationReward;
+    private double operationRevenu;
+    private double operationRevenueRequire;
+    /// <summary>
+    /// Index of the revenue requirement currently in use.
+    /// </summary>
+    private int operationRevenueRequireIndex;
+    private double starPer;
+    
+    public bool started = false;
+
+    private DMap curFloorData;
+
+    /// <summary>
+    /// Placeholder that only logs. It should be replaced before the go-to button can do anything
+    /// useful.
+    /// </summary>
+    private UnityEngine.Events.UnityAction gotoButtonCallBack = () =>
+    {
+        Debug.Log("初始函数");
+    };
+
+    private Button goTo;
+    private Button getReward;
+    private Button close;
+
+    private Text txt_operationState;
+
+    //revenu
+    private Text txt_revenueThisFloor;
+    private Slider slider_revenueThisFloor;
+
+    //student num
+    private Text txt_studentsThisFloor;
+    private Slider slider_studentsThisFloor;
+
+    //building num
+    private Text txt_buildingsThisFloor;
+    private Slider slider_buildingsThisFloor;
+
+    //drone num
+    private Text txt_droneThisFloor;
+    private Slider slider_droneThisFloor;
+
+    //building star
+    private Text txt_buildingStarThisFloor;
+    private Slider slider_buildingStarThisFloor;
+
+    //operation revenu
+    private Text txt_operationRevenue;
+    private Slider slider_operationRevenue;
+
+    //operation reward
+    private Text txt_operationReward;
+
+    private Sprite goodRevenueSprite;
+    private Sprite badRevenueSprite;
+
+    private Image revunueLogo;
+
+    private Text txt_revenueSituation;
+    private Text txt_revenueTip;
+    private Text txt_revenueTip_value;
+    private Text txt_goto;
+    private Text txt_revunueNow;
+    private Text txt_studentCount;
+    private Text txt_buildingsCount;
+    private Text txt_retxt_dronesCountvenueTip;
+    private Text txt_dronesCount;
+    private Text txt_buildingsStar;
+    private Text txt_revenueReward;
+    private Text txt_revenueAccumulate;
+    private Text txt_receiveReward;
+
+    private string txt_revenueTip_drone;
+    private string txt_revenueTip_buildings;
+    private string txt_revenueTip_stars;
+    private string txt_revenueTip_students;
+    private string txt_revenueTip_good;
+
+    private Transform deskDestination;
+
+    private List<MapCreator> mapCreators;
+
+    private GameObject Img_GetRed;
+    private GameObject Img_GoRed;
+
+    public override void Awake()
+    {
+        base.Awake();
+        // Set after base.Awake so that the base class cannot overwrite it.
+        isOpenBanner = true;
+    }
+
+    void ShowGetEff()
+    {
+        UnitySingleton<SoundMgr>.Instance.play_one_shot("Sounds/GoldDown.mp3", false);
+        UnitySingleton<EffectMgr>.Instance.ShowEffToUI("effects_3", Vector3.zero, 2.5f);
+    }
+
+
+
+
+    private floor CurrFloorData;
+
+    private void Close()
+    {
+        UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SecurityAI
+{
+    public SecurityCtrl CurrRoleCtrl { get; set; }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+using AIMeshMove;
+
+/// <summary>
+/// 跑到
+/// </summary>
+public class SecurityFSMRun : SecurityFSMBase
+{
+    /// <summary>
+    /// 自动调用
+    /// </summary>
+    public override void OnUpdate()
+    {
+        base.OnUpdate();
+    }
+    /// <summary>
+    /// 离开当前状态
+    /// </summary>
+    public override void OnLeave()
+    {
+        base.OnLeave();
+    }
+    /// <summary>
+    /// 子类销毁
+    /// </summary>
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+    }
+}

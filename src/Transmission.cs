@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Transmission : MonoBehaviour
+{
+	public Transform Target;
+
+	public TheElevator theElevator;
+}

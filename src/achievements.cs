@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class achievements : GameConfigDataBase
+{
+    public int id;
+    public int guid;
+    public int guidNum;
+    public string acNameTemp;
+    public string acDesbTemp;
+    public int acName;
+    public int acDes;
+    public int acType;
+    public double acCostCount;
+    public int rewType;
+    public double rewCount;
+    public string rewIcon;
+
+    protected override string getFilePath()
+    {
+        // Table name for this config, joined before the file name when loading.
+        return "achievements";
+    }
+
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class acrewbox:GameConfigDataBase {
+	public int id;
+	public int boxID;
+	public int guid;
+	public int rewType;
+	public double rewCount;
+ 
+	protected override string getFilePath()
+	{
+		// Table name joined before the file name when this config loads.
+		return "acrewbox";
+	}
+
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Config row for the "floor" table; gold values are double so large idle-game sums fit.
+/// </summary>
+public class floor : GameConfigDataBase
+{
+	public string id;
+	public double unlockGold;
+	public int unlockLevel;
+	public int requireStudent;
+	public double requirePro;
+	public int starPer;
+	public int requireDrones;
+
+	protected override string getFilePath()
+	{
+		return "floor";
+	}
+}

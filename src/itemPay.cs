@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Config row for the "itemPay" table, holding per-level upgrade cost and NPC gold output for an
+/// item gold type.
+/// </summary>
+public class itemPay : GameConfigDataBase
+{
+	public string id;
+	public int itemGoldType;
+	public int itemLevel;
+	public double updateGold;
+	public double npcMakeGold;
+	public int starLevel;
+	public int tempA;
+
+	protected override string getFilePath()
+	{
+		return "itemPay";
+	}
+}
