@@ -49,4 +49,8 @@ public partial class AchievementUI_UICtrl : UI_ctrl
         CheckReward();
     }
     #endregion
+
+    private void CheckReward()
+    {
+    }
 }

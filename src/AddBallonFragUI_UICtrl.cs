@@ -42,4 +42,8 @@ public partial class AddBallonFragUI_UICtrl : UI_ctrl
         GetReward();
     }
     #endregion
+
+    private void GetReward()
+    {
+    }
 }

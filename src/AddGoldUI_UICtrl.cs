@@ -95,4 +95,12 @@ public partial class AddGoldUI_UICtrl : UI_ctrl
         GetReward();
     }
     #endregion
+
+    private void CheckAddGold()
+    {
+    }
+
+    private void GetReward()
+    {
+    }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.AI;
@@ -149,5 +150,23 @@ public partial class AiMgr : UnitySingleton<AiMgr>
     /// </summary>
     public void ChangeTeacherLook()
     {
+    }
+
+    /// <summary>
+    /// 取楼层AI
+    /// </summary>
+    FloorAi GetFloor(int floor)
+    {
+        return FloorDic[floor];
+    }
+
+    IEnumerator CreatVip(int floor)
+    {
+        yield break;
+    }
+
+    IEnumerator RecuitStudentCon()
+    {
+        yield break;
     }
 }

@@ -147,4 +147,19 @@ public partial class BallonCtrl : MonoBehaviour
 	{
 		SwitchToStatus(BallonGameStatus.Playing);
 	}
+
+	private void SwitchToStatus(BallonGameStatus status)
+	{
+		gameStatus = status;
+	}
+
+	public void PointerDownCallback()
+	{
+		shooting = true;
+	}
+
+	public void PointerUpCallback()
+	{
+		shooting = false;
+	}
 }

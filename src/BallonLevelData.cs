@@ -79,4 +79,18 @@ public partial class BallonLevelData : MonoBehaviour
 		StopLevel();
 		StartLevel();
 	}
+
+	private void ReEnqueue()
+	{
+	}
+
+	public void StopLevel()
+	{
+		playing = false;
+	}
+
+	public void StartLevel()
+	{
+		playing = true;
+	}
 }

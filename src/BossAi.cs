@@ -81,4 +81,10 @@ public partial class BossAi : AIBase
 
     int retrun_start_num = 0;//用来检测回到出生点次数
 
+    /// <summary>
+    /// 扣血
+    /// </summary>
+    void DeleteHp(bool isSkill)
+    {
+    }
 }

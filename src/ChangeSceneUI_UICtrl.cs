@@ -224,4 +224,16 @@ public partial class ChangeSceneUI_UICtrl : UI_ctrl
         Close();
     }
     #endregion
+
+    private void Close()
+    {
+        UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
+    }
+
+    /// <summary>
+    /// 刷新楼层显示
+    /// </summary>
+    private void UpdataUI(int floor)
+    {
+    }
 }

@@ -195,10 +195,10 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         // both rows still go into one of the lists.
         foreach (goodsShop gs in _goodsShop)
         {
-            goodsShopDic[gs.goodID] = gs;
-            // The type column is compared as a string against the enum's integer value, so every
-            // row that isn't exactly that text, including an empty one, lands in FragmentsLst.
-            if (gs.type == ((int)ItemType.type_Skin).ToString())
+            goodsShopDic[gs.goodsID] = gs;
+            // The type column is compared as text against the enum's integer value, so every row
+            // of another type lands in FragmentsLst.
+            if (gs.goodsType.ToString() == ((int)ItemType.type_Skin).ToString())
                 skinLst.Add(gs);
             else FragmentsLst.Add(gs);
         }
@@ -206,16 +206,16 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         // of the table.
         foreach (achievements achv in _achievements)
         {
-            if (AchievementsDic.ContainsKey(achv.type))
-                AchievementsDic[achv.type].Add(achv);
-            else AchievementsDic[achv.type] = new List<achievements>() { { achv } };
+            if (AchievementsDic.ContainsKey(achv.acType))
+                AchievementsDic[achv.acType].Add(achv);
+            else AchievementsDic[achv.acType] = new List<achievements>() { { achv } };
         }
         // Reward box rows are grouped by boxid, keeping table order within each box.
         foreach (acrewbox acw in _acrewbox)
         {
-            if (AcrewboxDic.ContainsKey(acw.boxid))
-                AcrewboxDic[acw.boxid].Add(acw);
-            else AcrewboxDic[acw.boxid] = new List<acrewbox>() { { acw } };
+            if (AcrewboxDic.ContainsKey(acw.boxID))
+                AcrewboxDic[acw.boxID].Add(acw);
+            else AcrewboxDic[acw.boxID] = new List<acrewbox>() { { acw } };
         }
 
         // Dialogue lines are grouped by their start trigger in table order; Add is safe here only
@@ -243,7 +243,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         }
 
         // The loading panel is shown before the slower item and teacher indexing below.
-        UIManager.GetInstance().Show<SystemLoading>();
+        UI_manager.Instance.ShowUIView("LoadingUI");
 
         // 将经济数据转换为Dictionary缓存
         foreach (itemPay ip in _itemPay)
@@ -278,9 +278,9 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         }
         foreach (teacher t in _teacher)
         {
-            // If floorID and roomID are ints, + adds them before the string is made, so floor 1
+            // If floorID and classID are ints, + adds them before the string is made, so floor 1
             // room 2 and floor 2 room 1 share the key "3".
-            string roomEconomyMaxKey = t.floorID + t.roomID + "";
+            string roomEconomyMaxKey = t.floorID + t.classID + "";
             // 新建最大值
             if (teacherTypeDic.ContainsKey(roomEconomyMaxKey))
             {
@@ -299,7 +299,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         foreach (teacher t in _teacher)
         {
             // 新建关键字 floor id
-            string floorid = t.floorID + t.roomID + t.level;
+            string floorid = "" + t.floorID + t.classID + t.teacherLevel;
             if (!teacherDic.ContainsKey(floorid))
                 teacherDic.Add(floorid, new List<teacher>());
             // 添加对象
@@ -325,7 +325,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         {
             // Only the first research property row for each name is kept; later rows with the same
             // name are dropped.
-            var key = proData.name;
+            var key = proData.projectNameNote;
             if (!ResearchDataDic.ContainsKey(key))
             {
                 ResearchDataDic.Add(key, proData);
@@ -347,7 +347,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         foreach (language _lang in _language)
         {
             // Add throws on a repeated language id, so each id must be unique in the table.
-            languageDic.Add(_lang.id, _lang.text);
+            languageDic.Add(_lang.id, _lang.en);
         }
         foreach (mgRating _rating in _mgRating)
         {
@@ -461,13 +461,13 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                     // up.
                     CalcOfflineSimple();
                     CalcOfflineGold();
-                    Messenger.Broadcast(GameEvent.eStudentChangeClassRoom);
+                    EventMgr.Instance.Emit(GameEvent.eStudentChangeClassRoom, null);
                     // A new player starts at level 0 with 500 money.
                     if (isNew)
                     {
                         _gdata.CurrPlayerLevel = 0;
                         _gdata.Money = 500;
-                        UIManager.GetInstance().CloseAllPanel();
+                        UI_manager.Instance.CloseAllPanel();
                         //每日3点半刷新
 
                         if (_gdata.PowerIndex <= 0)
@@ -497,7 +497,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                         }
 
                         RefreshMoneyAdd();
-                        UIManager.GetInstance().Show<NcPanelNewPlayerAssist>();
+                        UI_manager.Instance.ShowUIView<FatherUI_UICtrl>();
                         LocalStorageMgr.Save_Int_AB(LocalStorageMgr.Previously_LoginTime, DateMgr.getYear() * 10000 + DateMgr.getMonth() * 100 + DateMgr.getDay());
                         LocalStorageMgr.Save_Int_AB(LocalStorageMgr.Previously_LoginWeek, DateMgr.getWeek());
                         StartCoroutine(IE_AccLF());
@@ -650,7 +650,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
             // The method yields once per map, so large scenes spread the work over several frames.
             yield return null;
         }
-        UIManager.GetInstance().Show<NcPanelUpgradeFloor>();
+        UI_manager.Instance.ShowUIView<ChangeSceneUI_UICtrl>();
     }
     #endregion
 
@@ -661,5 +661,66 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
     public string GetSysPath()
     {
         return mSysPath;
+    }
+
+    /// <summary>
+    /// 一项加载完成，进度加一
+    /// </summary>
+    private void OnProgress(string event_name, object udata)
+    {
+        CurrDataLstNum++;
+    }
+
+    /// <summary>
+    /// 某一层的任务准备好了，进度加一
+    /// </summary>
+    private void OnProgress(int floor)
+    {
+        CurrDataLstNum++;
+    }
+
+    /// <summary>
+    /// 显示离线收益
+    /// </summary>
+    private void ShowOffline(string event_name, object udata)
+    {
+    }
+
+    private IEnumerator BinaryBreakTest()
+    {
+        yield break;
+    }
+
+    private IEnumerator IE_AccLF()
+    {
+        yield break;
+    }
+
+    /// <summary>
+    /// 离线简单计算
+    /// </summary>
+    private void CalcOfflineSimple()
+    {
+    }
+
+    /// <summary>
+    /// 离线金币
+    /// </summary>
+    private void CalcOfflineGold()
+    {
+    }
+
+    /// <summary>
+    /// 老玩家加载完成
+    /// </summary>
+    private void InitIsOver()
+    {
+    }
+
+    /// <summary>
+    /// 刷新每秒、每分钟收入
+    /// </summary>
+    public void RefreshMoneyAdd()
+    {
     }
 }

@@ -47,4 +47,19 @@ public class EffectMgr : UnitySingleton<EffectMgr>
         // The callback runs only when the effect was still alive after the wait.
         action?.Invoke();
     }
+
+    /// <summary>
+    /// 在界面上播放特效，seconds 秒后收回池子
+    /// </summary>
+    public void ShowEffToUI(string effName, Vector3 pos, float seconds)
+    {
+    }
+
+    /// <summary>
+    /// 从池子取特效，没有就新建
+    /// </summary>
+    public GameObject GetEffect(string effName)
+    {
+        return null;
+    }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
@@ -18,6 +19,43 @@ public class EventMgr : UnitySingleton<EventMgr>
 
     public void init()
     {
+        dic = new Dictionary<string, event_handler>();
+    }
 
+    /// <summary>
+    /// 注册事件
+    /// </summary>
+    public void AddListener(string event_name, event_handler handler)
+    {
+        if (dic == null)
+            init();
+        if (dic.ContainsKey(event_name))
+            dic[event_name] += handler;
+        else
+            dic[event_name] = handler;
+    }
+
+    /// <summary>
+    /// 注册带参数的事件，udata 转成 T 交给 handler
+    /// </summary>
+    public void AddListener<T>(string event_name, Action<T> handler)
+    {
+        AddListener(event_name, (name, udata) => handler((T)udata));
+    }
+
+    public void RemoveListener(string event_name, event_handler handler)
+    {
+        if (dic != null && dic.ContainsKey(event_name))
+            dic[event_name] -= handler;
+    }
+
+    /// <summary>
+    /// 派发事件
+    /// </summary>
+    public void Emit(string event_name, object udata)
+    {
+        event_handler handler;
+        if (dic != null && dic.TryGetValue(event_name, out handler) && handler != null)
+            handler(event_name, udata);
     }
 }

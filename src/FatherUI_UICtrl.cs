@@ -72,4 +72,14 @@ public partial class FatherUI_UICtrl : UI_ctrl
     }
 
     #endregion
+
+    /// <summary>
+    /// 一秒内不能关
+    /// </summary>
+    void OnClickClose()
+    {
+        if (!isCanClose)
+            return;
+        UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
+    }
 }

@@ -130,4 +130,47 @@ public partial class FloorAi : MonoBehaviour
     {
         PlaneUpOver();
     }
+
+    //接待位置
+    Vector3 reception;
+
+    //目标列表
+    List<GameObject> TargetList = new List<GameObject>();
+
+    void PlaneDownOver(int floor)
+    {
+    }
+
+    void PlaneUpOver()
+    {
+    }
+
+    public GameObject CrazyStudent()
+    {
+        return null;
+    }
+
+    public GameObject CheckCrazyStudent()
+    {
+        return null;
+    }
+
+    public GameObject CrazyTeacher()
+    {
+        return null;
+    }
+
+    public GameObject BuildFire()
+    {
+        return null;
+    }
+
+    public Vector3 GetCrazyPost()
+    {
+        return Vector3.zero;
+    }
+
+    public void AddLearn(Inflationary item)
+    {
+    }
 }

@@ -17,6 +17,22 @@ public partial class GameConfigDataBase
         // Subclasses return their table name, which is joined before the file name when loading.
         return "";
     }
+    /// <summary>
+    /// 行的 id 列
+    /// </summary>
+    public object getid()
+    {
+        return GetType().GetField("id").GetValue(this);
+    }
+
+    /// <summary>
+    /// 把表文本读成行列表
+    /// </summary>
+    public List<T> LoadFromString<T>(string csvText) where T : GameConfigDataBase
+    {
+        return new CsvReaderByString().LoadFromString<T>(csvText);
+    }
+
     public void DebugPrint()
     {
         Debug.Log(11111);

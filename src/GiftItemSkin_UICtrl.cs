@@ -49,4 +49,8 @@ public partial class GiftItemSkin_UICtrl : UI_ctrl
         BuyAdSkin(true);
     }
     #endregion
+
+    private void BuyAdSkin(bool isAd)
+    {
+    }
 }

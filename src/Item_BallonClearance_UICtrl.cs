@@ -32,4 +32,8 @@ public partial class Item_BallonClearance_UICtrl : UI_ctrl
     {
         GetReward();
     }
+
+    private void GetReward()
+    {
+    }
 }

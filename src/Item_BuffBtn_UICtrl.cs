@@ -46,4 +46,8 @@ public partial class Item_BuffBtn_UICtrl : UI_ctrl
     {
         Init();
     }
+
+    private void Init()
+    {
+    }
 }

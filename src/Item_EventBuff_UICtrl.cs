@@ -41,4 +41,8 @@ public partial class Item_EventBuff_UICtrl : UI_ctrl
         ChangeValue();
     }
     private float CurrTime = 0;
+
+    private void ChangeValue()
+    {
+    }
 }

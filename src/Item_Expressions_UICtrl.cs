@@ -33,4 +33,8 @@ public partial class Item_Expressions_UICtrl : UI_ctrl
     private string IcoName;
     private int talkIndex;
     private AIBase CurrAI;
+
+    private void Init()
+    {
+    }
 }

@@ -37,4 +37,8 @@ public partial class Item_InsertEvent_UICtrl : UI_ctrl
         // Passes false to OnClickEvent; other callers may pass true to get different handling.
         OnClickEvent(false);
     }
+
+    private void OnClickEvent(bool isAd)
+    {
+    }
 }

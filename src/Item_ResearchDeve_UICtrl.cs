@@ -41,4 +41,9 @@ public partial class Item_ResearchDeve_UICtrl : UI_ctrl
         StartCoroutine(OnClickUpSpeed2());
     }
 
+    private System.Collections.IEnumerator OnClickUpSpeed2()
+    {
+        yield break;
+    }
+
 }

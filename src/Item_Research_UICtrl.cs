@@ -97,4 +97,16 @@ public partial class Item_Research_UICtrl : UI_ctrl
     /// Starts true, so selection works until something turns it off.
     /// </summary>
     private bool isCan=true;
+
+    private void InitEventLister()
+    {
+    }
+
+    private void SetUIShow()
+    {
+    }
+
+    private void OnClickButton()
+    {
+    }
 }

@@ -62,4 +62,8 @@ public partial class Item_SelectItem_UICtrl : UI_ctrl
         // The name is formatted as "Sounds/{name}.mp3"; "Click" gives "Sounds/Click.mp3".
         UnitySingleton<SoundMgr>.Instance.play_one_shot(string.Format("Sounds/{0}.mp3", name), false);
     }
+
+    private void OnClickButton()
+    {
+    }
 }

@@ -54,4 +54,8 @@ public partial class Item_Skin_UICtrl : UI_ctrl
         // Passes false to UpdateUI when the skin state changes.
         UpdateUI(false);
     }
+
+    private void UpdateUI(bool isInit)
+    {
+    }
 }

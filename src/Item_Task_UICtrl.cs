@@ -73,4 +73,16 @@ public partial class Item_Task_UICtrl : UI_ctrl
         SelectTaskTarget(false);
     }
     private string Symbols;
+
+    /// <summary>
+    /// 显示任务进度
+    /// </summary>
+    private void SetShowValue()
+    {
+        Txt_TaskValue.text = TaskCurrValue + "/" + TaskMaxValue;
+    }
+
+    private void SelectTaskTarget(bool isClick)
+    {
+    }
 }

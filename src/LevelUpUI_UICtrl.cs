@@ -44,4 +44,12 @@ public partial class LevelUpUI_UICtrl : UI_ctrl
     {
         UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
     }
+
+    private void SetData()
+    {
+    }
+
+    private void GetGold(bool isAd)
+    {
+    }
 }

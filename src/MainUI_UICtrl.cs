@@ -722,4 +722,50 @@ public partial class MainUI_UICtrl : UI_ctrl
     {
         
     }
+
+    //收益提示
+    private Image Img_RevenueTip;
+
+    /// <summary>
+    /// 擦除一步：按下时进度加 attack_addProgress
+    /// </summary>
+    private void Attacking()
+    {
+        if (!isAttack)
+            return;
+        attack_CurrProgress += attack_addProgress;
+    }
+
+    private void ShowAttack()
+    {
+    }
+
+    private void HideAttack()
+    {
+    }
+
+    private void OnAttackOver()
+    {
+    }
+
+    /// <summary>
+    /// 打开加金币界面
+    /// </summary>
+    private void OnClickAddGold(string name, object data)
+    {
+        isOpenAddGold = true;
+        UnitySingleton<UI_manager>.Instance.ShowUIView<AddGoldUI_UICtrl>();
+    }
+
+    private void TestAddLevel()
+    {
+    }
+
+    private void TouchSpeciaEvent()
+    {
+    }
+
+    private void TouchFloorEvent()
+    {
+    }
 }

@@ -1,3 +1,5 @@
+using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 public partial class MapCreator : MonoBehaviour
@@ -156,5 +158,38 @@ public partial class MapCreator : MonoBehaviour
 	private void ShowClassroomAnim()
 	{
 		ClassroomAnim.SetActive(value: true);
+	}
+
+	public MapType CurrMapType;
+
+	public List<MapCell> MapCells = new List<MapCell>();
+
+	/// <summary>
+	/// 楼层id
+	/// </summary>
+	public int Fid
+	{
+		get { return floor; }
+	}
+
+	/// <summary>
+	/// 教室id
+	/// </summary>
+	public int Rid
+	{
+		get { return classRoom; }
+	}
+
+	private void createBuild()
+	{
+	}
+
+	public IEnumerator Init()
+	{
+		yield break;
+	}
+
+	private void StartLoopAddGold()
+	{
 	}
 }

@@ -403,4 +403,34 @@ public partial class MiniGameBallonUI_UICtrl: UI_ctrl
     
 
     #endregion
+
+    /// <summary>
+    /// 打开加碎片界面
+    /// </summary>
+    void AddFragUI()
+    {
+        uiCtrl = UnitySingleton<UI_manager>.Instance.ShowUIView<AddBallonFragUI_UICtrl>();
+    }
+
+    void RefreshCharge()
+    {
+        Btn_Charge_Fill.fillAmount = (float)ballonCtrl.charge / ballonCtrl.chargeMax;
+    }
+
+    void RefreshEnergy()
+    {
+        energySlider.value = (float)ballonCtrl.energyRest / ballonCtrl.energyMax;
+    }
+
+    void RefreshBuff()
+    {
+    }
+
+    void RefreshLevel()
+    {
+    }
+
+    void ReadyMiniGame()
+    {
+    }
 }

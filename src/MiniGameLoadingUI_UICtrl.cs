@@ -30,4 +30,8 @@ public partial class MiniGameLoadingUI_UICtrl : UI_ctrl
         // Set only by the loading-over event. Polling code reads this flag rather than the event.
         isLoadingFinished = true;
     }
+
+    void InitEventLister()
+    {
+    }
 }

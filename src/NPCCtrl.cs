@@ -78,4 +78,16 @@ public class NPCCtrl : RoleCtrl
     }
     #endregion
 
+    private void CreateNPCPrefab()
+    {
+    }
+
+    private void ShowOne()
+    {
+    }
+
+    private void HideOne()
+    {
+    }
+
 }

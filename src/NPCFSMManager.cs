@@ -18,4 +18,16 @@ public partial class NPCFSMManager : BaseFSMManager
         // The enum is narrowed to sbyte before it reaches the base state machine.
         base.ChangeState((sbyte)nPCFSMState);
     }
+
+    /// <summary>
+    /// 建状态机并注册四个状态
+    /// </summary>
+    public override void Init()
+    {
+        CurrFSM = new PRIBEVAN.FSM<BaseFSMManager>(this);
+        CurrFSM.AddState((sbyte)NPCFSMState.Idle, new NPCFSMIdle());
+        CurrFSM.AddState((sbyte)NPCFSMState.Walk, new NPCFSMWalk());
+        CurrFSM.AddState((sbyte)NPCFSMState.Talk, new NPCFSMTalk());
+        CurrFSM.AddState((sbyte)NPCFSMState.Leave, new NPCFSMLeave());
+    }
 }

@@ -34,4 +34,12 @@ public partial class OfflineRawardUI_UICtrl : UI_ctrl
         GetGold(5);
     }
     
+
+    private void GetReward()
+    {
+    }
+
+    private void GetGold(int multiple)
+    {
+    }
 }

@@ -10,4 +10,12 @@ public partial class PEButtonScript : MonoBehaviour, IEventSystemHandler, IPoint
 	public ButtonTypes ButtonType;
 
 	private Button myButton;
+
+	public void OnPointerEnter(PointerEventData eventData)
+	{
+	}
+
+	public void OnPointerExit(PointerEventData eventData)
+	{
+	}
 }

@@ -44,4 +44,14 @@ public partial class PrivacyPolicyUI_UICtrl : MonoBehaviour
         ShowTarget(3);
     }
     
+
+    /// <summary>
+    /// 显示第 page 页(1/2/3)，隐藏其他页
+    /// </summary>
+    void ShowTarget(int page)
+    {
+        Emp_one.SetActive(page == 1);
+        Emp_two.SetActive(page == 2);
+        Emp_three.SetActive(page == 3);
+    }
 }

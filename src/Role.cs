@@ -101,7 +101,7 @@ public partial class Role : UnitySingletonWithoutAutoCreateInstance<Role>
 		yield return new WaitForSeconds(1f);
 		animator.Play("DeliveryBox_idle_1");
 		nav.SetDestination(pos.position);
-		RoleCamera.instance.FreeView();
+		RoleCamera.Instance.FreeView();
 	}
 
 	/// <summary>
@@ -115,5 +115,18 @@ public partial class Role : UnitySingletonWithoutAutoCreateInstance<Role>
 	public void ShowRole()
 	{
 		gameObject.SetActive(value: true);
+	}
+
+	public void HideRole()
+	{
+		gameObject.SetActive(value: false);
+	}
+
+	/// <summary>
+	/// 停止/恢复寻路
+	/// </summary>
+	public void StopNav(bool isStop)
+	{
+		nav.enabled = !isStop;
 	}
 }

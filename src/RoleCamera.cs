@@ -51,4 +51,9 @@ public class RoleCamera : UnitySingleton<RoleCamera>
 	{
 		return camer.fieldOfView;
 	}
+
+	public void FreeView()
+	{
+		isFreeView = true;
+	}
 }

@@ -58,4 +58,11 @@ public partial class RoleCtrl : MonoBehaviour
     public virtual void HideSome()
     {
     }
+
+    /// <summary>
+    /// 回到出生点
+    /// </summary>
+    public virtual void BackToBirth()
+    {
+    }
 }

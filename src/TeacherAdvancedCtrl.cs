@@ -197,4 +197,7 @@ public partial class TeacherAdvancedCtrl : MonoBehaviour
 		}
 	}
 
+	private void Roll()
+	{
+	}
 }

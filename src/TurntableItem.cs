@@ -19,4 +19,9 @@ public partial class TurntableItem : MonoBehaviour
         this.turntableData = turntableData;
         SetData();
     }
+
+    private void SetData()
+    {
+        ItemValue.text = turntableData.RewardNum.ToString();
+    }
 }

@@ -55,4 +55,8 @@ public partial class TurntableUI_UICtrl : UI_ctrl
         UI_manager.Instance.RemoveUIView(this);
         EventMgr.Instance.Emit("UIEvent_CheckShowCanGet", null);
     }
+
+    private void GetTurntablePrizeData(bool isRoll)
+    {
+    }
 }

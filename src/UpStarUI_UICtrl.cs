@@ -38,4 +38,8 @@ public partial class UpStarUI_UICtrl : UI_ctrl
     {
         OnClickUpStar();
     }
+
+    private void OnClickUpStar()
+    {
+    }
 }

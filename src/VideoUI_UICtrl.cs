@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -34,5 +35,18 @@ public partial class VideoUI_UICtrl : UI_ctrl
     void OnOtherVideoEnd()
     {
         VideoOver();
+    }
+
+    IEnumerator GetStudentOver()
+    {
+        yield break;
+    }
+
+    /// <summary>
+    /// 视频放完关闭界面
+    /// </summary>
+    void VideoOver()
+    {
+        UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -12,6 +13,9 @@ public class floor : GameConfigDataBase
 	public double requirePro;
 	public int starPer;
 	public int requireDrones;
+	public int floorID;
+	public int teacherStarLimit;
+	public List<building> building;
 
 	protected override string getFilePath()
 	{

@@ -10,6 +10,11 @@ public class goodsPro : GameConfigDataBase
 	public int type1ver;
 	public int type2;
 	public int type2ver;
+	public int GoodsType;
+	public double GoodsNeedValue;
+	public int lifeTime;
+	public float targetDamage;
+	public float FixProf;
 
 	protected override string getFilePath()
 	{

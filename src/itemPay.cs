@@ -13,6 +13,12 @@ public class itemPay : GameConfigDataBase
 	public double npcMakeGold;
 	public int starLevel;
 	public int tempA;
+	public int itemType;
+	public int itemID;
+	public int floorID;
+	public int roomID;
+	public int LvLimit;
+	public int countLimit;
 
 	protected override string getFilePath()
 	{

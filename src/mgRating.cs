@@ -13,6 +13,8 @@ public class mgRating : GameConfigDataBase
 	public double maxMakeGold;
 	public int speed;
 	public int type;
+	public int modeType;
+	public int roleType;
 
 	protected override string getFilePath()
 	{

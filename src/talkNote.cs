@@ -13,6 +13,7 @@ public class talkNote : GameConfigDataBase
 	public int talkFile;
 	public string talkTextNote;
 	public int talkText;
+	public string beginTrigger;
 
 	protected override string getFilePath()
 	{

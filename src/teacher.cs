@@ -12,6 +12,7 @@ public class teacher : GameConfigDataBase
 	public double payGold;
 	public int starLevel;
 	public double MakeGoldBonus;
+	public int maxEconomyLv;
 
 	protected override string getFilePath()
 	{

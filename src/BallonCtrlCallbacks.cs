@@ -1,0 +1,4 @@
+/// <summary>
+/// 气球小游戏回调
+/// </summary>
+public delegate void BallonCtrlCallbacks();

@@ -1,0 +1,8 @@
+/// <summary>
+/// 气球小游戏状态
+/// </summary>
+public enum BallonGameStatus
+{
+    Ready,
+    Playing
+}

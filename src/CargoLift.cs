@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// 货梯
+/// </summary>
+public class CargoLift : MonoBehaviour
+{
+}

@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// 存档：教室建筑
+/// </summary>
+[Serializable]
+public class DBuild
+{
+}

@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// 存档：教室物品
+/// </summary>
+[Serializable]
+public class DItem
+{
+}

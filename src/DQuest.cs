@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// 存档：任务
+/// </summary>
+[Serializable]
+public class DQuest
+{
+}

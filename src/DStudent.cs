@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// 存档：学生
+/// </summary>
+[Serializable]
+public class DStudent
+{
+}

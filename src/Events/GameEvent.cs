@@ -1,0 +1,11 @@
+/// <summary>
+/// 事件名；eReadlyQuest 后面接楼层号
+/// </summary>
+public static class GameEvent
+{
+    public const string eBaseBirthNoQuest = "eBaseBirthNoQuest";
+    public const string eAllFloorAttr = "eAllFloorAttr";
+    public const string eCreateMap = "eCreateMap";
+    public const string eReadlyQuest = "eReadlyQuest";
+    public const string eStudentChangeClassRoom = "eStudentChangeClassRoom";
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// 建造点类型
+/// </summary>
+public enum MapType
+{
+    One,
+    Two,
+}

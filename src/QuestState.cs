@@ -1,0 +1,6 @@
+/// <summary>
+/// 任务状态
+/// </summary>
+public enum QuestState
+{
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// 本地键值保存
+/// </summary>
+public static class SaveLocal
+{
+    public static void Save(string key, string value)
+    {
+        PlayerPrefs.SetString(key, value);
+        PlayerPrefs.Save();
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// 签到项数据
+/// </summary>
+public class SignInItem
+{
+}

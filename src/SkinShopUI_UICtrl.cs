@@ -1,0 +1,6 @@
+/// <summary>
+/// 皮肤商店界面
+/// </summary>
+public class SkinShopUI_UICtrl : UI_ctrl
+{
+}

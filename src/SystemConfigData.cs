@@ -1,0 +1,6 @@
+/// <summary>
+/// 系统配置
+/// </summary>
+public class SystemConfigData
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// 电梯
+/// </summary>
+public class TheElevator : MonoBehaviour
+{
+}
