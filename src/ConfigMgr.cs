@@ -142,7 +142,43 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
 
     public IEnumerator Init()
     {
+        mSysPath = Application.persistentDataPath + "/gdata.txt";
+        RoleId = SaveLocal.Get("roleid");
+        _FDdrones = GameConfigDataBase.LoadTable<FDdrones>();
+        _FDstudent = GameConfigDataBase.LoadTable<FDstudent>();
+        _itemPay = GameConfigDataBase.LoadTable<itemPay>();
+        _itemPro = GameConfigDataBase.LoadTable<itemPro>();
+        _projectPay = GameConfigDataBase.LoadTable<projectPay>();
+        _projectPro = GameConfigDataBase.LoadTable<projectPro>();
+        _teacher = GameConfigDataBase.LoadTable<teacher>();
+        _quest = GameConfigDataBase.LoadTable<quest>();
+        _language = GameConfigDataBase.LoadTable<language>();
+        _mgRating = GameConfigDataBase.LoadTable<mgRating>();
+        _mgBallLevel = GameConfigDataBase.LoadTable<mgBallLevel>();
+        _mgBallSpell = GameConfigDataBase.LoadTable<mgBallSpell>();
+        _gameEvent = GameConfigDataBase.LoadTable<gameEvent>();
+        _floor = GameConfigDataBase.LoadTable<floor>();
+        _babayy = GameConfigDataBase.LoadTable<babayy>();
+        _recruitTeacher = GameConfigDataBase.LoadTable<recruitTeacher>();
+        _playerLevel = GameConfigDataBase.LoadTable<playerLevel>();
+        _talkNote = GameConfigDataBase.LoadTable<talkNote>();
+        _goodsShop = GameConfigDataBase.LoadTable<goodsShop>();
+        _mgBallReward = GameConfigDataBase.LoadTable<mgBallReward>();
+        _goodsPro = GameConfigDataBase.LoadTable<goodsPro>();
+        _incomeRewards = GameConfigDataBase.LoadTable<incomeRewards>();
+        _achievements = GameConfigDataBase.LoadTable<achievements>();
+        _acrewbox = GameConfigDataBase.LoadTable<acrewbox>();
         yield return null;
+        StartCoroutine(InitDataOver());
+        LoadingUI_UICtrl.Instance.Go();
+    }
+
+    /// <summary>
+    /// 语言表里的文本
+    /// </summary>
+    public string GetLanguage(int id)
+    {
+        return languageDic[id];
     }
 
     /// <summary>
@@ -391,13 +427,6 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                 yield return w;
                 _gdata = new GData();
                 dataLst = w.text;
-                // Text shorter than 30 characters is treated as a failed read: an error box is
-                // shown and loading stops, leaving _gdata as an empty GData.
-                if (dataLst.Length < 30)
-                {
-                    ShowMsgBoxTran.Show(KeyConstant.System_Initialize_Fail);
-                    yield break;
-                }
             }
             else
             {
@@ -406,6 +435,14 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                 WWW w = new WWW(StreamingAssetsLoad.GetLocalPath() + "SystemData.txt");
                 yield return w;
                 dataLst = w.text;
+            }
+            // Text shorter than 30 characters, a save or the new-game data, is treated as a
+            // failed read: an error box is shown and loading stops, leaving _gdata as an empty
+            // GData.
+            if (dataLst.Length < 30)
+            {
+                ShowMsgBoxTran.Show(KeyConstant.System_Initialize_Fail);
+                yield break;
             }
             if (!string.IsNullOrEmpty(dataLst))
             {
@@ -691,9 +728,13 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         yield break;
     }
 
+    /// <summary>
+    /// 新玩家：等一帧让新手引导先打开，然后加载完成
+    /// </summary>
     private IEnumerator IE_AccLF()
     {
-        yield break;
+        yield return null;
+        InitIsOver();
     }
 
     /// <summary>
@@ -715,6 +756,8 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
     /// </summary>
     private void InitIsOver()
     {
+        LoadingUI_UICtrl.Instance.SetOver(true);
+        UI_manager.Instance.ShowUIView<MainUI_UICtrl>();
     }
 
     /// <summary>
@@ -722,5 +765,20 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
     /// </summary>
     public void RefreshMoneyAdd()
     {
+        double gold = 0;
+        foreach (DMap map in _gdata.map)
+        {
+            if (map.CurrFloor <= 0)
+                continue;
+            foreach (DClassRoom room in map.roomList.Values)
+            {
+                // Each built item makes its itemPay gold per level every second.
+                foreach (DItem item in room.buildItemList.Values)
+                    gold += itemDict[new ItemKey() { type = item.itemType, id = item.itemID }].npcMakeGold * item.level;
+                gold += room.teacherAddGold + room.ExtraGold + room.ProAddGold;
+            }
+        }
+        _gdata.CurrSecRevenue = gold * (1 + _gdata.PreRevenue + _gdata.SkinRevenue) * (_gdata.isDoubleRevenue ? 2 : 1);
+        _gdata.CurrminRevenue = _gdata.CurrSecRevenue * 60;
     }
 }

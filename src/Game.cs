@@ -5,6 +5,15 @@ using UnityEngine.SceneManagement;
 public class Game : UnitySingleton<Game>
 {
 	/// <summary>
+	/// 进入登录场景，开始加载配置和存档
+	/// </summary>
+	private void Start()
+	{
+		StartCoroutine(enter_login_scene());
+		ConfigMgr.Instance.StartCoroutine(ConfigMgr.Instance.Init());
+	}
+
+	/// <summary>
 	/// Loads an asset bundle asynchronously from the path get_file returns; the bundle is only held
 	/// in a local, so the coroutine hands nothing back.
 	/// </summary>

@@ -33,6 +33,19 @@ public partial class GameConfigDataBase
         return new CsvReaderByString().LoadFromString<T>(csvText);
     }
 
+    /// <summary>
+    /// 从 Resources 读取行类对应的表，按 id 放进 dataDic
+    /// </summary>
+    public static List<T> LoadTable<T>() where T : GameConfigDataBase, new()
+    {
+        string fileName = new T().getFilePath();
+        List<T> rows = new T().LoadFromString<T>(Resources.Load<TextAsset>(fileName).text);
+        dataDic[fileName] = new Dictionary<string, GameConfigDataBase>();
+        foreach (T row in rows)
+            dataDic[fileName][row.getid().ToString()] = row;
+        return rows;
+    }
+
     public void DebugPrint()
     {
         Debug.Log(11111);

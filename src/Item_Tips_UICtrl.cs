@@ -20,4 +20,13 @@ public partial class Item_Tips_UICtrl : UI_ctrl
     /// </summary>
     private bool isShow = true;
     private string Value;
+
+    /// <summary>
+    /// 显示文本
+    /// </summary>
+    public void SetValue(string value)
+    {
+        Value = value;
+        Txt_TipsValue.text = value;
+    }
 }

@@ -4,5 +4,5 @@
 public static class KeyConstant
 {
     public const string LocalSave_First = "LocalSave_First";
-    public const string System_Initialize_Fail = "System_Initialize_Fail";
+    public const string System_Initialize_Fail = "10001"; // 语言表 id
 }

@@ -50,4 +50,20 @@ public class LoadingUI_UICtrl : UnitySingleton<LoadingUI_UICtrl>
     /// 播放音乐
     /// </summary>
     private int SoundId = 0;
+
+    /// <summary>
+    /// 进度条跟着已加载数量走，加载完成后拉满并关掉加载页
+    /// </summary>
+    private void Update()
+    {
+        if (StartGo && ConfigMgr.Instance.TotalDataLstNum > 0)
+            progress = (float)ConfigMgr.Instance.CurrDataLstNum / ConfigMgr.Instance.TotalDataLstNum;
+        if (isOver)
+            progress = 1;
+        value = System.Math.Min(progress, value + Time.deltaTime);
+        Slider_Progress.value = value;
+        Txt_Progress.text = (int)(value * 100) + "%";
+        if (isOver && value >= 1)
+            gameObject.SetActive(false);
+    }
 }

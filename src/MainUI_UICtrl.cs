@@ -726,6 +726,22 @@ public partial class MainUI_UICtrl : UI_ctrl
     //收益提示
     private Image Img_RevenueTip;
 
+    public override void OnInit()
+    {
+        base.OnInit();
+        CurrGdata = ConfigMgr.Instance._gdata;
+        CurrMap = CurrGdata.getCurMap();
+    }
+
+    /// <summary>
+    /// 显示金币和每秒收益
+    /// </summary>
+    private void Update()
+    {
+        Txt_Gold.text = CurrGdata.Money.ToString("0");
+        Txt_SecRevenue.text = CurrGdata.CurrSecRevenue.ToString("0.##") + "/s";
+    }
+
     /// <summary>
     /// 擦除一步：按下时进度加 attack_addProgress
     /// </summary>

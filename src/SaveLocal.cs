@@ -10,4 +10,9 @@ public static class SaveLocal
         PlayerPrefs.SetString(key, value);
         PlayerPrefs.Save();
     }
+
+    public static string Get(string key)
+    {
+        return PlayerPrefs.GetString(key, "");
+    }
 }

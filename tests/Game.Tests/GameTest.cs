@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Each test starts from an empty scene with its own save folder.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    protected readonly string SaveDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+
+    protected GameTest()
+    {
+        Environment.SetEnvironmentVariable("GAME_SAVE_DIR", SaveDir);
+        Environment.SetEnvironmentVariable("GAME_ASSETS_DIR", null);
+        EngineLoop.Reset();
+    }
+
+    public virtual void Dispose()
+    {
+        EngineLoop.Reset();
+        Environment.SetEnvironmentVariable("GAME_SAVE_DIR", null);
+        Environment.SetEnvironmentVariable("GAME_ASSETS_DIR", null);
+        if (Directory.Exists(SaveDir))
+            Directory.Delete(SaveDir, true);
+    }
+
+    /// <summary>
+    /// As the player does: the start object, then the frame loop.
+    /// </summary>
+    protected static void StartGame(float seconds = 5)
+    {
+        new GameObject("Game").AddComponent<Game>();
+        EngineLoop.Run(seconds);
+    }
+
+    protected static string TextOf(string path)
+    {
+        return GameObject.Find(path).GetComponent<Text>().text;
+    }
+}
