@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using ByteDance.Union;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -9,6 +11,23 @@ public partial class VideoUI_UICtrl : UI_ctrl
 
     //摄像机管理类
     private RoleCamera roleCamera;
+
+    //看完视频的奖励
+    private Action reward;
+
+    /// <summary>
+    /// 打开视频界面播放激励视频，看完后把奖励交给调用者
+    /// </summary>
+    public static void ShowVideo(Action reward)
+    {
+        VideoUI_UICtrl ui = UnitySingleton<UI_manager>.Instance.ShowUIView<VideoUI_UICtrl>();
+        ui.reward = reward;
+        RewardVideoAd.Show(watched =>
+        {
+            if (watched)
+                ui.OnVideoEnd();
+        });
+    }
     public override void Awake()
     {
         base.Awake();
@@ -47,6 +66,8 @@ public partial class VideoUI_UICtrl : UI_ctrl
     /// </summary>
     void VideoOver()
     {
+        if (reward != null)
+            reward();
         UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
     }
 }
