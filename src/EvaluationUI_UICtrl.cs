@@ -26,6 +26,14 @@ public class EvaluationUI_UICtrl : UI_ctrl
     double GetGold;
 
     #region ---------- 窗体事件 ----------
+    /// <summary>
+    /// 评价按钮走 ChangeUI
+    /// </summary>
+    public override void OnInit()
+    {
+        base.OnInit();
+        Btn_GetReward.onClick.AddListener(() => StartCoroutine(ChangeUI()));
+    }
     IEnumerator ChangeUI()
     {
         CountMgr.Instance.SetCount("RateToStar", true);

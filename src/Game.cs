@@ -11,6 +11,11 @@ public class Game : UnitySingleton<Game>
 	{
 		StartCoroutine(enter_login_scene());
 		ConfigMgr.Instance.StartCoroutine(ConfigMgr.Instance.Init());
+		// 登录场景里的隐私协议页和版本更新页
+		Instantiate(Resources.Load<GameObject>("UI/PrivacyPolicyUI")).name = "PrivacyPolicyUI";
+		GameObject version = Instantiate(Resources.Load<GameObject>("UI/VersionUI"));
+		version.name = "VersionUI";
+		version.GetComponent<VersionUI_UICtrl>().Android_url = "market://details?id=YOUR_APP_PACKAGE";
 	}
 
 	/// <summary>

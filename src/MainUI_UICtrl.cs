@@ -784,4 +784,13 @@ public partial class MainUI_UICtrl : UI_ctrl
     private void TouchFloorEvent()
     {
     }
+
+    /// <summary>
+    /// 设置里的评价：记下从设置打开，再打开评价界面
+    /// </summary>
+    private void OnClickEvaluation()
+    {
+        CountMgr.Instance.SetCount("FormSttingID", true);
+        UnitySingleton<UI_manager>.Instance.ShowUIView<EvaluationUI_UICtrl>();
+    }
 }

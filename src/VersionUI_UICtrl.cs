@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -14,6 +15,18 @@ public class VersionUI_UICtrl : UnitySingleton<VersionUI_UICtrl>
     public Button Btn_SkipUpdates;
     public Button Btn_Updates;
     public string Android_url;
+
+    /// <summary>
+    /// 语言表建好(开始读存档)后，文本取语言表
+    /// </summary>
+    private IEnumerator Start()
+    {
+        while (ConfigMgr.Instance.TotalDataLstNum == 0)
+            yield return null;
+        Title.text = ConfigMgr.Instance.GetLanguage(101400);
+        Txt_Updates.text = ConfigMgr.Instance.GetLanguage(101401);
+        Txt_SkipUpdates.text = ConfigMgr.Instance.GetLanguage(101402);
+    }
 
     /// <summary>
     /// Android_url is opened as set in the Inspector, on every platform.

@@ -12,11 +12,17 @@ public class key_dataMgr
         return instance;
     }
 
+    /// <summary>
+    /// 跳应用市场的页面
+    /// </summary>
     public void InvokeJumpModeMarket(string url)
     {
         Application.OpenURL(url);
     }
 
+    /// <summary>
+    /// 打开网页
+    /// </summary>
     public void InvokeJumpMode(string url)
     {
         Application.OpenURL(url);
