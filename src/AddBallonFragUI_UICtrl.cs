@@ -43,7 +43,26 @@ public partial class AddBallonFragUI_UICtrl : UI_ctrl
     }
     #endregion
 
+    /// <summary>
+    /// 看激励视频领碎片：下一次攻击升级要的碎片数，加上碎片加成
+    /// </summary>
+    public override void OnInit()
+    {
+        base.OnInit();
+        uI_Manager = UnitySingleton<UI_manager>.Instance;
+        GData gdata = ConfigMgr.Instance._gdata;
+        addBalloonFrag = ConfigMgr.Instance.GetBallSpell(gdata.BalloonAttLevel).itemcost + gdata.BalloonFragAdd;
+        Txt_Title.text = ConfigMgr.Instance.GetLanguage(101013);
+        Txt_Reward.text = "+" + addBalloonFrag;
+    }
+
     private void GetReward()
     {
+        VideoUI_UICtrl.ShowVideo(() =>
+        {
+            ConfigMgr.Instance._gdata.BalloonFragment += (int)addBalloonFrag;
+            ShowGetEff();
+            CloseUI();
+        });
     }
 }

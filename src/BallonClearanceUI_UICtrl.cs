@@ -23,6 +23,24 @@ public partial class BallonClearanceUI_UICtrl : UI_ctrl
         InitComponent();
     }
 
+    /// <summary>
+    /// 每个 mgBallReward 一行
+    /// </summary>
+    public override void OnInit()
+    {
+        base.OnInit();
+        Txt_Title.text = ConfigMgr.Instance.GetLanguage(101010);
+        itemLst = new List<Item_BallonClearance_UICtrl>();
+        GameObject prefab = Resources.Load<GameObject>("UI/Item_BallonClearance");
+        foreach (mgBallReward data in ConfigMgr.Instance._mgBallReward)
+        {
+            Item_BallonClearance_UICtrl item = Instantiate(prefab, Content).GetComponent<Item_BallonClearance_UICtrl>();
+            item.name = "Item_" + data.id;
+            item.SetData(data);
+            itemLst.Add(item);
+        }
+    }
+
     #region ---------- 窗体事件 ----------
     /// <summary>
     /// The shared UI manager owns this window and removes it.

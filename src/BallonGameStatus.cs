@@ -4,5 +4,7 @@
 public enum BallonGameStatus
 {
     Ready,
-    Playing
+    Playing,
+    //体力耗尽，等复活或放弃
+    Lose
 }

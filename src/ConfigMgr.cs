@@ -781,4 +781,12 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         _gdata.CurrSecRevenue = gold * (1 + _gdata.PreRevenue + _gdata.SkinRevenue) * (_gdata.isDoubleRevenue ? 2 : 1);
         _gdata.CurrminRevenue = _gdata.CurrSecRevenue * 60;
     }
+
+    /// <summary>
+    /// 气球小游戏攻击、技能某一级的数值和升级花费（mgBallSpell 的 id 就是等级），没有这一级返回 null
+    /// </summary>
+    public mgBallSpell GetBallSpell(int level)
+    {
+        return _mgBallSpell.Find(s => s.id == level.ToString());
+    }
 }

@@ -69,4 +69,44 @@ public class EnemyBallon : MonoBehaviour
 	{
 		beHitTimer = beHitTimerOrigin;
 	}
+
+	/// <summary>
+	/// 生成时设置所属关卡、类型和血量
+	/// </summary>
+	public void Init(BallonLevelData levelData, BallonCtrl ctrl, int type, float hp)
+	{
+		ballonLevelData = levelData;
+		ballonCtrl = ctrl;
+		enemyType = type;
+		HP = hp;
+		HPText.text = HP.ToString("0");
+	}
+
+	private void Update()
+	{
+		beHitTimer -= Time.deltaTime;
+	}
+
+	/// <summary>
+	/// 被激光打中：0.1秒掉一次血，血没了就爆掉、掉落；返回这次是否掉血
+	/// </summary>
+	public bool BeHit(float att)
+	{
+		if (death || beHitTimer > 0f)
+		{
+			return false;
+		}
+		ResetBeHitTimer();
+		HP -= att;
+		HPText.text = System.Math.Max(HP, 0f).ToString("0");
+		if (HP <= 0f)
+		{
+			death = true;
+			//掉落的加时直接加体力
+			ballonCtrl.energyRest += buffTime;
+			Destroy(gameObject);
+			ballonLevelData.EnemyDeath(this);
+		}
+		return true;
+	}
 }

@@ -784,4 +784,12 @@ public partial class MainUI_UICtrl : UI_ctrl
     private void TouchFloorEvent()
     {
     }
+
+    /// <summary>
+    /// 打开气球小游戏（先进加载页）
+    /// </summary>
+    private void OnClickMiniGame()
+    {
+        UnitySingleton<UI_manager>.Instance.ShowUIView<MiniGameLoadingUI_UICtrl>();
+    }
 }

@@ -28,4 +28,28 @@ public class MiniGameBallonLoseUI_UICtrl : UI_ctrl
     public BallonCtrlCallbacks SkillUp;
 
     public BallonCtrlCallbacks TryAgain;
+
+    /// <summary>
+    /// 创建者在同一帧设好 goldThisLevel 和回调，这里再显示
+    /// </summary>
+    private void Start()
+    {
+        curData = ConfigMgr.Instance._gdata;
+        bannerTxt.text = ConfigMgr.Instance.GetLanguage(101005);
+        goldTxt.text = "+" + goldThisLevel;
+        tryAgainBtnTxt.text = ConfigMgr.Instance.GetLanguage(101006);
+        skillUpBtnTxt.text = ConfigMgr.Instance.GetLanguage(101007);
+    }
+
+    private void OnClickTryAgain()
+    {
+        CloseUI();
+        TryAgain();
+    }
+
+    private void OnClickSkillUp()
+    {
+        CloseUI();
+        SkillUp();
+    }
 }

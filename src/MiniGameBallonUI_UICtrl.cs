@@ -422,15 +422,156 @@ public partial class MiniGameBallonUI_UICtrl: UI_ctrl
         energySlider.value = (float)ballonCtrl.energyRest / ballonCtrl.energyMax;
     }
 
+    /// <summary>
+    /// 攻击、技能的等级、攻击力和升级要的金币、碎片（mgBallSpell）
+    /// </summary>
     void RefreshBuff()
     {
+        mgBallSpell att = ConfigMgr.Instance.GetBallSpell(ballonCtrl.lvAtt);
+        mgBallSpell sp = ConfigMgr.Instance.GetBallSpell(ballonCtrl.lvSpAtt);
+        attLevel.text = "Lv." + ballonCtrl.lvAtt;
+        attBuff.text = ballonCtrl.baseAtt.ToString();
+        attLevelUpMoney.text = att.Goldcost.ToString("0");
+        attLevelUpFrag.text = att.itemcost.ToString();
+        skillLevel.text = "Lv." + ballonCtrl.lvSpAtt;
+        skillBuff.text = ballonCtrl.baseSpAtt.ToString();
+        skillLevelUpMoney.text = sp.Goldcost.ToString("0");
+        skillLevelUpFrag.text = sp.itemcost.ToString();
     }
 
+    /// <summary>
+    /// 上一关、这一关、下一关和下一个 Boss 关
+    /// </summary>
     void RefreshLevel()
     {
+        int now = levelCtrl.levelNow;
+        levelPrev.text = now > 1 ? (now - 1).ToString() : "";
+        levelNow.text = now.ToString();
+        levelNext.text = (now + 1).ToString();
+        levelBoss.text = levelCtrl.levelNextBoss > 0 ? levelCtrl.levelNextBoss.ToString() : "";
     }
 
+    /// <summary>
+    /// 准备开始：显示开始按钮和提示，刷新所有数值
+    /// </summary>
     void ReadyMiniGame()
     {
+        Btn_StartGame.gameObject.SetActive(true);
+        Txt_StartGame.text = string.Format(ConfigMgr.Instance.GetLanguage(101002), levelCtrl.levelNow);
+        tips.gameObject.SetActive(true);
+        tips.text = ConfigMgr.Instance.GetLanguage(101000);
+        RefreshLevel();
+        RefreshBuff();
+        RefreshEnergy();
+        RefreshCharge();
+    }
+
+    /// <summary>
+    /// 创建游戏场景，注册刷新事件，准备好后通知加载页
+    /// </summary>
+    public override void OnInit()
+    {
+        base.OnInit();
+        CurrGdata = ConfigMgr.Instance._gdata;
+        gameScene = Instantiate(Resources.Load<GameObject>("MiniGame/BallonGame"));
+        ballonCtrl = gameScene.GetComponent<BallonCtrl>();
+        levelCtrl = gameScene.GetComponent<BallonLevelData>();
+        levelCtrl.Init(this);
+        Lister shootLister = Btn_Shoot.GetComponent<Lister>();
+        shootLister.onDown = OnPointerDown;
+        shootLister.onUp = OnPointerUp;
+        EventMgr eventMgr = UnitySingleton<EventMgr>.Instance;
+        eventMgr.AddListener("UIEvent_BallonRefreshCharge", RefreshChargeCallback);
+        eventMgr.AddListener("UIEvent_BallonRefreshEnergy", RefreshEnergyCallback);
+        eventMgr.AddListener("UIEvent_BallonRefreshBuff", RefreshBuffCallback);
+        eventMgr.AddListener("UIEvent_BallonRefreshLevel", RefreshLevelCallback);
+        eventMgr.AddListener("UIEvent_BallonReadyMiniGame", ReadyMiniGameCallback);
+        ReadyMiniGame();
+        eventMgr.Emit("UIEvent_MiniGameLoadingOver", null);
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        EventMgr eventMgr = UnitySingleton<EventMgr>.Instance;
+        eventMgr.RemoveListener("UIEvent_BallonRefreshCharge", RefreshChargeCallback);
+        eventMgr.RemoveListener("UIEvent_BallonRefreshEnergy", RefreshEnergyCallback);
+        eventMgr.RemoveListener("UIEvent_BallonRefreshBuff", RefreshBuffCallback);
+        eventMgr.RemoveListener("UIEvent_BallonRefreshLevel", RefreshLevelCallback);
+        eventMgr.RemoveListener("UIEvent_BallonReadyMiniGame", ReadyMiniGameCallback);
+        Destroy(gameScene);
+    }
+
+    /// <summary>
+    /// 金币和碎片
+    /// </summary>
+    void Update()
+    {
+        Txt_Gold.text = CurrGdata.Money.ToString("0");
+        Txt_BallonFrag.text = CurrGdata.BalloonFragment.ToString();
+    }
+
+    void OnClickStartGame()
+    {
+        Btn_StartGame.gameObject.SetActive(false);
+        tips.gameObject.SetActive(false);
+        levelCtrl.StartLevel();
+    }
+
+    void OnClickClose()
+    {
+        UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
+    }
+
+    void OnClickGiftReward()
+    {
+        UnitySingleton<UI_manager>.Instance.ShowUIView<BallonClearanceUI_UICtrl>();
+    }
+
+    void OnClickAttUp()
+    {
+        if (PayLevelUp(CurrGdata.BalloonAttLevel))
+        {
+            CurrGdata.BalloonAttLevel++;
+            ballonCtrl.RefreshAtt();
+        }
+    }
+
+    void OnClickSpAttUp()
+    {
+        if (PayLevelUp(CurrGdata.BalloonSpAttLevel))
+        {
+            CurrGdata.BalloonSpAttLevel++;
+            ballonCtrl.RefreshAtt();
+        }
+    }
+
+    /// <summary>
+    /// 从 level 升一级：没有下一级或金币、碎片不够就提示，否则扣掉这一级的花费
+    /// </summary>
+    bool PayLevelUp(int level)
+    {
+        mgBallSpell spell = ConfigMgr.Instance.GetBallSpell(level);
+        if (ConfigMgr.Instance.GetBallSpell(level + 1) == null)
+        {
+            ShowMsgBoxTran.Show("101003");
+            return false;
+        }
+        if (CurrGdata.Money < spell.Goldcost || CurrGdata.BalloonFragment < spell.itemcost)
+        {
+            ShowMsgBoxTran.Show("101004");
+            return false;
+        }
+        CurrGdata.Money -= spell.Goldcost;
+        CurrGdata.BalloonFragment -= spell.itemcost;
+        return true;
+    }
+
+    /// <summary>
+    /// 过关：提示这关拿到的金币和碎片
+    /// </summary>
+    public void ShowWin(int level)
+    {
+        tips.text = string.Format(ConfigMgr.Instance.GetLanguage(101001), level, levelCtrl.bonus[1], levelCtrl.AddFragNum);
     }
 }

@@ -33,5 +33,18 @@ public partial class MiniGameLoadingUI_UICtrl : UI_ctrl
 
     void InitEventLister()
     {
+        UnitySingleton<EventMgr>.Instance.AddListener("UIEvent_MiniGameLoadingOver", OnLoadingOver);
+    }
+
+    /// <summary>
+    /// 加载页至少放1秒，再打开气球界面，它准备好就关掉加载页
+    /// </summary>
+    void Update()
+    {
+        loadingCounter += Time.deltaTime;
+        if (isLoadingFinished)
+            UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
+        else if (loadingCounter >= 1f)
+            UnitySingleton<UI_manager>.Instance.ShowUIView<MiniGameBallonUI_UICtrl>();
     }
 }

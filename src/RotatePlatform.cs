@@ -18,4 +18,15 @@ public class RotatePlatform : MonoBehaviour
 	{
 		pause = false;
 	}
+
+	/// <summary>
+	/// 不暂停时 duration 秒转一圈
+	/// </summary>
+	private void Update()
+	{
+		if (!pause)
+		{
+			transform.localEulerAngles += new Vector3(0f, 360f / duration * Time.deltaTime, 0f);
+		}
+	}
 }
