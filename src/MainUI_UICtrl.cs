@@ -793,4 +793,12 @@ public partial class MainUI_UICtrl : UI_ctrl
         CountMgr.Instance.SetCount("FormSttingID", true);
         UnitySingleton<UI_manager>.Instance.ShowUIView<EvaluationUI_UICtrl>();
     }
+
+    /// <summary>
+    /// 打开气球小游戏（先进加载页）
+    /// </summary>
+    private void OnClickMiniGame()
+    {
+        UnitySingleton<UI_manager>.Instance.ShowUIView<MiniGameLoadingUI_UICtrl>();
+    }
 }
