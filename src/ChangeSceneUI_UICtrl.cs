@@ -230,10 +230,75 @@ public partial class ChangeSceneUI_UICtrl : UI_ctrl
         UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
     }
 
+    public override void OnInit()
+    {
+        base.OnInit();
+        CurrFloor = ConfigMgr.Instance._gdata.CurMapLayer;
+        lister = ScrollView.GetComponent<Lister>();
+        lister.onDown = OnPointerDown;
+        StartCoroutine(SetPos());
+        UpdataUI(CurrFloor);
+    }
+
     /// <summary>
-    /// 刷新楼层显示
+    /// 刷新楼层显示：本层(floor 是 map 的下标)的名字、建造进度和星级，下一层 floor 表里的解锁金币/等级/学生
     /// </summary>
     private void UpdataUI(int floor)
     {
+        GData gdata = ConfigMgr.Instance._gdata;
+        DMap map = gdata.map[floor];
+        BuildProgress = map.GetBuildCount();
+        Txt_Floor.text = string.Format(ConfigMgr.Instance.GetLanguage(100702), floor + 1);
+        Txt_BuildProgress.text = BuildProgress + "/" + ConfigMgr.Instance._floor[floor].GetBuildMax();
+        Txt_StarNum.text = map.GetStarCount().ToString();
+        TargetFloor = floor + 1;
+        // 没有下一层
+        if (TargetFloor >= ConfigMgr.Instance._floor.Count)
+        {
+            BtnState = -1;
+            Btn_Lock.SetActive(false);
+            return;
+        }
+        CurrFloorData = ConfigMgr.Instance._floor[TargetFloor];
+        BtnState = gdata.map[TargetFloor].CurrFloor > 0 ? 0 : 1;
+        Btn_Lock.SetActive(BtnState == 1);
+        Txt_Gold.text = CurrFloorData.unlockGold.ToString("0");
+        Txt_RoleLv.text = gdata.CurrPlayerLevel + "/" + CurrFloorData.unlockLevel;
+        Txt_StudentCount.text = map.GetStudentCount() + "/" + CurrFloorData.requireStudent;
+    }
+
+    /// <summary>
+    /// 解锁下一层：floor 表这一行的金币、等级、学生、无人机、星级、收益都够才解锁，金币只扣一次；
+    /// 然后刷新建造点并重新显示楼层界面
+    /// </summary>
+    private void OnClickLock()
+    {
+        GData gdata = ConfigMgr.Instance._gdata;
+        DMap map = gdata.map[CurrFloor];
+        if (gdata.Money < CurrFloorData.unlockGold)
+        {
+            UnitySingleton<UI_manager>.Instance.ShowUIView<MainUI_UICtrl>().GoldNoEnough();
+            return;
+        }
+        if (gdata.CurrPlayerLevel < CurrFloorData.unlockLevel || map.GetStudentCount() < CurrFloorData.requireStudent || map.droneCount < CurrFloorData.requireDrones
+            || map.GetStarCount() < CurrFloorData.starPer || gdata.CurrSecRevenue < CurrFloorData.requirePro)
+        {
+            ShowMsgBoxTran.Show("100703");
+            return;
+        }
+        gdata.Money -= CurrFloorData.unlockGold;
+        gdata.map[TargetFloor].CurrFloor = CurrFloorData.floorID;
+        gdata.MaxMapLayer = TargetFloor;
+        ConfigMgr.Instance.RefreshMoneyAdd();
+        UpdataUI(CurrFloor);
+        ConfigMgr.Instance.StartCoroutine(ConfigMgr.Instance.UpdateBuildLv(CurrFloorData.floorID, gdata.map[TargetFloor].roomList.Count));
+    }
+
+    /// <summary>
+    /// 本层的经营状况
+    /// </summary>
+    private void OnClickOperation()
+    {
+        UnitySingleton<UI_manager>.Instance.ShowUIView<OperationStateUI_UICtrl>();
     }
 }

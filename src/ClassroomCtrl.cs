@@ -50,4 +50,24 @@ public class ClassroomCtrl : MonoBehaviour
 	{
 		return currClassId;
 	}
+
+	/// <summary>
+	/// 楼层初始化给了 floor/classId 之后，接上本层和本教室的存档
+	/// </summary>
+	private void Start()
+	{
+		currMap = ConfigMgr.Instance._gdata.map[floor - 1];
+		currClassId = classId.ToString();
+		CurrClassroom = currMap.roomList[classId];
+	}
+
+	/// <summary>
+	/// 建造点产出的金币在教室上飘出
+	/// </summary>
+	public void ShowAddGold(double gold)
+	{
+		if (Item_ClassroomAdd_UI == null)
+			Item_ClassroomAdd_UI = Instantiate(Resources.Load<GameObject>("UI/Item_ClassroomAdd"), Emp_ValuePos.transform).GetComponent<Item_ClassroomAdd_UICtrl>();
+		Item_ClassroomAdd_UI.SetValue(gold);
+	}
 }

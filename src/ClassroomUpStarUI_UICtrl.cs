@@ -60,4 +60,45 @@ public class ClassroomUpStarUI_UICtrl : UI_ctrl
         UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
     }
     #endregion
+
+    private gameEvent CurrEvent;
+
+    /// <summary>
+    /// 教室升星事件的奖励：表里的 eventRewCount，多倍领取是 btn2RewX 倍
+    /// </summary>
+    public void SetReward(gameEvent ev)
+    {
+        CurrEvent = ev;
+        AddGold = ev.eventRewCount;
+        Txt_EventName.text = ConfigMgr.Instance.GetLanguage(ev.eventName);
+        Txt_NorValue.text = AddGold.ToString("0");
+        Txt_GetTenValue.text = (AddGold * ev.btn2RewX).ToString("0");
+    }
+
+    private void OnClickNorGet()
+    {
+        GetReward();
+    }
+
+    /// <summary>
+    /// 看完激励视频按 btn2RewX 倍领取
+    /// </summary>
+    private void OnClickGetRewardTen()
+    {
+        VideoUI_UICtrl.ShowVideo(() =>
+        {
+            times = CurrEvent.btn2RewX;
+            GetReward();
+        });
+    }
+
+    /// <summary>
+    /// 加 AddGold×times 金币，播特效后关闭
+    /// </summary>
+    private void GetReward()
+    {
+        ConfigMgr.Instance._gdata.Money += AddGold * times;
+        ShowGetEff();
+        CloseUI();
+    }
 }

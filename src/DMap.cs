@@ -73,4 +73,26 @@ public class DMap
     {
         return this.roomList;
     }
+
+    /// <summary>
+    /// 本层建好的物品数
+    /// </summary>
+    public int GetBuildCount()
+    {
+        int count = 0;
+        foreach (DClassRoom room in roomList.Values)
+            count += room.buildItemList.Count;
+        return count;
+    }
+
+    /// <summary>
+    /// 本层各教室星级之和
+    /// </summary>
+    public int GetStarCount()
+    {
+        int star = 0;
+        foreach (DClassRoom room in roomList.Values)
+            star += room.CurrClassroomStar;
+        return star;
+    }
 }

@@ -18,4 +18,13 @@ public class Item_ClassroomAdd_UICtrl : UI_ctrl
         base.OnDestroy();
         isStart = false;
     }
+
+    /// <summary>
+    /// 显示教室新产出的金币
+    /// </summary>
+    public void SetValue(double gold)
+    {
+        isStart = true;
+        Txt_Value.text = "+" + gold.ToString("0.##");
+    }
 }

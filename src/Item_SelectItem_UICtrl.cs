@@ -63,7 +63,38 @@ public partial class Item_SelectItem_UICtrl : UI_ctrl
         UnitySingleton<SoundMgr>.Instance.play_one_shot(string.Format("Sounds/{0}.mp3", name), false);
     }
 
+    /// <summary>
+    /// 建造或升级选中的物品：金币不够就提示，否则扣一次 CostGold 升一级
+    /// </summary>
     private void OnClickButton()
     {
+        PlayAudio("UIOnClick");
+        if (isMax)
+            return;
+        if (CurrGDATA.Money < CostGold)
+        {
+            UnitySingleton<UI_manager>.Instance.ShowUIView<MainUI_UICtrl>().GoldNoEnough();
+            return;
+        }
+        CurrGDATA.Money -= CostGold;
+        CurrData.selectData.mapCreator.AddLevel(1);
+        SetData(CurrData);
+    }
+
+    /// <summary>
+    /// 选中一个建造点：名字、星级和这次建造/升级的花费
+    /// </summary>
+    public void SetData(SelectItemData data)
+    {
+        CurrData = data;
+        CurrGDATA = ConfigMgr.Instance._gdata;
+        MapCreator map = data.selectData.mapCreator;
+        CurrCountOrLv = map.GetLevel();
+        MaxCountOrLv = map.GetItemPay().LvLimit;
+        isMax = CurrCountOrLv >= MaxCountOrLv;
+        CostGold = map.GetLevelUpGold(CurrCountOrLv);
+        Txt_SelectName.text = ConfigMgr.Instance.GetLanguage(map.GetItemPro().itemName) + " Lv" + CurrCountOrLv;
+        Txt_SelectGold.text = isMax ? "MAX" : CostGold.ToString("0");
+        Txt_Star.text = map.GetCurrStar().ToString();
     }
 }

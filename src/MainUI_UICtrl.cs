@@ -784,4 +784,22 @@ public partial class MainUI_UICtrl : UI_ctrl
     private void TouchFloorEvent()
     {
     }
+
+    /// <summary>
+    /// 楼层进度按钮：打开楼层界面
+    /// </summary>
+    private void OnClickFloorProgress()
+    {
+        PlayAudio();
+        UnitySingleton<UI_manager>.Instance.ShowUIView<ChangeSceneUI_UICtrl>();
+    }
+
+    /// <summary>
+    /// 金币不足：累加次数并提示
+    /// </summary>
+    public void GoldNoEnough()
+    {
+        GoldNoEnoughCount++;
+        ShowMsgBoxTran.Show("100701");
+    }
 }

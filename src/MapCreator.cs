@@ -180,16 +180,95 @@ public partial class MapCreator : MonoBehaviour
 		get { return classRoom; }
 	}
 
+	/// <summary>
+	/// 建造点接上配置：楼层取自教室存档，物品是名字(Item+id)对应的 itemPro，然后按存档初始化
+	/// </summary>
 	private void createBuild()
 	{
+		state = 1;
+		floor = ClassRoom.floor;
+		CurrItemPro = ConfigMgr.Instance._itemPro.Find(p => "Item" + p.id == name);
+		itemType = CurrItemPro.itemType;
+		playerExType = CurrItemPro.playerExType;
+		npcExType = CurrItemPro.npcExType;
+		npcExtime = CurrItemPro.npcExtime;
+		// 每秒产出一次，和每秒收益一致
+		AddGoldTime = 1;
+		StartCoroutine(Init());
 	}
 
+	/// <summary>
+	/// 按存档刷新等级、星级(itemPay/teacher)、产出和升星目标；建好的物品开始循环产出
+	/// </summary>
 	public IEnumerator Init()
 	{
+		itemPay pay = GetItemPay();
+		DItem item;
+		Level = ClassRoom.buildItemList.TryGetValue(CurrItemPro.id, out item) ? item.level : 0;
+		MaxLevel = pay.LvLimit;
+		// 每 starLevel 级一颗星
+		CurrStar = Level / pay.starLevel;
+		NpcMackGold = pay.npcMakeGold * Level;
+		// 升到下一颗星的等级(不超过最高级)一共要花的金币
+		UpStarTargetGold = 0;
+		for (int lv = Level; lv < System.Math.Min((CurrStar + 1) * pay.starLevel, MaxLevel); lv++)
+			UpStarTargetGold += GetLevelUpGold(lv);
+		// 教室星级：各物品的星加上老师那一级的星
+		int star = 0;
+		foreach (DItem i in ClassRoom.buildItemList.Values)
+			star += i.level / ConfigMgr.Instance._itemPay.Find(p => p.itemType == i.itemType && p.itemID == i.itemID).starLevel;
+		if (ClassRoom.isHaveTeacher)
+			star += ConfigMgr.Instance._teacher.Find(t => t.floorID == floor && t.classID == classRoom && t.teacherLevel == ClassRoom.teacherLv).starLevel;
+		ClassRoom.CurrClassroomStar = star;
+		StopLoopAddGold();
+		if (Level > 0 && dMap.CurrFloor > 0)
+			InvokeRepeating("StartLoopAddGold", AddGoldTime, AddGoldTime);
 		yield break;
 	}
 
+	/// <summary>
+	/// 每 AddGoldTime 秒：这件物品按 itemPay 产的金币记进教室，教室上飘出数值
+	/// </summary>
 	private void StartLoopAddGold()
 	{
+		Gold += NpcMackGold * AddGoldTime;
+		GetComponentInParent<ClassroomCtrl>().ShowAddGold(NpcMackGold * AddGoldTime);
+	}
+
+	/// <summary>
+	/// 本建造点的 itemPay 行(itemPro 的 itemType/itemTypeSec)
+	/// </summary>
+	public itemPay GetItemPay()
+	{
+		return ConfigMgr.Instance._itemPay.Find(p => p.itemType == itemType && p.itemID == CurrItemPro.itemTypeSec);
+	}
+
+	/// <summary>
+	/// 从 lv 升一级的花费：0 级是建造(buildPay)，之后每级 updateGold×等级
+	/// </summary>
+	public double GetLevelUpGold(int lv)
+	{
+		return lv == 0 ? CurrItemPro.buildPay : GetItemPay().updateGold * lv;
+	}
+
+	/// <summary>
+	/// 建造或升级 add 级，记进教室存档，刷新本点和每秒收益
+	/// </summary>
+	public void AddLevel(int add)
+	{
+		DItem item;
+		if (!ClassRoom.buildItemList.TryGetValue(CurrItemPro.id, out item))
+			ClassRoom.buildItemList[CurrItemPro.id] = item = new DItem() { itemType = itemType, itemID = CurrItemPro.itemTypeSec };
+		item.level += add;
+		StartCoroutine(Init());
+		ConfigMgr.Instance.RefreshMoneyAdd();
+	}
+
+	/// <summary>
+	/// 升星：直接升到下一颗星的等级(金币由升星界面一次扣掉 UpStarTargetGold)
+	/// </summary>
+	public void UpStar()
+	{
+		AddLevel(System.Math.Min((CurrStar + 1) * GetItemPay().starLevel, MaxLevel) - Level);
 	}
 }

@@ -126,4 +126,57 @@ public class OperationStateUI_UICtrl : UI_ctrl
     {
         UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
     }
+
+    /// <summary>
+    /// 当前楼层的收益、学生、建筑、无人机、星级对比下一层 floor 表的要求；运营奖励看 incomeRewards
+    /// </summary>
+    public override void OnInit()
+    {
+        base.OnInit();
+        GData gdata = ConfigMgr.Instance._gdata;
+        curFloorData = gdata.getCurMap();
+        CurrFloorData = ConfigMgr.Instance._floor[System.Math.Min(gdata.CurMapLayer + 1, ConfigMgr.Instance._floor.Count - 1)];
+        revenueThisFloor = gdata.CurrSecRevenue;
+        revenueRequiredThisFloor = CurrFloorData.requirePro;
+        studentsThisFloor = curFloorData.GetStudentCount();
+        studentsRequiredThisFloor = CurrFloorData.requireStudent;
+        buildingsThisFloor = curFloorData.GetBuildCount();
+        buildingsMaxThisFloor = ConfigMgr.Instance._floor[gdata.CurMapLayer].GetBuildMax();
+        droneThisFloor = curFloorData.droneCount;
+        droneThisFloorMax = CurrFloorData.requireDrones;
+        buildingStarThisFloor = curFloorData.GetStarCount();
+        buildingStarMaxThisFloor = CurrFloorData.starPer;
+        operationRevenueRequireIndex = System.Math.Min(gdata.operationRevenueRequireIndex, ConfigMgr.Instance._incomeRewards.Count - 1);
+        operationRevenu = gdata.MoneyAccumulate;
+        operationRevenueRequire = ConfigMgr.Instance._incomeRewards[operationRevenueRequireIndex].incomeNeeds;
+        operationReward = ConfigMgr.Instance._incomeRewards[operationRevenueRequireIndex].incomeReward;
+        ShowValue(txt_revenueThisFloor, slider_revenueThisFloor, revenueThisFloor, revenueRequiredThisFloor);
+        ShowValue(txt_studentsThisFloor, slider_studentsThisFloor, studentsThisFloor, studentsRequiredThisFloor);
+        ShowValue(txt_buildingsThisFloor, slider_buildingsThisFloor, buildingsThisFloor, buildingsMaxThisFloor);
+        ShowValue(txt_droneThisFloor, slider_droneThisFloor, droneThisFloor, droneThisFloorMax);
+        ShowValue(txt_buildingStarThisFloor, slider_buildingStarThisFloor, buildingStarThisFloor, buildingStarMaxThisFloor);
+        ShowValue(txt_operationRevenue, slider_operationRevenue, operationRevenu, operationRevenueRequire);
+        txt_operationReward.text = operationReward.ToString("0");
+    }
+
+    private void ShowValue(Text txt, Slider slider, double value, double max)
+    {
+        txt.text = value.ToString("0.##") + "/" + max.ToString("0.##");
+        slider.value = max <= 0 ? 1 : (float)System.Math.Min(value / max, 1);
+    }
+
+    /// <summary>
+    /// 本次累积收入够了就领运营奖励，进到下一档要求
+    /// </summary>
+    private void GetReward()
+    {
+        GData gdata = ConfigMgr.Instance._gdata;
+        // 最后一档领过之后 operationRevenueRequireIndex 停在最后一档，不再领
+        if (operationRevenu < operationRevenueRequire || gdata.operationRevenueRequireIndex > operationRevenueRequireIndex)
+            return;
+        gdata.Money += operationReward;
+        gdata.operationRevenueRequireIndex++;
+        ShowGetEff();
+        OnInit();
+    }
 }

@@ -39,7 +39,48 @@ public partial class UpStarUI_UICtrl : UI_ctrl
         OnClickUpStar();
     }
 
+    /// <summary>
+    /// 一次扣掉 TargetGold，最前面一批建造点各升一星；还有下一批就显示下一批，否则关闭
+    /// </summary>
     private void OnClickUpStar()
     {
+        GData gdata = ConfigMgr.Instance._gdata;
+        if (gdata.Money < TargetGold)
+        {
+            UI_manager.Instance.ShowUIView<MainUI_UICtrl>().GoldNoEnough();
+            return;
+        }
+        gdata.Money -= TargetGold;
+        foreach (MapCreator map in mapCreators.Dequeue())
+            map.UpStar();
+        if (mapCreators.Count > 0)
+            ShowFirst();
+        else Btn_close();
+    }
+
+    public override void OnInit()
+    {
+        base.OnInit();
+        mapCreators = new Queue<Queue<MapCreator>>();
+    }
+
+    /// <summary>
+    /// 排进一批要升星的建造点
+    /// </summary>
+    public void AddMapCreators(Queue<MapCreator> maps)
+    {
+        mapCreators.Enqueue(maps);
+        ShowFirst();
+    }
+
+    /// <summary>
+    /// 最前面一批升星一共要的金币
+    /// </summary>
+    private void ShowFirst()
+    {
+        TargetGold = 0;
+        foreach (MapCreator map in mapCreators.Peek())
+            TargetGold += map.UpStarTargetGold;
+        Txt_GoldValue.text = TargetGold.ToString("0");
     }
 }

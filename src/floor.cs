@@ -17,6 +17,17 @@ public class floor : GameConfigDataBase
 	public int teacherStarLimit;
 	public List<building> building;
 
+	/// <summary>
+	/// 本层能建的物品总数(building 列的数量上限之和)
+	/// </summary>
+	public int GetBuildMax()
+	{
+		int max = 0;
+		foreach (building b in building)
+			max += b.countLimit;
+		return max;
+	}
+
 	protected override string getFilePath()
 	{
 		return "floor";

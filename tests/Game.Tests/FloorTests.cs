@@ -1,0 +1,138 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class FloorTests : GameTest
+{
+    static GData Data => ConfigMgr.Instance._gdata;
+
+    static void Click(string path)
+    {
+        GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
+        EngineLoop.Step();
+    }
+
+    static MapCreator Spot(string path) => GameObject.Find(path).GetComponent<MapCreator>();
+
+    [Fact]
+    public void FloorButtonShowsTheFloorAndUnlockTakesTheGoldOnce()
+    {
+        StartGame();
+        Click("Canvas/MainUI/Btn_FloorProgress");
+        Assert.Equal("Floor 1", TextOf("Canvas/ChangeSceneUI/Txt_Floor"));
+        Assert.Equal("1/2", TextOf("Canvas/ChangeSceneUI/Txt_BuildProgress"));
+        Assert.Equal("1000", TextOf("Canvas/ChangeSceneUI/Txt_Gold"));
+
+        Click("Canvas/ChangeSceneUI/Btn_Lock");
+        Assert.Equal("Not enough gold", TextOf("Canvas/MsgBox/Txt_TipsValue"));
+        Assert.Equal(0, Data.map[1].CurrFloor);
+
+        Data.Money = 1500;
+        Click("Canvas/ChangeSceneUI/Btn_Lock");
+        Assert.Equal(500, Data.Money);
+        Assert.Equal(2, Data.map[1].CurrFloor);
+        Assert.Null(GameObject.Find("Canvas/ChangeSceneUI/Btn_Lock"));
+    }
+
+    [Fact]
+    public void UnlockWaitsForEveryNeedOfTheFloorRow()
+    {
+        StartGame();
+        floor row = ConfigMgr.Instance._floor[1];
+        row.requireStudent = 10;
+        row.requireDrones = 1;
+        Data.Money = 5000;
+        Click("Canvas/MainUI/Btn_FloorProgress");
+        Click("Canvas/ChangeSceneUI/Btn_Lock");
+        Assert.Equal("Not all needs are met", TextOf("Canvas/MsgBox/Txt_TipsValue"));
+        Data.map[0].studentCount = 10;
+        Click("Canvas/ChangeSceneUI/Btn_Lock");
+        Assert.Equal(0, Data.map[1].CurrFloor);
+        Data.map[0].droneCount = 1;
+        Click("Canvas/ChangeSceneUI/Btn_Lock");
+        Assert.Equal(2, Data.map[1].CurrFloor);
+        Assert.Equal(4000, Data.Money);
+    }
+
+    [Fact]
+    public void BuildLevelAndStarFollowItemPayAndRaiseTheIncome()
+    {
+        StartGame();
+        MapCreator board = Spot("Floor1/Classroom2/Item2");
+        Item_SelectItem_UICtrl select = UI_manager.Instance.ShowUIView("Item_SelectItem").GetComponent<Item_SelectItem_UICtrl>();
+        select.SetData(new SelectItemData { selectData = new SelectData { mapCreator = board } });
+        Data.Money = 99;
+        Click("Canvas/Item_SelectItem/Btn_SelectItem");
+        Assert.Equal(0, board.GetLevel());
+        Assert.Equal(99, Data.Money);
+
+        // build: buildPay 100; level 1 -> 2: updateGold 200 x 1
+        Data.Money = 500;
+        Click("Canvas/Item_SelectItem/Btn_SelectItem");
+        Assert.Equal(400, Data.Money);
+        Assert.Equal(4, Data.CurrSecRevenue);
+        Click("Canvas/Item_SelectItem/Btn_SelectItem");
+        Assert.Equal(200, Data.Money);
+        Assert.Equal(2, board.GetLevel());
+        Assert.Equal(7, Data.CurrSecRevenue);
+
+        // a star every 3 levels: the next star costs 200 x 2
+        UpStarUI_UICtrl upStar = UI_manager.Instance.ShowUIView<UpStarUI_UICtrl>();
+        upStar.AddMapCreators(new Queue<MapCreator>(new[] { board }));
+        Assert.Equal("400", TextOf("Canvas/UpStarUI/Txt_GoldValue"));
+        Click("Canvas/UpStarUI/Btn_TenGetReward");
+        Assert.Equal(0, board.GetCurrStar());
+        Data.Money = 1000;
+        Click("Canvas/UpStarUI/Btn_TenGetReward");
+        Assert.Equal(600, Data.Money);
+        Assert.Equal(1, board.GetCurrStar());
+        Assert.Equal(1, Data.map[0].roomList[2].CurrClassroomStar);
+        Assert.Equal(10, Data.CurrSecRevenue);
+        Assert.Null(GameObject.Find("Canvas/UpStarUI"));
+        EngineLoop.Run(1.5f);
+        Assert.Equal("+9", GameObject.Find("Floor1/Classroom2/Emp_ValuePos").GetComponentInChildren<Text>().text);
+    }
+
+    [Fact]
+    public void UpdateBuildLvReinitsOnlyTypeTwoSpotsUpToTheClassroom()
+    {
+        StartGame();
+        MapCreator desk = Spot("Floor1/Classroom1/Item1"), board = Spot("Floor1/Classroom2/Item2"), bench = Spot("Floor2/Classroom1/Item3");
+        desk.name = "First_floor_BaseClassroom";
+        Data.map[0].roomList[1].buildItemList["1"].level = 5;
+        Data.map[0].roomList[2].buildItemList["2"] = new DItem { itemType = 1, itemID = 2, level = 4 };
+        Data.map[1].roomList[1].buildItemList["3"] = new DItem { itemType = 1, itemID = 3, level = 2 };
+
+        ConfigMgr.Instance.StartCoroutine(ConfigMgr.Instance.UpdateBuildLv(1, 2));
+        EngineLoop.Run(1);
+        Assert.Equal(new[] { 1, 4, 0 }, new[] { desk.GetLevel(), board.GetLevel(), bench.GetLevel() });
+        Assert.NotNull(GameObject.Find("Canvas/ChangeSceneUI"));
+
+        bench.CurrMapType = MapType.One;
+        Data.map[0].roomList[2].buildItemList["2"].level = 6;
+        ConfigMgr.Instance.StartCoroutine(ConfigMgr.Instance.UpdateBuildLv(2, 1));
+        EngineLoop.Run(1);
+        Assert.Equal(new[] { 1, 4, 0 }, new[] { desk.GetLevel(), board.GetLevel(), bench.GetLevel() });
+    }
+
+    [Fact]
+    public void RewardPanelsPayOnce()
+    {
+        StartGame();
+        ClassroomUpStarUI_UICtrl star = UI_manager.Instance.ShowUIView<ClassroomUpStarUI_UICtrl>();
+        star.SetReward(ConfigMgr.Instance._gameEvent.Find(e => e.id == "5"));
+        Click("Canvas/ClassroomUpStarUI/Btn_GetRewardTen");
+        EngineLoop.Run(3);
+        Assert.Equal(500 + 400 * 2, Data.Money);
+        Assert.Null(GameObject.Find("Canvas/ClassroomUpStarUI"));
+
+        Data.MoneyAccumulate = 1000;
+        UI_manager.Instance.ShowUIView<OperationStateUI_UICtrl>();
+        Assert.Equal("1000/1000", TextOf("Canvas/OperationStateUI/txt_operationRevenue"));
+        Click("Canvas/OperationStateUI/getReward");
+        Click("Canvas/OperationStateUI/getReward");
+        Assert.Equal(1300 + 100, Data.Money);
+        Assert.Equal("1000/10000", TextOf("Canvas/OperationStateUI/txt_operationRevenue"));
+    }
+}
