@@ -709,10 +709,14 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
     }
 
     /// <summary>
-    /// 某一层的任务准备好了，进度加一
+    /// 某一层的任务准备好了，进度加一；还没开始任务的楼层从它的第一个任务开始
     /// </summary>
     private void OnProgress(int floor)
     {
+        DMap map = _gdata.map[floor];
+        quest first = _quest.Find(q => q.floorID == floor + 1);
+        if (first != null && map.questlst.Count == 0 && map.questOverlst.Count == 0)
+            map.questlst.Add(new DQuest() { id = first.id });
         CurrDataLstNum++;
     }
 
@@ -780,5 +784,39 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         }
         _gdata.CurrSecRevenue = gold * (1 + _gdata.PreRevenue + _gdata.SkinRevenue) * (_gdata.isDoubleRevenue ? 2 : 1);
         _gdata.CurrminRevenue = _gdata.CurrSecRevenue * 60;
+    }
+
+    /// <summary>
+    /// 任务表里 id 的任务
+    /// </summary>
+    public quest GetQuest(string id)
+    {
+        return _quest.Find(q => q.id == id);
+    }
+
+    /// <summary>
+    /// 任务进度：当前楼层 questType 类的任务加 value（领取一次额外金币：AddQuestValue(1, 1)）。
+    /// 做满 questReqCount 的任务付一次 questRew，记进 questOverlst，换成 nextQuest；
+    /// 每个变了的任务发 UIEvent_UpdateTask（DQuest）给任务挂件
+    /// </summary>
+    public void AddQuestValue(int questType, int value)
+    {
+        DMap map = _gdata.getCurMap();
+        foreach (DQuest dq in map.questlst.ToArray())
+        {
+            quest q = GetQuest(dq.id);
+            if (q.questType != questType)
+                continue;
+            dq.value += value;
+            if (dq.value >= q.questReqCount)
+            {
+                map.questlst.Remove(dq);
+                map.questOverlst.Add(dq);
+                _gdata.Money += q.questRew;
+                if (q.nextQuest > 0)
+                    map.questlst.Add(new DQuest() { id = q.nextQuest.ToString() });
+            }
+            EventMgr.Instance.Emit("UIEvent_UpdateTask", dq);
+        }
     }
 }

@@ -6,4 +6,6 @@ using System;
 [Serializable]
 public class DQuest
 {
+    public string id;  // 任务表 quest 的 id
+    public int value;  // 当前进度
 }

@@ -82,4 +82,43 @@ public partial class FatherUI_UICtrl : UI_ctrl
             return;
         UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
     }
+
+    /// <summary>
+    /// 当前任务开始时的对话（quest.startYY → babayy 行）：名字和要打出来的话；一秒后才能关
+    /// </summary>
+    public override void OnInit()
+    {
+        base.OnInit();
+        quest = ConfigMgr.Instance.GetQuest(ConfigMgr.Instance._gdata.getCurMap().questlst[0].id);
+        BBid = quest.startYY.ToString();
+        babayy bb = ConfigMgr.Instance._babayy.Find(b => b.id == BBid);
+        LangeuageID = bb.cnText;
+        TargetStr = ConfigMgr.Instance.GetLanguage(LangeuageID);
+        Txt_FatherName.text = bb.npcImg;
+        Txt_Talk.text = "";
+        Img_OnClick.SetActive(false);
+        IsShow = true;
+        EventMgr.Instance.AddListener("UIEvent_HideTeachingRocker", OnHideTeachingRocker);
+        StartCoroutine(CanClose());
+    }
+
+    /// <summary>
+    /// 每 Interval 秒多打一个字；到 overTime 整句显示，打完显示点击提示
+    /// </summary>
+    private void Update()
+    {
+        if (!IsShow)
+            return;
+        CurrTime += Time.deltaTime;
+        overTime -= Time.deltaTime;
+        if (CurrTime < Interval && overTime > 0)
+            return;
+        CurrTime = 0;
+        CurrIndex = overTime > 0 ? CurrIndex + 1 : TargetStr.Length;
+        Txt_Talk.text = TargetStr.Substring(0, CurrIndex);
+        if (CurrIndex < TargetStr.Length)
+            return;
+        IsShow = false;
+        Img_OnClick.SetActive(true);
+    }
 }

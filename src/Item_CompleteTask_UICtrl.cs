@@ -51,4 +51,16 @@ public class Item_CompleteTask_UICtrl : UI_ctrl
 
         ObjectPool_Mgr.Instance.BackPool("Btn_Cash_Achievement", gameObject);
     }
+
+    /// <summary>
+    /// 显示做完的任务（语言表 id）和领到的金币，过一会回到对象池
+    /// </summary>
+    public void SetValue(int languageID, double gold)
+    {
+        LanguageID = languageID;
+        TargetNum = (float)gold;
+        Txt_Task.text = ConfigMgr.Instance.GetLanguage(LanguageID);
+        Txt_TaskGold.text = "+" + TargetNum;
+        StartCoroutine(Del());
+    }
 }

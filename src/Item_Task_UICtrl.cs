@@ -79,10 +79,78 @@ public partial class Item_Task_UICtrl : UI_ctrl
     /// </summary>
     private void SetShowValue()
     {
+        Txt_TaskValueBase.text = TaskValue;
         Txt_TaskValue.text = TaskCurrValue + "/" + TaskMaxValue;
     }
 
+    /// <summary>
+    /// 找任务目标 PointingItemID 的建造点，它的提示挂点给 TargetTrans；点击时打开任务的界面 UIType
+    /// </summary>
     private void SelectTaskTarget(bool isClick)
     {
+        this.isClick = isClick;
+        mapCreator = null;
+        foreach (MapCreator map in FindObjectsOfType<MapCreator>())
+        {
+            if (map.GetItemPro() != null && map.GetItemPro().id == CurrData.PointingItemID)
+                mapCreator = map;
+        }
+        TargetTrans = mapCreator == null ? null : mapCreator.tips_pos;
+        if (isClick && CurrData.UIType != "")
+            UI_manager.Instance.ShowUIView(CurrData.UIType);
+    }
+
+    /// <summary>
+    /// 显示一个任务：任务表的行、文本、进度，然后指向目标
+    /// </summary>
+    public void SetData(MainUI_UICtrl main, DQuest dq)
+    {
+        mainUI = main;
+        taskKey = dq.id;
+        CurrData = ConfigMgr.Instance.GetQuest(taskKey);
+        TaskValue = ConfigMgr.Instance.GetLanguage(CurrData.questText);
+        TaskMaxValue = CurrData.questReqCount;
+        UpdateData(dq.value);
+        SelectTaskTarget(false);
+    }
+
+    /// <summary>
+    /// 点击任务去做；地图重建后重新找目标；跟着任务进度更新
+    /// </summary>
+    private void Start()
+    {
+        Btn_Click.onClick.AddListener(() => SelectTaskTarget(true));
+        EventMgr.Instance.AddListener(GameEvent.eCreateMap, CheckTaskItem);
+        EventMgr.Instance.AddListener("UIEvent_UpdateTask", OnUpdateTask);
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        EventMgr.Instance.RemoveListener(GameEvent.eCreateMap, CheckTaskItem);
+        EventMgr.Instance.RemoveListener("UIEvent_UpdateTask", OnUpdateTask);
+    }
+
+    /// <summary>
+    /// 本任务的进度变了（ConfigMgr.AddQuestValue）；做完了就显示奖励，换成下一个任务，没有就收起
+    /// </summary>
+    private void OnUpdateTask(string name, object data)
+    {
+        DQuest dq = (DQuest)data;
+        if (dq.id != taskKey)
+            return;
+        UpdateData(dq.value);
+        if (TaskCurrValue < TaskMaxValue)
+            return;
+        GameObject complete = ObjectPool_Mgr.Instance.GetPool("Btn_Cash_Achievement");
+        if (complete == null)
+            complete = Instantiate(Resources.Load<GameObject>("UI/Item_CompleteTask"), mainUI.transform);
+        complete.GetComponent<Item_CompleteTask_UICtrl>().SetValue(CurrData.questText, CurrData.questRew);
+        mainUI.ErrotTask(taskKey);
+        DQuest next = ConfigMgr.Instance._gdata.getCurMap().questlst.Find(q => q.id == CurrData.nextQuest.ToString());
+        if (next == null)
+            Destroy(gameObject);
+        else
+            mainUI.AddTask(next, this);
     }
 }

@@ -731,6 +731,7 @@ public partial class MainUI_UICtrl : UI_ctrl
         base.OnInit();
         CurrGdata = ConfigMgr.Instance._gdata;
         CurrMap = CurrGdata.getCurMap();
+        ShowTask();
     }
 
     /// <summary>
@@ -783,5 +784,49 @@ public partial class MainUI_UICtrl : UI_ctrl
 
     private void TouchFloorEvent()
     {
+    }
+
+    /// <summary>
+    /// 当前楼层进行中的任务：每个一个任务挂件，放在 Emp_TaskList 下
+    /// </summary>
+    private void ShowTask()
+    {
+        foreach (DQuest dq in CurrMap.questlst)
+            AddTask(dq, Instantiate(Resources.Load<GameObject>("UI/Item_Task"), Emp_TaskList).GetComponent<Item_Task_UICtrl>());
+    }
+
+    /// <summary>
+    /// 任务挂件按任务 id 记进 TaskDic，显示这个任务
+    /// </summary>
+    public void AddTask(DQuest dq, Item_Task_UICtrl item)
+    {
+        TaskDic[dq.id] = item;
+        item.SetData(this, dq);
+    }
+
+    /// <summary>
+    /// 角色挂点 pos 上的对话气泡（talkNote 里 beginTrigger 为 trigger 的一句），显示 time 秒；
+    /// 每个挂点最多一个，从 ExpressionsPool 取
+    /// </summary>
+    public void ShowExpression(Transform pos, string trigger, float time)
+    {
+        Item_Expressions_UICtrl item;
+        if (!ExpressionsDic.TryGetValue(pos, out item))
+        {
+            item = ExpressionsPool.Count > 0 ? ExpressionsPool.Dequeue() : Instantiate(Resources.Load<GameObject>("UI/Item_Expressions"), transform).GetComponent<Item_Expressions_UICtrl>();
+            ExpressionsDic.Add(pos, item);
+        }
+        item.Show(pos, trigger, time);
+    }
+
+    /// <summary>
+    /// 气泡收起，回到 ExpressionsPool
+    /// </summary>
+    public void BackExpression(Transform pos)
+    {
+        Item_Expressions_UICtrl item = ExpressionsDic[pos];
+        ExpressionsDic.Remove(pos);
+        item.gameObject.SetActive(false);
+        ExpressionsPool.Enqueue(item);
     }
 }

@@ -15,4 +15,16 @@ public class ObjectPool_Mgr : UnitySingleton<ObjectPool_Mgr>
             pools[poolKey] = new Queue<GameObject>();
         pools[poolKey].Enqueue(obj);
     }
+
+    /// <summary>
+    /// 取出 key 池里收回的物体并显示；池里没有返回 null
+    /// </summary>
+    public GameObject GetPool(string poolKey)
+    {
+        if (!pools.ContainsKey(poolKey) || pools[poolKey].Count == 0)
+            return null;
+        GameObject obj = pools[poolKey].Dequeue();
+        obj.SetActive(true);
+        return obj;
+    }
 }

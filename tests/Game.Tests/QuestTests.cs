@@ -1,0 +1,101 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class QuestTests : GameTest
+{
+    const string Task = "Canvas/MainUI/Emp_TaskList/Item_Task(Clone)/";
+
+    static void Click(string path)
+    {
+        GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
+        EngineLoop.Step();
+    }
+
+    [Fact]
+    public void FinishingTheQuestPaysOnceAndShowsTheNext()
+    {
+        StartGame();
+        GData g = ConfigMgr.Instance._gdata;
+        Assert.Equal("Collect extra gold once", TextOf(Task + "Txt_TaskValueBase"));
+        Assert.Equal("0/1", TextOf(Task + "Txt_TaskValue"));
+
+        // what the add-gold reward calls
+        double gold = g.Money;
+        ConfigMgr.Instance.AddQuestValue(1, 1);
+        Assert.Equal(gold + 100, g.Money);
+        EngineLoop.Step();
+        Assert.Equal("+100", TextOf("Canvas/MainUI/Item_CompleteTask(Clone)/Txt_TaskGold"));
+        Assert.Equal("Build the blackboard", TextOf(Task + "Txt_TaskValueBase"));
+        Assert.Equal("0/1", TextOf(Task + "Txt_TaskValue"));
+        Assert.Equal("1", Assert.Single(g.getCurMap().questOverlst).id);
+        Assert.Equal("2", Assert.Single(g.getCurMap().questlst).id);
+
+        gold = g.Money;
+        ConfigMgr.Instance.AddQuestValue(1, 1);
+        Assert.Equal(gold, g.Money);
+        Assert.Single(g.getCurMap().questOverlst);
+    }
+
+    [Fact]
+    public void ProgressBelowTheCountPaysNothingAndTheLastQuestLeaves()
+    {
+        StartGame();
+        GData g = ConfigMgr.Instance._gdata;
+        ConfigMgr.Instance.AddQuestValue(1, 1);
+        EngineLoop.Run(5);
+        Assert.Null(GameObject.Find("Canvas/MainUI/Item_CompleteTask(Clone)"));
+        ConfigMgr.Instance.AddQuestValue(2, 1);
+        double gold = g.Money;
+        ConfigMgr.Instance.AddQuestValue(3, 1500);
+        Assert.Equal(gold, g.Money);
+        EngineLoop.Step();
+        Assert.Equal("1500/2000", TextOf(Task + "Txt_TaskValue"));
+        // the complete item came back from its pool, not a second one
+        Assert.Single(Resources.FindObjectsOfTypeAll<Item_CompleteTask_UICtrl>());
+
+        ConfigMgr.Instance.AddQuestValue(3, 500);
+        Assert.Equal(gold + 500, g.Money);
+        EngineLoop.Step();
+        Assert.Empty(g.getCurMap().questlst);
+        Assert.Equal(3, g.getCurMap().questOverlst.Count);
+        Assert.Null(GameObject.Find(Task + "Txt_TaskValue"));
+    }
+
+    [Fact]
+    public void TheGuideTypesItsLineAndCannotCloseInItsFirstSecond()
+    {
+        new GameObject("Game").AddComponent<Game>();
+        while (GameObject.Find("Canvas/FatherUI") == null)
+            EngineLoop.Step();
+        Assert.Equal("Father", TextOf("Canvas/FatherUI/Txt_FatherName"));
+        Click("Canvas/FatherUI/Btn_Close");
+        Assert.NotNull(GameObject.Find("Canvas/FatherUI"));
+
+        EngineLoop.Run(3.4f);
+        Assert.Equal("Wel", TextOf("Canvas/FatherUI/Txt_Talk"));
+        EngineLoop.Run(6);
+        Assert.Equal("Welcome to the school!", TextOf("Canvas/FatherUI/Txt_Talk"));
+        Click("Canvas/FatherUI/Btn_Close");
+        Assert.Null(GameObject.Find("Canvas/FatherUI"));
+    }
+
+    [Fact]
+    public void ABubbleShowsItsTalkLineForItsTimeThenGoesBackToThePool()
+    {
+        StartGame();
+        MainUI_UICtrl main = GameObject.Find("Canvas/MainUI").GetComponent<MainUI_UICtrl>();
+        Transform student = new GameObject("Student").transform;
+        main.ShowExpression(student, "learn", 2);
+        EngineLoop.Step();
+        Item_Expressions_UICtrl bubble = Object.FindObjectOfType<Item_Expressions_UICtrl>();
+        Assert.Equal("Study hard!", TextOf("Canvas/MainUI/Item_Expressions(Clone)/Txt_Value"));
+
+        EngineLoop.Run(2.5f);
+        Assert.False(bubble.gameObject.activeSelf);
+        main.ShowExpression(new GameObject("Teacher").transform, "enter", 1);
+        EngineLoop.Step();
+        Assert.Same(bubble, Object.FindObjectOfType<Item_Expressions_UICtrl>());
+        Assert.Equal("Welcome to the school!", TextOf("Canvas/MainUI/Item_Expressions(Clone)/Txt_Value"));
+    }
+}
