@@ -24,7 +24,7 @@ public class Assetsmgr : UnitySingleton<Assetsmgr>
     /// <summary>
     /// Fixed cap kept as a const, so it cannot change at runtime.
     /// </summary>
-    const int MaxTime = 7200;
+    public const int MaxTime = 7200;
 
     public override void Awake()
     {

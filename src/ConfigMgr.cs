@@ -721,6 +721,8 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
     /// </summary>
     private void ShowOffline(string event_name, object udata)
     {
+        // 楼层属性就绪时离线金币还没算（AddAllFloorInit 之后才算），下一帧再看
+        StartCoroutine(ShowOfflineCon());
     }
 
     private IEnumerator BinaryBreakTest()
@@ -742,6 +744,9 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
     /// </summary>
     private void CalcOfflineSimple()
     {
+        // 离线秒数：距上次保存的时间，最多 Assetsmgr.MaxTime
+        TimeSpan away = new TimeSpan(DateMgr.GetInstance().GetServiceTime("yyyy-MM-dd HH:mm:ss").Ticks - _gdata.saveTime);
+        offlineTime = Math.Min(away.TotalSeconds, Assetsmgr.MaxTime);
     }
 
     /// <summary>
@@ -749,6 +754,8 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
     /// </summary>
     private void CalcOfflineGold()
     {
+        // 存档里的每秒收入乘离线秒数
+        Assetsmgr.Instance.OffGold = offlineTime * _gdata.CurrSecRevenue;
     }
 
     /// <summary>
@@ -758,6 +765,9 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
     {
         LoadingUI_UICtrl.Instance.SetOver(true);
         UI_manager.Instance.ShowUIView<MainUI_UICtrl>();
+        // 加载完成后开始定时保存
+        is_save = true;
+        InitSaveTime();
     }
 
     /// <summary>
@@ -780,5 +790,60 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         }
         _gdata.CurrSecRevenue = gold * (1 + _gdata.PreRevenue + _gdata.SkinRevenue) * (_gdata.isDoubleRevenue ? 2 : 1);
         _gdata.CurrminRevenue = _gdata.CurrSecRevenue * 60;
+    }
+
+    /// <summary>
+    /// 离线秒数（CalcOfflineSimple 算出）
+    /// </summary>
+    private double offlineTime;
+
+    /// <summary>
+    /// 有离线金币就打开离线收益界面
+    /// </summary>
+    private IEnumerator ShowOfflineCon()
+    {
+        yield return null;
+        if (Assetsmgr.Instance.GetOffLineGold() > 0)
+            UI_manager.Instance.ShowUIView<OfflineRawardUI_UICtrl>();
+    }
+
+    /// <summary>
+    /// 定时保存
+    /// </summary>
+    private void Update()
+    {
+        if (!is_save || is_saving)
+            return;
+        timer += Time.deltaTime;
+        if (timer >= currSaveTime)
+        {
+            timer = 0;
+            SaveData();
+        }
+    }
+
+    /// <summary>
+    /// 退出时保存
+    /// </summary>
+    private void OnApplicationQuit()
+    {
+        if (is_save)
+            SaveData();
+    }
+
+    /// <summary>
+    /// 保存存档：第一次保存时记下 roleid，下次启动走老玩家读档
+    /// </summary>
+    private void SaveData()
+    {
+        is_saving = true;
+        if (RoleId.IsNilOrEmpty())
+        {
+            RoleId = Guid.NewGuid().ToString();
+            SaveLocal.Save("roleid", RoleId);
+        }
+        _gdata.saveTime = DateMgr.GetInstance().GetServiceTime("yyyy-MM-dd HH:mm:ss").Ticks;
+        File.WriteAllText(mSysPath, AESCrypt.Encrypt(JsonConvert.SerializeObject(_gdata)));
+        is_saving = false;
     }
 }

@@ -37,9 +37,33 @@ public partial class OfflineRawardUI_UICtrl : UI_ctrl
 
     private void GetReward()
     {
+        // 领取一次离线金币，然后关闭
+        ConfigMgr.Instance._gdata.Money += addGold;
+        Assetsmgr.Instance.OffGold = 0;
+        UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
     }
 
     private void GetGold(int multiple)
     {
+        // 看完激励视频，按倍数领取
+        VideoUI_UICtrl.ShowVideo(() =>
+        {
+            addGold *= multiple;
+            GetReward();
+        });
+    }
+
+    /// <summary>
+    /// 显示离线金币
+    /// </summary>
+    public override void OnInit()
+    {
+        base.OnInit();
+        addGold = Assetsmgr.Instance.GetOffLineGold();
+        Txt_EventName.text = ConfigMgr.Instance.GetLanguage(100400);
+        Txt_Gold.text = addGold.ToString("0");
+        Txt_TenGold.text = addGold.ToString("0");
+        Txt_GetValue.text = ConfigMgr.Instance.GetLanguage(50006);
+        Txt_TenGetValue.text = ConfigMgr.Instance.GetLanguage(50007);
     }
 }
