@@ -96,11 +96,45 @@ public partial class AddGoldUI_UICtrl : UI_ctrl
     }
     #endregion
 
-    private void CheckAddGold()
+    public override void OnInit()
     {
+        base.OnInit();
+        CheckAddGold();
+        UnitySingleton<EventMgr>.Instance.AddListener("UIEvent_AddGoldOver", AddGoldOver);
     }
 
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        UnitySingleton<EventMgr>.Instance.RemoveListener("UIEvent_AddGoldOver", AddGoldOver);
+        UnitySingleton<EventMgr>.Instance.Emit("UIEvent_CloseAddGoldUI", null);
+        if (isCloseQueue)
+            UnitySingleton<EventMgr>.Instance.Emit("UIEvent_SpecialLeaveQueue", null);
+    }
+
+    /// <summary>
+    /// 奖励 = 一分钟的收入；显示已加钱次数
+    /// </summary>
+    private void CheckAddGold()
+    {
+        GData gdata = ConfigMgr.Instance._gdata;
+        times = gdata.CurrAddGoldTime;
+        addGold = gdata.CurrminRevenue;
+        Txt_GetValue.text = addGold.ToString("0");
+        Txt_Time.text = times.ToString();
+    }
+
+    /// <summary>
+    /// 领取：加金币、次数加一、播特效、关闭
+    /// </summary>
     private void GetReward()
     {
+        GData gdata = ConfigMgr.Instance._gdata;
+        gdata.Money += addGold;
+        gdata.MoneyAccumulate += addGold;
+        gdata.CurrAddGoldTime = times + 1;
+        ShowGetEff();
+        UnitySingleton<EventMgr>.Instance.Emit("UIEvent_AddGetGold", "+" + addGold.ToString("0"));
+        UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
     }
 }

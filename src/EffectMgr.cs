@@ -49,10 +49,23 @@ public class EffectMgr : UnitySingleton<EffectMgr>
     }
 
     /// <summary>
+    /// 建特效池
+    /// </summary>
+    public override void Awake()
+    {
+        base.Awake();
+        effDic = new Dictionary<string, Queue<GameObject>>();
+        EffectPool = new GameObject("EffectPool").transform;
+    }
+
+    /// <summary>
     /// 在界面上播放特效，seconds 秒后收回池子
     /// </summary>
     public void ShowEffToUI(string effName, Vector3 pos, float seconds)
     {
+        GameObject eff = GetEffect(effName);
+        eff.transform.localPosition = pos;
+        StartCoroutine(IE_TimeActEff(eff, seconds, effName));
     }
 
     /// <summary>
@@ -60,6 +73,14 @@ public class EffectMgr : UnitySingleton<EffectMgr>
     /// </summary>
     public GameObject GetEffect(string effName)
     {
-        return null;
+        if (effDic.ContainsKey(effName) && effDic[effName].Count > 0)
+        {
+            GameObject obj = effDic[effName].Dequeue();
+            obj.SetActiveEx(true);
+            return obj;
+        }
+        GameObject eff = Instantiate(Resources.Load<GameObject>("Effects/" + effName), EffectPool);
+        eff.name = effName;
+        return eff;
     }
 }

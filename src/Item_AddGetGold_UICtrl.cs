@@ -23,4 +23,14 @@ public partial class Item_AddGetGold_UICtrl : UI_ctrl
         yield return new WaitForSecondsRealtime(animation.clip.length * 1.3f);
         ObjectPool_Mgr.Instance.BackPool("Emp_Get_Gold", gameObject);
     }
+
+    /// <summary>
+    /// 显示获取的金币，播完动画回池子
+    /// </summary>
+    public void SetValue(string value)
+    {
+        Text_Value.text = value;
+        animation.Play();
+        StartCoroutine(BackPool());
+    }
 }

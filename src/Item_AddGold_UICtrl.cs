@@ -29,4 +29,15 @@ public partial class Item_AddGold_UICtrl : UI_ctrl
         ObjectPool_Mgr.Instance.BackPool("Emp_Add_Gold", gameObject);
     }
 
+    /// <summary>
+    /// 显示加的金币，播完动画回池子
+    /// </summary>
+    public void SetValue(string value)
+    {
+        Txt_GoldBase.text = value;
+        Txt_Gold.text = value;
+        animation.Play();
+        StartCoroutine(Del());
+    }
+
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -28,5 +29,21 @@ public partial class Item_Tips_UICtrl : UI_ctrl
     {
         Value = value;
         Txt_TipsValue.text = value;
+    }
+
+    /// <summary>
+    /// 飘一条提示，播完动画回池子
+    /// </summary>
+    public void ShowTips(string value)
+    {
+        SetValue(value);
+        animation.Play();
+        StartCoroutine(BackPool());
+    }
+
+    IEnumerator BackPool()
+    {
+        yield return new WaitForSecondsRealtime(animation.clip.length * 1.3f);
+        ObjectPool_Mgr.Instance.BackPool("Item_Tips", gameObject);
     }
 }

@@ -724,13 +724,19 @@ public partial class MainUI_UICtrl : UI_ctrl
     }
 
     //收益提示
-    private Image Img_RevenueTip;
+    private DOTweenAnimation Img_RevenueTip;
 
     public override void OnInit()
     {
         base.OnInit();
         CurrGdata = ConfigMgr.Instance._gdata;
         CurrMap = CurrGdata.getCurMap();
+        role = Role.Instance;
+        UnitySingleton<EventMgr>.Instance.AddListener("UIEvent_ShowAddGoldUI", OnClickAddGold);
+        UnitySingleton<EventMgr>.Instance.AddListener("UIEvent_CloseAddGoldUI", CloseAddGoldCallback);
+        UnitySingleton<EventMgr>.Instance.AddListener("UIEvent_ShowShopRed", ShowShopRed);
+        UnitySingleton<EventMgr>.Instance.AddListener("UIEvent_ShowTips", ShowTipsCallback);
+        UnitySingleton<EventMgr>.Instance.AddListener("UIEvent_AddGetGold", AddGetGoldCallback);
     }
 
     /// <summary>
@@ -740,6 +746,8 @@ public partial class MainUI_UICtrl : UI_ctrl
     {
         Txt_Gold.text = CurrGdata.Money.ToString("0");
         Txt_SecRevenue.text = CurrGdata.CurrSecRevenue.ToString("0.##") + "/s";
+        UpdateRevenue();
+        UpdateTips();
     }
 
     /// <summary>
@@ -769,12 +777,20 @@ public partial class MainUI_UICtrl : UI_ctrl
     /// </summary>
     private void OnClickAddGold(string name, object data)
     {
+        if (isOpenAddGold)
+            return;
+        PlayAudio();
         isOpenAddGold = true;
         UnitySingleton<UI_manager>.Instance.ShowUIView<AddGoldUI_UICtrl>();
     }
 
+    /// <summary>
+    /// 测试：升到玩家等级表里的下一级
+    /// </summary>
     private void TestAddLevel()
     {
+        if (CurrGdata.CurrPlayerLevel < ConfigMgr.Instance._playerLevel.Count)
+            CurrGdata.CurrPlayerLevel++;
     }
 
     private void TouchSpeciaEvent()
@@ -783,5 +799,64 @@ public partial class MainUI_UICtrl : UI_ctrl
 
     private void TouchFloorEvent()
     {
+    }
+
+    /// <summary>
+    /// 每过一秒把每秒收益加到金币上，isCanAddGold 为 1 时不加
+    /// </summary>
+    private void UpdateRevenue()
+    {
+        RevenueTime += Time.deltaTime;
+        if (RevenueTime < 1f)
+            return;
+        RevenueTime -= 1f;
+        if (CurrGdata.isCanAddGold == 1)
+            return;
+        CurrGdata.Money += CurrGdata.CurrSecRevenue;
+        CurrGdata.MoneyAccumulate += CurrGdata.CurrSecRevenue;
+        ObjectPool_Mgr.Instance.GetPool("Emp_Add_Gold", Emp_AddGetGold).GetComponent<Item_AddGold_UICtrl>().SetValue("+" + CurrGdata.CurrSecRevenue.ToString("0.##"));
+        PlayRevenueTip();
+        UnitySingleton<EventMgr>.Instance.Emit("UIEvent_AddGoldOver", null);
+    }
+
+    /// <summary>
+    /// 提示、获取金币按间隔一条条弹出；每 ClearPoolInterval 秒清理一次池子
+    /// </summary>
+    private void UpdateTips()
+    {
+        tipsInterval -= Time.deltaTime;
+        if (tipsInterval <= 0 && tipsQueue.Count > 0)
+        {
+            tipsInterval = 0.5f;
+            ObjectPool_Mgr.Instance.GetPool("Item_Tips", transform).GetComponent<Item_Tips_UICtrl>().ShowTips(tipsQueue.Dequeue());
+        }
+        addGetGoldInterval -= Time.deltaTime;
+        if (addGetGoldInterval <= 0 && addGetGoldQueue.Count > 0)
+        {
+            addGetGoldInterval = 0.5f;
+            ObjectPool_Mgr.Instance.GetPool("Emp_Get_Gold", Emp_AddGetGold).GetComponent<Item_AddGetGold_UICtrl>().SetValue(addGetGoldQueue.Dequeue());
+        }
+        ClearPoolInterval -= Time.deltaTime;
+        if (ClearPoolInterval <= 0)
+        {
+            ClearPoolInterval = 20f;
+            ObjectPool_Mgr.Instance.ClearPool();
+        }
+    }
+
+    /// <summary>
+    /// 提示排队（data 为文本）
+    /// </summary>
+    private void ShowTipsCallback(string name, object data)
+    {
+        tipsQueue.Enqueue(data.ToString());
+    }
+
+    /// <summary>
+    /// 获取金币飘字排队（data 为文本）
+    /// </summary>
+    private void AddGetGoldCallback(string name, object data)
+    {
+        addGetGoldQueue.Enqueue(data.ToString());
     }
 }

@@ -9,7 +9,8 @@ public class StartTests : GameTest
     public void NewGameReachesTheMainScreenWithItsGold()
     {
         StartGame();
-        Assert.Equal("500", TextOf("Canvas/MainUI/Txt_Gold"));
+        // 500 to start, then 4 seconds of income at 1/s
+        Assert.Equal("504", TextOf("Canvas/MainUI/Txt_Gold"));
         Assert.Equal("1/s", TextOf("Canvas/MainUI/Txt_SecRevenue"));
         Assert.Null(GameObject.Find("Canvas/LoadingUI"));
     }
