@@ -142,9 +142,7 @@ public partial class Item_Task_UICtrl : UI_ctrl
         UpdateData(dq.value);
         if (TaskCurrValue < TaskMaxValue)
             return;
-        GameObject complete = ObjectPool_Mgr.Instance.GetPool("Btn_Cash_Achievement");
-        if (complete == null)
-            complete = Instantiate(Resources.Load<GameObject>("UI/Item_CompleteTask"), mainUI.transform);
+        GameObject complete = ObjectPool_Mgr.Instance.GetPool("Btn_Cash_Achievement", mainUI.transform);
         complete.GetComponent<Item_CompleteTask_UICtrl>().SetValue(CurrData.questText, CurrData.questRew);
         mainUI.ErrotTask(taskKey);
         DQuest next = ConfigMgr.Instance._gdata.getCurMap().questlst.Find(q => q.id == CurrData.nextQuest.ToString());

@@ -17,14 +17,32 @@ public class ObjectPool_Mgr : UnitySingleton<ObjectPool_Mgr>
     }
 
     /// <summary>
-    /// 取出 key 池里收回的物体并显示；池里没有返回 null
+    /// 从池子取一个物体放到 parent 下；池子空了就用 Resources/UI/key 新建
     /// </summary>
-    public GameObject GetPool(string poolKey)
+    public GameObject GetPool(string poolKey, Transform parent)
     {
-        if (!pools.ContainsKey(poolKey) || pools[poolKey].Count == 0)
-            return null;
-        GameObject obj = pools[poolKey].Dequeue();
-        obj.SetActive(true);
+        GameObject obj;
+        if (pools.ContainsKey(poolKey) && pools[poolKey].Count > 0)
+        {
+            obj = pools[poolKey].Dequeue();
+            obj.transform.SetParent(parent, false);
+            obj.SetActive(true);
+        }
+        else
+        {
+            obj = Instantiate(Resources.Load<GameObject>("UI/" + poolKey), parent);
+            obj.name = poolKey;
+        }
         return obj;
+    }
+
+    /// <summary>
+    /// 清理池子里闲置的物体
+    /// </summary>
+    public void ClearPool()
+    {
+        foreach (Queue<GameObject> pool in pools.Values)
+            while (pool.Count > 0)
+                Destroy(pool.Dequeue());
     }
 }

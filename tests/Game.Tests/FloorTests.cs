@@ -19,6 +19,7 @@ public class FloorTests : GameTest
     public void FloorButtonShowsTheFloorAndUnlockTakesTheGoldOnce()
     {
         StartGame();
+        Data.isCanAddGold = 1;
         Click("Canvas/MainUI/Btn_FloorProgress");
         Assert.Equal("Floor 1", TextOf("Canvas/ChangeSceneUI/Txt_Floor"));
         Assert.Equal("1/2", TextOf("Canvas/ChangeSceneUI/Txt_BuildProgress"));
@@ -39,6 +40,7 @@ public class FloorTests : GameTest
     public void UnlockWaitsForEveryNeedOfTheFloorRow()
     {
         StartGame();
+        Data.isCanAddGold = 1;
         floor row = ConfigMgr.Instance._floor[1];
         row.requireStudent = 10;
         row.requireDrones = 1;
@@ -59,6 +61,7 @@ public class FloorTests : GameTest
     public void BuildLevelAndStarFollowItemPayAndRaiseTheIncome()
     {
         StartGame();
+        Data.isCanAddGold = 1;
         MapCreator board = Spot("Floor1/Classroom2/Item2");
         Item_SelectItem_UICtrl select = UI_manager.Instance.ShowUIView("Item_SelectItem").GetComponent<Item_SelectItem_UICtrl>();
         select.SetData(new SelectItemData { selectData = new SelectData { mapCreator = board } });
@@ -98,6 +101,7 @@ public class FloorTests : GameTest
     public void UpdateBuildLvReinitsOnlyTypeTwoSpotsUpToTheClassroom()
     {
         StartGame();
+        Data.isCanAddGold = 1;
         MapCreator desk = Spot("Floor1/Classroom1/Item1"), board = Spot("Floor1/Classroom2/Item2"), bench = Spot("Floor2/Classroom1/Item3");
         desk.name = "First_floor_BaseClassroom";
         Data.map[0].roomList[1].buildItemList["1"].level = 5;
@@ -120,11 +124,13 @@ public class FloorTests : GameTest
     public void RewardPanelsPayOnce()
     {
         StartGame();
+        Data.isCanAddGold = 1;
+        double gold = Data.Money;
         ClassroomUpStarUI_UICtrl star = UI_manager.Instance.ShowUIView<ClassroomUpStarUI_UICtrl>();
         star.SetReward(ConfigMgr.Instance._gameEvent.Find(e => e.id == "5"));
         Click("Canvas/ClassroomUpStarUI/Btn_GetRewardTen");
         EngineLoop.Run(3);
-        Assert.Equal(500 + 400 * 2, Data.Money);
+        Assert.Equal(gold + 400 * 2, Data.Money);
         Assert.Null(GameObject.Find("Canvas/ClassroomUpStarUI"));
 
         Data.MoneyAccumulate = 1000;
@@ -132,7 +138,7 @@ public class FloorTests : GameTest
         Assert.Equal("1000/1000", TextOf("Canvas/OperationStateUI/txt_operationRevenue"));
         Click("Canvas/OperationStateUI/getReward");
         Click("Canvas/OperationStateUI/getReward");
-        Assert.Equal(1300 + 100, Data.Money);
+        Assert.Equal(gold + 800 + 100, Data.Money);
         Assert.Equal("1000/10000", TextOf("Canvas/OperationStateUI/txt_operationRevenue"));
     }
 }

@@ -25,7 +25,7 @@ public class QuestTests : GameTest
         ConfigMgr.Instance.AddQuestValue(1, 1);
         Assert.Equal(gold + 100, g.Money);
         EngineLoop.Step();
-        Assert.Equal("+100", TextOf("Canvas/MainUI/Item_CompleteTask(Clone)/Txt_TaskGold"));
+        Assert.Equal("+100", TextOf("Canvas/MainUI/Btn_Cash_Achievement/Txt_TaskGold"));
         Assert.Equal("Build the blackboard", TextOf(Task + "Txt_TaskValueBase"));
         Assert.Equal("0/1", TextOf(Task + "Txt_TaskValue"));
         Assert.Equal("1", Assert.Single(g.getCurMap().questOverlst).id);
@@ -44,7 +44,7 @@ public class QuestTests : GameTest
         GData g = ConfigMgr.Instance._gdata;
         ConfigMgr.Instance.AddQuestValue(1, 1);
         EngineLoop.Run(5);
-        Assert.Null(GameObject.Find("Canvas/MainUI/Item_CompleteTask(Clone)"));
+        Assert.Null(GameObject.Find("Canvas/MainUI/Btn_Cash_Achievement"));
         ConfigMgr.Instance.AddQuestValue(2, 1);
         double gold = g.Money;
         ConfigMgr.Instance.AddQuestValue(3, 1500);
