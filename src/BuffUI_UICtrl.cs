@@ -66,4 +66,20 @@ public class BuffUI_UICtrl : UI_ctrl
 
     }
     #endregion
+
+    /// <summary>
+    /// 列出正在跑的 buff
+    /// </summary>
+    public override void OnInit()
+    {
+        base.OnInit();
+        buffDatas = ConfigMgr.Instance._gdata.buffDatas;
+        count = buffDatas.Count;
+        foreach (BuffData data in buffDatas)
+        {
+            Item_Buff_UICtrl item = Instantiate(Resources.Load<GameObject>("UI/Item_Buff"), Emp_Buff).GetComponent<Item_Buff_UICtrl>();
+            item.SetData(data);
+            tempLst.Add(item);
+        }
+    }
 }

@@ -42,7 +42,32 @@ public partial class Item_EventBuff_UICtrl : UI_ctrl
     }
     private float CurrTime = 0;
 
+    /// <summary>
+    /// 剩余时间占总时间的比例：黑色遮罩和剩余秒数，到 0 移除 buff
+    /// </summary>
     private void ChangeValue()
     {
+        if (!IsGo)
+            return;
+        CurrBuffData.SurplusTime -= Time.deltaTime;
+        CurrValue = System.Math.Max(0, CurrBuffData.SurplusTime / CurrBuffData.TotalTime);
+        Img_EventBlack.fillAmount = 1 - CurrValue;
+        Txt_BuffOutTime.text = System.TimeSpan.FromSeconds((int)System.Math.Ceiling(CurrBuffData.SurplusTime)).ToString(@"mm\:ss");
+        if (CurrValue > 0)
+            return;
+        IsGo = false;
+        BuffHandler.RemoveBuff(CurrBuffData);
+        Destroy(gameObject);
+    }
+
+    /// <summary>
+    /// 设置显示的 buff 和它在列表里的位置
+    /// </summary>
+    public void SetData(BuffData data, int index)
+    {
+        CurrBuffData = data;
+        EventKey = data.BuffKey;
+        tips = data.Tips;
+        posIndex = index;
     }
 }

@@ -28,4 +28,20 @@ public partial class Item_Notice_UICtrl : UI_ctrl
     /// Starts at zero until counts are assigned.
     /// </summary>
     private int TotalCount = 0;
+
+    /// <summary>
+    /// 显示一条通知；楼层没解锁就锁住，排在看过的数量之后的标红
+    /// </summary>
+    public void SetData(NoticeUI_UICtrl.ItemNotice data, int totalCount, int index)
+    {
+        this.data = data;
+        TotalCount = totalCount;
+        bool isLock = data.floor > NoticeUI_UICtrl.UnlockFloor();
+        Txt_Value.text = data.name;
+        Item_Notice.sprite = Resources.Load<Sprite>(data.path);
+        Img_Lock.SetActive(isLock);
+        Img_Play.SetActive(!isLock);
+        Img_Red.SetActive(!isLock && index >= TotalCount);
+        button.interactable = !isLock;
+    }
 }

@@ -40,4 +40,18 @@ public partial class Item_SignInItem_UICtrl : UI_ctrl
 
     private Transform skinObj;
     private Animator skinAnim;
+
+    /// <summary>
+    /// 显示一天：第几天、奖励、是否已签到，今天的加标记
+    /// </summary>
+    public void SetData(SignInItem item, bool isToday)
+    {
+        signInItem = item;
+        Txt_ItemTitle.text = string.Format(ConfigMgr.Instance.GetLanguage(101104), item.day);
+        Txt_ItemValue.text = item.reward.ToString();
+        Img_IsGet.SetActive(item.isGet);
+        Txt_IsGet.text = ConfigMgr.Instance.GetLanguage(101105);
+        Txt_Flag.gameObject.SetActive(isToday);
+        Txt_Flag.text = ConfigMgr.Instance.GetLanguage(101111);
+    }
 }

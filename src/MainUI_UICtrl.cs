@@ -731,6 +731,7 @@ public partial class MainUI_UICtrl : UI_ctrl
         base.OnInit();
         CurrGdata = ConfigMgr.Instance._gdata;
         CurrMap = CurrGdata.getCurMap();
+        InitCanGet();
     }
 
     /// <summary>
@@ -783,5 +784,70 @@ public partial class MainUI_UICtrl : UI_ctrl
 
     private void TouchFloorEvent()
     {
+    }
+
+    /// <summary>
+    /// 打开转盘
+    /// </summary>
+    private void OnClickTurntable()
+    {
+        PlayAudio();
+        UnitySingleton<UI_manager>.Instance.ShowUIView<TurntableUI_UICtrl>();
+    }
+
+    /// <summary>
+    /// 打开签到
+    /// </summary>
+    private void OnClickSignIn()
+    {
+        PlayAudio();
+        UnitySingleton<UI_manager>.Instance.ShowUIView<SignInUI_UICtrl>();
+    }
+
+    /// <summary>
+    /// 打开通知
+    /// </summary>
+    private void OnClickNotice()
+    {
+        PlayAudio();
+        UnitySingleton<UI_manager>.Instance.ShowUIView<NoticeUI_UICtrl>();
+    }
+
+    /// <summary>
+    /// 红点检查，转盘奖励每秒倒计时
+    /// </summary>
+    private void InitCanGet()
+    {
+        EventMgr.Instance.AddListener("UIEvent_CheckShowCanGet", CheckShowCanGet);
+        EventMgr.Instance.AddListener("UIEvent_SpecialLeaveQueue", CheckShowCanGet);
+        InvokeRepeating("CheckTurntablePrize", 1, 1);
+        CheckShowCanGet("", null);
+    }
+
+    /// <summary>
+    /// 红点：转盘奖励在倒计时、今天还没签到、有没看过的通知
+    /// </summary>
+    private void CheckShowCanGet(string name, object data)
+    {
+        Txt_CanGetTurntable.gameObject.SetActive(CurrGdata.CurrTurntablePrizeTime > 0);
+        Txt_CanGetSignIn.gameObject.SetActive(SignInUI_UICtrl.CanSignIn());
+        NoticeCount = NoticeUI_UICtrl.GetNewCount();
+        Txt_Notice.text = NoticeCount.ToString();
+        Img_CanGetNotice.SetActive(NoticeCount > 0);
+    }
+
+    /// <summary>
+    /// 转盘奖励的时间减一秒，到 0 奖励加进金币（已领取）
+    /// </summary>
+    private void CheckTurntablePrize()
+    {
+        if (CurrGdata.CurrTurntablePrizeTime <= 0)
+            return;
+        if (--CurrGdata.CurrTurntablePrizeTime == 0)
+        {
+            CurrGdata.Money += CurrGdata.CurrTurntablePrize;
+            CheckShowCanGet("", null);
+        }
+        EventMgr.Instance.Emit("UIEvent_CheckPrize", null);
     }
 }

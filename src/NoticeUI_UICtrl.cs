@@ -48,4 +48,54 @@ public class NoticeUI_UICtrl : UI_ctrl
         public string prefabPath;
         public int floor;
     }
+
+    public const string Notice_Count = "Notice_Count"; //看过的通知数
+
+    /// <summary>
+    /// 列出通知（没看过的标红），记下已看过，显示角色 id
+    /// </summary>
+    public override void OnInit()
+    {
+        base.OnInit();
+        itemNotices = LoadNotices();
+        int seen = LocalStorageMgr.Get_Int_AB(Notice_Count);
+        foreach (ItemNotice notice in itemNotices)
+        {
+            Item_Notice_UICtrl item = Instantiate(Resources.Load<GameObject>("UI/Item_Notice"), Content).GetComponent<Item_Notice_UICtrl>();
+            item.SetData(notice, seen, totalCount++);
+            item_Notice_UICtrls.Add(item);
+        }
+        LocalStorageMgr.Save_Int_AB(Notice_Count, itemNotices.FindAll(n => n.floor <= UnlockFloor()).Count);
+        Txt_CopyNum.text = ConfigMgr.Instance.GetRoleID();
+    }
+
+    /// <summary>
+    /// 复制角色 id
+    /// </summary>
+    private void OnClickCopy()
+    {
+        GUIUtility.systemCopyBuffer = Txt_CopyNum.text;
+        ShowMsgBoxTran.Show("101107");
+    }
+
+    private static List<ItemNotice> LoadNotices()
+    {
+        return Newtonsoft.Json.JsonConvert.DeserializeObject<List<ItemNotice>>(Resources.Load<TextAsset>("NoticeData").text);
+    }
+
+    /// <summary>
+    /// 已解锁的楼层数
+    /// </summary>
+    public static int UnlockFloor()
+    {
+        return System.Array.FindAll(ConfigMgr.Instance._gdata.map, m => m.CurrFloor > 0).Length;
+    }
+
+    /// <summary>
+    /// 已解锁还没看过的通知数（主界面红点）
+    /// </summary>
+    public static int GetNewCount()
+    {
+        return LoadNotices().FindAll(n => n.floor <= UnlockFloor()).Count - LocalStorageMgr.Get_Int_AB(Notice_Count);
+    }
 }

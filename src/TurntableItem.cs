@@ -23,5 +23,7 @@ public partial class TurntableItem : MonoBehaviour
     private void SetData()
     {
         ItemValue.text = turntableData.RewardNum.ToString();
+        ItemName.text = ConfigMgr.Instance.GetLanguage(101120 + turntableData.index);
+        icon.sprite = Resources.Load<Sprite>("Turntable/" + turntableData.index);
     }
 }

@@ -56,7 +56,52 @@ public partial class TurntableUI_UICtrl : UI_ctrl
         EventMgr.Instance.Emit("UIEvent_CheckShowCanGet", null);
     }
 
+    /// <summary>
+    /// 显示存档里的转盘奖励：格子、数量、剩余时间；时间到 0 就是已领取
+    /// </summary>
     private void GetTurntablePrizeData(bool isRoll)
     {
+        GData gdata = ConfigMgr.Instance._gdata;
+        // 没有奖励就不显示领取弹窗
+        Txt_TitleName.transform.parent.gameObject.SetActive(gdata.GetCurrTurntablePrizeGoods() > 0);
+        if (gdata.GetCurrTurntablePrizeGoods() <= 0)
+            return;
+        TurntableData data = RewardDic[gdata.GetCurrTurntablePrizeGoods()];
+        Txt_TitleName.text = ConfigMgr.Instance.GetLanguage(101109);
+        Txt_PrizeName.text = ConfigMgr.Instance.GetLanguage(101120 + data.index);
+        Txt_PrizeValue.text = gdata.GetCurrTurntablePrize().ToString();
+        Img_PrizeIcon.sprite = Resources.Load<Sprite>("Turntable/" + data.index);
+        CurrTurntablePrizeTime = gdata.GetCurrTurntablePrizeTime();
+        PrizeTimeValue = CurrTurntablePrizeTime > 0 ? System.TimeSpan.FromSeconds(CurrTurntablePrizeTime).ToString(@"mm\:ss") : ConfigMgr.Instance.GetLanguage(101103);
+        Txt_Time.text = PrizeTimeValue;
+        Img_Pro.fillAmount = (float)CurrTurntablePrizeTime / data.OtherValue;
+    }
+
+    /// <summary>
+    /// 按 RewardDic 摆出转盘格子，显示当前奖励
+    /// </summary>
+    public override void OnInit()
+    {
+        base.OnInit();
+        RewardDic = new Dictionary<int, TurntableData>();
+        foreach (TurntableData data in Newtonsoft.Json.JsonConvert.DeserializeObject<List<TurntableData>>(Resources.Load<TextAsset>("TurntableData").text))
+            RewardDic[data.index] = data;
+        turntables = new TurntableItem[RewardDic.Count];
+        int i = 0;
+        foreach (TurntableData data in RewardDic.Values)
+        {
+            TurntableItem item = Instantiate(Resources.Load<GameObject>("UI/TurntableItem"), Img_Turntable).GetComponent<TurntableItem>();
+            item.ItemIndex = data.index;
+            item.SetIndex(data);
+            turntables[i++] = item;
+        }
+        EventMgr.Instance.AddListener("UIEvent_CheckPrize", CheckPrize);
+        GetTurntablePrizeData(false);
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        EventMgr.Instance.RemoveListener("UIEvent_CheckPrize", CheckPrize);
     }
 }

@@ -7,7 +7,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class FrameworkTests
+public class FrameworkTests : GameTest
 {
     public FrameworkTests()
     {
@@ -54,6 +54,7 @@ public class FrameworkTests
     [Fact]
     public void PanelIsBoundFromItsViewAndItsButtonReachesItsHandler()
     {
+        StartGame(); // NoticeUI lists its notices against the loaded game's floors
         int left = 0;
         EventMgr.Instance.AddListener("UIEvent_SpecialLeaveQueue", (name, data) => left++);
         GameObject panel = UI_manager.Instance.ShowUIView("NoticeUI");

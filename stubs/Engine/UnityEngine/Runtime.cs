@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (the Unity engine): Debug, Application, RuntimePlatform, PlayerPrefs.
+// Stand-in for UnityEngine (the Unity engine): Debug, Application, GUIUtility, RuntimePlatform, PlayerPrefs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -53,6 +53,12 @@ namespace UnityEngine
         public static string version => "1.0";
         public static void OpenURL(string url) => Console.Out.WriteLine("OpenURL: " + url);
         public static void Quit() => EngineLoop.Quit();
+    }
+
+    // The clipboard: kept in memory.
+    public static class GUIUtility
+    {
+        public static string systemCopyBuffer { get; set; } = "";
     }
 
     // Kept in memory; persistentDataPath/PlayerPrefs.txt (JSON: key -> [type, value]) is read on first use
