@@ -166,7 +166,8 @@ namespace UnityEngine
         /// and resource caches, sets Time back to 0 and reloads PlayerPrefs from disk.</summary>
         public static void Reset()
         {
-            foreach (GameObject g in roots.ToArray()) DestroyNow(g, false);
+            // OnDestroy may create objects (a singleton asked for again): those go too.
+            while (roots.Count > 0) foreach (GameObject g in roots.ToArray()) DestroyNow(g, false);
             roots.Clear(); behaviours.Clear(); pendingStart.Clear(); agents.Clear();
             coroutines.Clear(); timers.Clear(); pendingDestroy.Clear();
             DG.Tweening.DOTween.tweens.Clear();
