@@ -781,4 +781,43 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         _gdata.CurrSecRevenue = gold * (1 + _gdata.PreRevenue + _gdata.SkinRevenue) * (_gdata.isDoubleRevenue ? 2 : 1);
         _gdata.CurrminRevenue = _gdata.CurrSecRevenue * 60;
     }
+
+    /// <summary>
+    /// 所有研究项目：公共的和每层楼的
+    /// </summary>
+    public List<DProjectPay> GetResearchPays()
+    {
+        List<DProjectPay> pays = new List<DProjectPay>(_gdata.CommonResearchDic.Values);
+        foreach (DMap map in _gdata.map)
+            pays.AddRange(map.CurrResearchDic.Values);
+        return pays;
+    }
+
+    /// <summary>
+    /// 正在做的研究过 days 天；做完升一级，加成值算进它那层每个教室的项目经济
+    /// </summary>
+    public void AddResearchDays(DProjectPay pay, int days)
+    {
+        if (!pay.isDoing)
+            return;
+        pay.currTime += days;
+        if (pay.currTime < pay.targetTime)
+            return;
+        pay.isDoing = false;
+        pay.Level++;
+        pay.AddValue = (float)(_projectPro[pay.TypeIndex].goldX * pay.GetIncreaseFactor());
+        foreach (DMap map in _gdata.map)
+        {
+            foreach (DClassRoom room in map.roomList.Values)
+            {
+                double gold = 0;
+                foreach (DProjectPay p in GetResearchPays())
+                    if (_projectPro[p.TypeIndex].floorID == room.floor)
+                        gold += p.AddValue;
+                room.SetProAddGold(gold);
+            }
+        }
+        RefreshMoneyAdd();
+        EventMgr.Instance.Emit(GameEvent.eUpdateResearch, null);
+    }
 }

@@ -31,4 +31,13 @@ public partial class Gift_ItemSkin_UICtrl : UI_ctrl
     }
     #endregion
 
+    /// <summary>
+    /// 显示礼包里这件物品
+    /// </summary>
+    private void Start()
+    {
+        Parent = GetComponentInParent<GiftItemSkin_UICtrl>();
+        Text_Tittle.text = CurrSkinData.goodsName;
+        Text_Desc.text = CurrSkinData.goodsDes;
+    }
 }

@@ -41,9 +41,32 @@ public partial class Item_ResearchDeve_UICtrl : UI_ctrl
         StartCoroutine(OnClickUpSpeed2());
     }
 
+    /// <summary>
+    /// 看完激励视频，正在做的研究直接做完
+    /// </summary>
     private System.Collections.IEnumerator OnClickUpSpeed2()
     {
-        yield break;
+        DProjectPay pay = CurrDProjectPay;
+        bool isOver = false;
+        VideoUI_UICtrl.ShowVideo(() => isOver = true);
+        while (!isOver)
+            yield return null;
+        ConfigMgr.Instance.AddResearchDays(pay, pay.targetTime - pay.currTime);
+    }
+
+    /// <summary>
+    /// 显示正在做的研究和它的天数，没有就显示不能加速的底
+    /// </summary>
+    private void Update()
+    {
+        CurrDProjectPay = ConfigMgr.Instance.GetResearchPays().Find(p => p.isDoing);
+        Img_BG.SetActive(CurrDProjectPay != null);
+        Img_NotCanBG.SetActive(CurrDProjectPay == null);
+        if (CurrDProjectPay == null)
+            return;
+        CurrData = ConfigMgr.Instance._projectPro[CurrDProjectPay.TypeIndex];
+        Txt_Name.text = ConfigMgr.Instance.GetLanguage(CurrData.projectName);
+        Txt_Time.text = CurrDProjectPay.currTime + "/" + CurrDProjectPay.targetTime;
     }
 
 }

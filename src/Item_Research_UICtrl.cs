@@ -98,15 +98,66 @@ public partial class Item_Research_UICtrl : UI_ctrl
     /// </summary>
     private bool isCan=true;
 
+    /// <summary>
+    /// 研究开始或做完就刷新；升级按钮走选择的判断
+    /// </summary>
     private void InitEventLister()
     {
+        EventMgr.Instance.AddListener(GameEvent.eUpdateResearch, OnUpdateShow);
+        Btn_UpLevel.onClick.AddListener(() => OnClickSelect("", null));
+        SetUIShow();
     }
 
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        EventMgr.Instance.RemoveListener(GameEvent.eUpdateResearch, OnUpdateShow);
+    }
+
+    /// <summary>
+    /// 显示项目等级、加成和下一级的金币；公共项目存在 GData，楼层项目存在那层的 DMap
+    /// </summary>
     private void SetUIShow()
     {
+        GData gdata = ConfigMgr.Instance._gdata;
+        if (CurrDProjectPay == null)
+        {
+            CurrData = ConfigMgr.Instance._projectPro[_index];
+            projectPays = ConfigMgr.Instance.GetProjectPays(CurrData.payID);
+            Dictionary<int, DProjectPay> dic = CurrData.type == 1 ? gdata.CommonResearchDic : gdata.map[CurrData.floorID - 1].CurrResearchDic;
+            if (!dic.TryGetValue(_index, out CurrDProjectPay))
+                dic[_index] = CurrDProjectPay = new DProjectPay { TypeIndex = _index, payID = CurrData.payID };
+        }
+        Txt_Name.text = ConfigMgr.Instance.GetLanguage(CurrData.projectName);
+        Txt_Up.text = ConfigMgr.Instance.GetLanguage(CurrData.projectInt);
+        Txt_Level.text = "Lv." + CurrDProjectPay.Level;
+        Txt_Value.text = "+" + CurrDProjectPay.AddValue + "/s";
+        bool isMax = CurrDProjectPay.Level >= CurrData.maxLevel;
+        CostGold = isMax ? 0 : projectPays.Find(p => p.projectLevel == CurrDProjectPay.Level + 1).payGold;
+        Txt_UpGold.text = isMax ? "MAX" : CostGold.ToString();
+        // 同时只做一个研究
+        isCan = !isMax && ConfigMgr.Instance.GetResearchPays().Find(p => p.isDoing) == null;
+        Btn_UpLevel.interactable = isCan;
     }
 
+    /// <summary>
+    /// 花金币升级：开始研究下一级，要 searchTime 天
+    /// </summary>
     private void OnClickButton()
     {
+        PlayAudio();
+        GData gdata = ConfigMgr.Instance._gdata;
+        if (gdata.Money < CostGold)
+        {
+            ShowMsgBoxTran.Show("101201");
+            return;
+        }
+        gdata.Money -= CostGold;
+        projectPay pay = projectPays.Find(p => p.projectLevel == CurrDProjectPay.Level + 1);
+        CurrDProjectPay.isDoing = true;
+        CurrDProjectPay.currTime = 0;
+        CurrDProjectPay.targetTime = pay.searchTime;
+        CurrDProjectPay.IncreaseFactor = pay.increaseFactor;
+        EventMgr.Instance.Emit(GameEvent.eUpdateResearch, null);
     }
 }

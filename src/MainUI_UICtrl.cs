@@ -784,4 +784,51 @@ public partial class MainUI_UICtrl : UI_ctrl
     private void TouchFloorEvent()
     {
     }
+
+    /// <summary>
+    /// 右上商店：打开皮肤商店
+    /// </summary>
+    private void OnClickShop()
+    {
+        PlayAudio();
+        Img_ShopRed.SetActive(false);
+        UnitySingleton<UI_manager>.Instance.ShowUIView<SkinShopUI_UICtrl>();
+    }
+
+    /// <summary>
+    /// 科研时间：打开研究所
+    /// </summary>
+    private void OnClickResearch()
+    {
+        PlayAudio();
+        UnitySingleton<UI_manager>.Instance.ShowUIView<ResearchUI_UICtrl>();
+    }
+
+    //科研一天的秒数
+    private const float ResearchDayTime = 60f;
+    //科研这一天已经过的秒数
+    private float researchTime = 0;
+
+    /// <summary>
+    /// 科研：正在做的研究每 ResearchDayTime 秒过一天，显示进度和天数
+    /// </summary>
+    private void LateUpdate()
+    {
+        DProjectPay pay = ConfigMgr.Instance.GetResearchPays().Find(p => p.isDoing);
+        Slider_Research.gameObject.SetActive(pay != null);
+        Txt_ResearchTime.gameObject.SetActive(pay != null);
+        if (pay == null)
+        {
+            researchTime = 0;
+            return;
+        }
+        researchTime += Time.deltaTime;
+        if (researchTime >= ResearchDayTime)
+        {
+            researchTime -= ResearchDayTime;
+            ConfigMgr.Instance.AddResearchDays(pay, 1);
+        }
+        Slider_Research.value = (pay.currTime + researchTime / ResearchDayTime) / pay.targetTime;
+        Txt_ResearchTime.text = pay.currTime + "/" + pay.targetTime;
+    }
 }

@@ -56,9 +56,13 @@ public partial class VideoUI_UICtrl : UI_ctrl
         VideoOver();
     }
 
+    /// <summary>
+    /// 领学生的视频：等这一帧画完再结束，奖励下一帧交出
+    /// </summary>
     IEnumerator GetStudentOver()
     {
-        yield break;
+        yield return new WaitForEndOfFrame();
+        VideoOver();
     }
 
     /// <summary>

@@ -8,4 +8,5 @@ public static class GameEvent
     public const string eCreateMap = "eCreateMap";
     public const string eReadlyQuest = "eReadlyQuest";
     public const string eStudentChangeClassRoom = "eStudentChangeClassRoom";
+    public const string eUpdateResearch = "eUpdateResearch"; // 研究项目开始或做完
 }
