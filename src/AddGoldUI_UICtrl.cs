@@ -133,6 +133,7 @@ public partial class AddGoldUI_UICtrl : UI_ctrl
         gdata.Money += addGold;
         gdata.MoneyAccumulate += addGold;
         gdata.CurrAddGoldTime = times + 1;
+        ConfigMgr.Instance.AddQuestValue(1, 1);
         ShowGetEff();
         UnitySingleton<EventMgr>.Instance.Emit("UIEvent_AddGetGold", "+" + addGold.ToString("0"));
         UnitySingleton<UI_manager>.Instance.RemoveUIView(this);

@@ -78,6 +78,7 @@ public partial class Item_SelectItem_UICtrl : UI_ctrl
         }
         CurrGDATA.Money -= CostGold;
         CurrData.selectData.mapCreator.AddLevel(1);
+        ConfigMgr.Instance.AddQuestValue(2, 1);
         SetData(CurrData);
     }
 

@@ -895,6 +895,7 @@ public partial class MainUI_UICtrl : UI_ctrl
             return;
         CurrGdata.Money += CurrGdata.CurrSecRevenue;
         CurrGdata.MoneyAccumulate += CurrGdata.CurrSecRevenue;
+        ConfigMgr.Instance.AddQuestValue(3, (int)CurrGdata.CurrSecRevenue);
         ObjectPool_Mgr.Instance.GetPool("Emp_Add_Gold", Emp_AddGetGold).GetComponent<Item_AddGold_UICtrl>().SetValue("+" + CurrGdata.CurrSecRevenue.ToString("0.##"));
         PlayRevenueTip();
         UnitySingleton<EventMgr>.Instance.Emit("UIEvent_AddGoldOver", null);

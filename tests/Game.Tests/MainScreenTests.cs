@@ -40,7 +40,8 @@ public class MainScreenTests : GameTest
         Assert.Equal("60", TextOf("Canvas/AddGoldUI/Txt_GetValue"));
         Assert.Equal("0", TextOf("Canvas/AddGoldUI/Txt_Time"));
 
-        double money = Data.Money;
+        // the reward also finishes the first quest, which pays its 100
+        double money = Data.Money + 100;
         Click("Canvas/AddGoldUI/Btn_GetReward");
         Assert.Equal(money + 60, Data.Money);
         Assert.Null(GameObject.Find("Canvas/AddGoldUI"));
