@@ -48,4 +48,30 @@ public partial class AchievementTipsUI_UICtrl : UI_ctrl
         UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
     }
     #endregion
+
+    //提示显示的秒数
+    private const float ShowTime = 3f;
+
+    /// <summary>
+    /// 显示达成的成就：名字和描述，重新计时
+    /// </summary>
+    public void SetData(achievements data)
+    {
+        currData = data;
+        Txt_Name.text = ConfigMgr.Instance.GetLanguage(data.acName);
+        Txt_Value.text = ConfigMgr.Instance.GetLanguage(data.acDes);
+        CurrTime = 0;
+    }
+
+    /// <summary>
+    /// 显示 ShowTime 秒后自己关闭
+    /// </summary>
+    private void Update()
+    {
+        CurrTime += Time.deltaTime;
+        if (CurrTime < ShowTime || isOver)
+            return;
+        isOver = true;
+        OnClose();
+    }
 }

@@ -134,6 +134,7 @@ public partial class AddGoldUI_UICtrl : UI_ctrl
         gdata.MoneyAccumulate += addGold;
         gdata.CurrAddGoldTime = times + 1;
         ConfigMgr.Instance.AddQuestValue(1, 1);
+        ConfigMgr.Instance.CheckAchievement();
         ShowGetEff();
         UnitySingleton<EventMgr>.Instance.Emit("UIEvent_AddGetGold", "+" + addGold.ToString("0"));
         UnitySingleton<UI_manager>.Instance.RemoveUIView(this);

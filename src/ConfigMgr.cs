@@ -931,4 +931,69 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         RefreshMoneyAdd();
         EventMgr.Instance.Emit(GameEvent.eUpdateResearch, null);
     }
+
+    /// <summary>
+    /// 成就进度：1 累计赚的金币，2 建造/升级物品的次数（各楼层物品等级之和）
+    /// </summary>
+    public double GetAchievementValue(int acType)
+    {
+        if (acType == 1)
+            return _gdata.MoneyAccumulate;
+        int count = 0;
+        foreach (DMap map in _gdata.map)
+            foreach (DClassRoom room in map.roomList.Values)
+                foreach (DItem item in room.buildItemList.Values)
+                    count += item.level;
+        return count;
+    }
+
+    /// <summary>
+    /// 一类成就到了第几级(从 1 开始)：AchievementDataDic 记着这一类领过几级
+    /// </summary>
+    public int GetAchievementNum(int acType)
+    {
+        int got;
+        _gdata.AchievementDataDic.TryGetValue(acType, out got);
+        return got + 1;
+    }
+
+    /// <summary>
+    /// 一类成就当前这一级记进 CurrAchievementsDic；领完了停在最后一级
+    /// </summary>
+    public achievements GetCurrAchievement(int acType)
+    {
+        List<achievements> lst = AchievementsDic[acType];
+        return CurrAchievementsDic[acType] = lst[Math.Min(GetAchievementNum(acType), lst.Count) - 1];
+    }
+
+    /// <summary>
+    /// 这一类成就当前这一级达成了还没领
+    /// </summary>
+    public bool CanGetAchievement(int acType)
+    {
+        return GetAchievementNum(acType) <= AchievementsDic[acType].Count && GetAchievementValue(acType) >= GetCurrAchievement(acType).acCostCount;
+    }
+
+    //已经弹过提示的成就
+    private HashSet<achievements> TipAchievements = new HashSet<achievements>();
+
+    /// <summary>
+    /// 达成还没领的成就数；新达成的弹一次成就提示，主界面刷新红点
+    /// </summary>
+    public int CheckAchievement()
+    {
+        int count = 0;
+        foreach (int acType in AchievementsDic.Keys)
+        {
+            if (!CanGetAchievement(acType))
+                continue;
+            count++;
+            if (TipAchievements.Add(CurrAchievementsDic[acType]))
+            {
+                UI_manager.Instance.ShowUIView<AchievementTipsUI_UICtrl>().SetData(CurrAchievementsDic[acType]);
+                EventMgr.Instance.Emit("UIEvent_CheckShowCanGet", null);
+            }
+        }
+        return count;
+    }
 }

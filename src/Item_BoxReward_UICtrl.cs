@@ -36,5 +36,25 @@ public partial class Item_BoxReward_UICtrl : UI_ctrl
         }
 
         isGo = false;
+        Destroy(gameObject);
+    }
+
+    /// <summary>
+    /// 宝箱的一项奖励：显示数量，停一下后飞向 target(Go)，飞完销毁
+    /// </summary>
+    public void SetData(acrewbox data, Transform target)
+    {
+        this.target = target;
+        Txt_AddNum.text = "+" + data.rewCount.ToString("0");
+        StartCoroutine(Go());
+    }
+
+    /// <summary>
+    /// isGo 时往 target 飞
+    /// </summary>
+    private void Update()
+    {
+        if (isGo)
+            transform.position = Vector3.Lerp(transform.position, target.position, 0.2f);
     }
 }

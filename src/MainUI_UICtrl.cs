@@ -896,6 +896,7 @@ public partial class MainUI_UICtrl : UI_ctrl
         CurrGdata.Money += CurrGdata.CurrSecRevenue;
         CurrGdata.MoneyAccumulate += CurrGdata.CurrSecRevenue;
         ConfigMgr.Instance.AddQuestValue(3, (int)CurrGdata.CurrSecRevenue);
+        ConfigMgr.Instance.CheckAchievement();
         ObjectPool_Mgr.Instance.GetPool("Emp_Add_Gold", Emp_AddGetGold).GetComponent<Item_AddGold_UICtrl>().SetValue("+" + CurrGdata.CurrSecRevenue.ToString("0.##"));
         PlayRevenueTip();
         UnitySingleton<EventMgr>.Instance.Emit("UIEvent_AddGoldOver", null);
@@ -981,7 +982,7 @@ public partial class MainUI_UICtrl : UI_ctrl
     }
 
     /// <summary>
-    /// 红点：转盘奖励在倒计时、今天还没签到、有没看过的通知
+    /// 红点：转盘奖励在倒计时、今天还没签到、有没看过的通知、达成没领的成就
     /// </summary>
     private void CheckShowCanGet(string name, object data)
     {
@@ -990,6 +991,9 @@ public partial class MainUI_UICtrl : UI_ctrl
         NoticeCount = NoticeUI_UICtrl.GetNewCount();
         Txt_Notice.text = NoticeCount.ToString();
         Img_CanGetNotice.SetActive(NoticeCount > 0);
+        int canGetAchievement = ConfigMgr.Instance.CheckAchievement();
+        Txt_Achievement.text = canGetAchievement.ToString();
+        Img_CanGetAchievement.SetActive(canGetAchievement > 0);
     }
 
     /// <summary>
@@ -1052,5 +1056,14 @@ public partial class MainUI_UICtrl : UI_ctrl
         }
         Slider_Research.value = (pay.currTime + researchTime / ResearchDayTime) / pay.targetTime;
         Txt_ResearchTime.text = pay.currTime + "/" + pay.targetTime;
+    }
+
+    /// <summary>
+    /// 打开成就
+    /// </summary>
+    private void OnClickAchievement()
+    {
+        PlayAudio();
+        UnitySingleton<UI_manager>.Instance.ShowUIView<AchievementUI_UICtrl>();
     }
 }

@@ -262,6 +262,7 @@ public partial class MapCreator : MonoBehaviour
 		item.level += add;
 		StartCoroutine(Init());
 		ConfigMgr.Instance.RefreshMoneyAdd();
+		ConfigMgr.Instance.CheckAchievement();
 	}
 
 	/// <summary>
