@@ -38,7 +38,33 @@ public partial class Item_InsertEvent_UICtrl : UI_ctrl
         OnClickEvent(false);
     }
 
+    /// <summary>
+    /// 打开这个事件的界面（eventTarget 1..5），事件图标收起
+    /// </summary>
     private void OnClickEvent(bool isAd)
     {
+        PlayAudio();
+        gameEvent ev = ConfigMgr.Instance._gameEvent.Find(e => e.id == EventKey);
+        UI_manager ui = UnitySingleton<UI_manager>.Instance;
+        switch (ev.eventTarget)
+        {
+            case 1: ui.ShowUIView<InvestmentUI_UICtrl>().SetReward(ev); break;
+            case 2: ui.ShowUIView<LearningUI_UICtrl>().SetReward(ev); break;
+            case 3: ui.ShowUIView<PowerCubeUI_UICtrl>().SetReward(ev); break;
+            case 4: ui.ShowUIView<LevelUpUI_UICtrl>(); break;
+            case 5: ui.ShowUIView<ClassroomUpStarUI_UICtrl>().SetReward(ev); break;
+        }
+        UnitySingleton<EventMgr>.Instance.Emit("UIEvent_CloseInsert", null);
+        Destroy(gameObject);
+    }
+
+    /// <summary>
+    /// 显示事件的名字和奖励
+    /// </summary>
+    public void SetData(gameEvent ev)
+    {
+        EventKey = ev.id;
+        Txt_EventName.text = ConfigMgr.Instance.GetLanguage(ev.eventName);
+        Txt_EventValue.text = ev.eventRewCount.ToString("0");
     }
 }

@@ -45,11 +45,43 @@ public partial class LevelUpUI_UICtrl : UI_ctrl
         UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
     }
 
+    private gameEvent CurrEvent;
+
+    /// <summary>
+    /// 本层记下的楼层事件：名字、奖励金币（多倍 btn2RewX）和按钮文字
+    /// </summary>
     private void SetData()
     {
+        string id = ConfigMgr.Instance._gdata.getCurMap().CurrFloorEvent;
+        CurrEvent = ConfigMgr.Instance._gameEvent.Find(e => e.id == id);
+        value = CurrEvent.eventRewCount;
+        Txt_EventName.text = ConfigMgr.Instance.GetLanguage(CurrEvent.eventName);
+        Txt_Gold.text = value.ToString("0");
+        Txt_TenGold.text = (value * CurrEvent.btn2RewX).ToString("0");
+        Txt_GetValue.text = ConfigMgr.Instance.GetLanguage(CurrEvent.btnText);
+        Txt_TenGetValue.text = ConfigMgr.Instance.GetLanguage(CurrEvent.btn2Text);
     }
 
+    void OnClickTen()
+    {
+        GetGold(true);
+    }
+
+    /// <summary>
+    /// 领取奖励后关闭；isAd 时先看激励视频，按 btn2RewX 倍领取
+    /// </summary>
     private void GetGold(bool isAd)
     {
+        if (!isAd)
+        {
+            ConfigMgr.Instance._gdata.Money += value;
+            OnClick();
+            return;
+        }
+        VideoUI_UICtrl.ShowVideo(() =>
+        {
+            ConfigMgr.Instance._gdata.Money += value * CurrEvent.btn2RewX;
+            OnClick();
+        });
     }
 }

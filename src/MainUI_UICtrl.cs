@@ -739,6 +739,8 @@ public partial class MainUI_UICtrl : UI_ctrl
         UnitySingleton<EventMgr>.Instance.AddListener("UIEvent_ShowTips", ShowTipsCallback);
         UnitySingleton<EventMgr>.Instance.AddListener("UIEvent_AddGetGold", AddGetGoldCallback);
         InitCanGet();
+        InitEvent();
+        InitAttack();
     }
 
     /// <summary>
@@ -750,28 +752,55 @@ public partial class MainUI_UICtrl : UI_ctrl
         Txt_SecRevenue.text = CurrGdata.CurrSecRevenue.ToString("0.##") + "/s";
         UpdateRevenue();
         UpdateTips();
+        UpdateEvent();
     }
 
     /// <summary>
-    /// 擦除一步：按下时进度加 attack_addProgress
+    /// 擦除一步：按下时进度加 attack_addProgress（最多 attack_Times 步），显示在进度条上，到 1 擦除完成
     /// </summary>
     private void Attacking()
     {
-        if (!isAttack)
+        if (!isAttack || isAttackCD || attack_CurrTimes >= attack_Times)
             return;
-        attack_CurrProgress += attack_addProgress;
+        attack_CurrTimes++;
+        isAttacking = true;
+        attack_CurrProgress = System.Math.Min(attack_CurrProgress + attack_addProgress, 1f);
+        Img_AttackProgress.fillAmount = attack_CurrProgress;
+        if (attack_CurrProgress >= 1f)
+            OnAttackOver();
     }
 
+    /// <summary>
+    /// 显示擦除按钮，进度从 0 开始
+    /// </summary>
     private void ShowAttack()
     {
+        isAttackState = true;
+        isAttackCD = isAttacked = false;
+        attack_CurrProgress = 0;
+        attack_CurrTimes = 0;
+        Img_AttackProgress.fillAmount = 0;
+        Btn_Attack.interactable = true;
+        Btn_Attack.gameObject.SetActive(true);
     }
 
+    /// <summary>
+    /// 收起擦除按钮
+    /// </summary>
     private void HideAttack()
     {
+        isAttackState = isAttack = isAttacking = false;
+        Btn_Attack.gameObject.SetActive(false);
     }
 
+    /// <summary>
+    /// 擦除完成：进入 CD，按钮不能再按，到下一次 ShowAttack
+    /// </summary>
     private void OnAttackOver()
     {
+        isAttack = isAttacking = false;
+        isAttackCD = isAttacked = true;
+        Btn_Attack.interactable = false;
     }
 
     /// <summary>
@@ -795,12 +824,24 @@ public partial class MainUI_UICtrl : UI_ctrl
             CurrGdata.CurrPlayerLevel++;
     }
 
+    /// <summary>
+    /// 特殊事件：按权重挑一个，记在本层，主界面加一个事件图标
+    /// </summary>
     private void TouchSpeciaEvent()
     {
+        gameEvent ev = RandomEvent(SpecialEvent);
+        CurrMap.CurrSpecialEvent = ev.id;
+        AddInsertEvent(ev);
     }
 
+    /// <summary>
+    /// 楼层事件：按权重挑一个，记在本层，主界面加一个事件图标
+    /// </summary>
     private void TouchFloorEvent()
     {
+        gameEvent ev = RandomEvent(FloorEvent);
+        CurrMap.CurrFloorEvent = ev.id;
+        AddInsertEvent(ev);
     }
 
     /// <summary>
@@ -1052,5 +1093,77 @@ public partial class MainUI_UICtrl : UI_ctrl
         }
         Slider_Research.value = (pay.currTime + researchTime / ResearchDayTime) / pay.targetTime;
         Txt_ResearchTime.text = pay.currTime + "/" + pay.targetTime;
+    }
+
+    //擦除已走的步数
+    private int attack_CurrTimes = 0;
+
+    /// <summary>
+    /// 擦除按钮的按下/抬起接到 OnAttackPointerDown/Up
+    /// </summary>
+    private void InitAttack()
+    {
+        attackLister = Btn_Attack.GetComponent<Lister>();
+        attackLister.onDown = OnAttackPointerDown;
+        attackLister.onUp = OnAttackPointerUp;
+        ShowAttack();
+    }
+
+    /// <summary>
+    /// 事件表按 eventType 分成特殊(1)和楼层(2)，开始计时；事件图标点掉后清 haveInsert
+    /// </summary>
+    private void InitEvent()
+    {
+        SpecialEvent = ConfigMgr.Instance._gameEvent.FindAll(e => e.eventType == 1);
+        FloorEvent = ConfigMgr.Instance._gameEvent.FindAll(e => e.eventType == 2);
+        specialNextTime = specialInterval = 60;
+        FloorNextTime = FloorInterval = 90;
+        EventMgr.Instance.AddListener("UIEvent_CloseInsert", CloseInsert);
+    }
+
+    /// <summary>
+    /// 计时到了、主界面上又没有事件时，弹一个特殊/楼层事件
+    /// </summary>
+    private void UpdateEvent()
+    {
+        specialNextTime -= Time.deltaTime;
+        if (specialNextTime <= 0 && !haveInsert)
+        {
+            specialNextTime = specialInterval;
+            TouchSpeciaEvent();
+        }
+        FloorNextTime -= Time.deltaTime;
+        if (FloorNextTime <= 0 && !haveInsert)
+        {
+            FloorNextTime = FloorInterval;
+            TouchFloorEvent();
+        }
+    }
+
+    /// <summary>
+    /// 按 eventWeight 随机挑一个，权重 0 的挑不到
+    /// </summary>
+    private gameEvent RandomEvent(List<gameEvent> events)
+    {
+        int weight = 0;
+        foreach (gameEvent ev in events)
+            weight += ev.eventWeight;
+        int r = Random.Range(0, weight);
+        foreach (gameEvent ev in events)
+        {
+            if (r < ev.eventWeight)
+                return ev;
+            r -= ev.eventWeight;
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// 主界面加一个事件图标
+    /// </summary>
+    private void AddInsertEvent(gameEvent ev)
+    {
+        haveInsert = true;
+        Instantiate(Resources.Load<GameObject>("UI/Item_InsertEvent"), transform).GetComponent<Item_InsertEvent_UICtrl>().SetData(ev);
     }
 }

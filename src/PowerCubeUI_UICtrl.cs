@@ -28,4 +28,23 @@ public class PowerCubeUI_UICtrl : UI_ctrl
     {
         UnitySingleton<UI_manager>.Instance.RemoveUIView(this);
     }
+
+    private double AddGold;
+
+    /// <summary>
+    /// 能量方块事件：名字、奖励金币和领取按钮的文字
+    /// </summary>
+    public void SetReward(gameEvent ev)
+    {
+        AddGold = ev.eventRewCount;
+        Txt_EventName.text = ConfigMgr.Instance.GetLanguage(ev.eventName);
+        Txt_Gold.text = AddGold.ToString("0");
+        Txt_GetValue.text = ConfigMgr.Instance.GetLanguage(ev.btnText);
+    }
+
+    void OnClickGetReward()
+    {
+        ConfigMgr.Instance._gdata.Money += AddGold;
+        Close();
+    }
 }

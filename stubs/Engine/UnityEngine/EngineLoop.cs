@@ -174,6 +174,7 @@ namespace UnityEngine
             Time.t = Time.ut = 0; Time.dt = Time.udt = 0f; Time.frameCount = 0;
             Time.timeScale = 1f; Time.fixedDeltaTime = 0.02f;
             fixedAcc = 0; fixedSteps = 0; HasQuit = false;
+            Random.rng = new System.Random(0);
             UnityEngine.EventSystems.EventSystem.current = null;
             SceneManagement.SceneManager.activeName = "Main";
             Resources.ClearCaches();

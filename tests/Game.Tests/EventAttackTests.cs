@@ -1,0 +1,109 @@
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class EventAttackTests : GameTest
+{
+    static GData G => ConfigMgr.Instance._gdata;
+    const string Item = "Canvas/MainUI/Item_InsertEvent(Clone)";
+
+    static void Click(string path)
+    {
+        GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
+        EngineLoop.Step();
+    }
+
+    static void Send(string method) => GameObject.Find("Canvas/MainUI").SendMessage(method);
+
+    static int Items() => GameObject.Find("Canvas/MainUI").GetComponentsInChildren<Item_InsertEvent_UICtrl>().Length;
+
+    [Fact]
+    public void EraseFillsOnlyWhilePressedAndIsOverOnceAtTheEnd()
+    {
+        StartGame();
+        Lister lister = GameObject.Find("Canvas/MainUI/Btn_Attack").GetComponent<Lister>();
+        Button btn = lister.GetComponent<Button>();
+        Image bar = GameObject.Find("Canvas/MainUI/Btn_Attack/Img_AttackProgress").GetComponent<Image>();
+        Assert.Equal(0f, bar.fillAmount);
+        lister.OnPointerDown(null);
+        EngineLoop.Run(0.5f);
+        lister.OnPointerUp(null);
+        float half = bar.fillAmount;
+        Assert.InRange(half, 0.45f, 0.55f);
+        EngineLoop.Run(2);
+        Assert.Equal(half, bar.fillAmount);
+        Assert.True(btn.interactable);
+        lister.OnPointerDown(null);
+        EngineLoop.Run(2);
+        Assert.Equal(1f, bar.fillAmount);
+        Assert.False(btn.interactable);
+        FieldInfo steps = typeof(MainUI_UICtrl).GetField("attack_CurrTimes", BindingFlags.Instance | BindingFlags.NonPublic);
+        object done = steps.GetValue(Object.FindObjectOfType<MainUI_UICtrl>());
+        lister.OnPointerUp(null);
+        lister.OnPointerDown(null);
+        EngineLoop.Run(1);
+        Assert.Equal(done, steps.GetValue(Object.FindObjectOfType<MainUI_UICtrl>()));
+        Assert.Equal(1f, bar.fillAmount);
+    }
+
+    [Fact]
+    public void EventItemOpensItsPanelAndEachGetAddsItsRewardOnce()
+    {
+        StartGame();
+        G.isCanAddGold = 1;
+        ConfigMgr.Instance._gameEvent.Find(e => e.id == "2").eventWeight = 0;
+        Send("TestShowEvent");
+        Assert.Equal("1", G.getCurMap().CurrSpecialEvent);
+        Assert.Equal("300", TextOf(Item + "/Txt_EventValue"));
+        Click(Item + "/Btn_EventIco");
+        Assert.Equal(0, Items());
+        Assert.Equal("An investor visits", TextOf("Canvas/InvestmentUI/Txt_EventName"));
+        Assert.Equal("300", TextOf("Canvas/InvestmentUI/Txt_Gold"));
+        double money = G.Money;
+        Click("Canvas/InvestmentUI/Btn_GetReward");
+        Assert.Null(GameObject.Find("Canvas/InvestmentUI"));
+        Assert.Equal(money + 300, G.Money);
+
+        Send("TestShowEvent");
+        Click(Item + "/Btn_EventIco");
+        Click("Canvas/InvestmentUI/Btn_TenGetReward");
+        Assert.Equal(money + 300, G.Money);
+        EngineLoop.Run(3);
+        Assert.Equal(money + 300 + 900, G.Money);
+        Assert.Null(GameObject.Find("Canvas/InvestmentUI"));
+    }
+
+    [Fact]
+    public void TimersAddOneEventAtATimeAndTheWeightedPickSkipsZeroWeights()
+    {
+        StartGame();
+        G.isCanAddGold = 1;
+        EngineLoop.Run(56);
+        Assert.Equal(1, Items());
+        Assert.NotNull(G.getCurMap().CurrSpecialEvent);
+        EngineLoop.Run(40);
+        Assert.Equal(1, Items());
+        Assert.Null(G.getCurMap().CurrFloorEvent);
+
+        ConfigMgr.Instance._gameEvent.Find(e => e.id == "3").eventWeight = 0;
+        Send("TestShowFloorEvent");
+        Assert.Equal("4", G.getCurMap().CurrFloorEvent);
+        Object.FindObjectOfType<MainUI_UICtrl>().GetComponentsInChildren<Item_InsertEvent_UICtrl>()[1].SendMessage("ClickEvent");
+        Assert.Equal("Level-up reward", TextOf("Canvas/LevelUpUI/Txt_EventName"));
+        Assert.Equal("1000", TextOf("Canvas/LevelUpUI/Btn_TenGetReward/Txt_TenGold"));
+        double money = G.Money;
+        Click("Canvas/LevelUpUI/Btn_GetReward");
+        Assert.Equal(money + 500, G.Money);
+
+        ConfigMgr.Instance._gameEvent.Find(e => e.id == "3").eventWeight = 2;
+        HashSet<string> picked = new HashSet<string>();
+        for (int i = 0; i < 50; i++)
+        {
+            Send("TestShowFloorEvent");
+            picked.Add(G.getCurMap().CurrFloorEvent);
+        }
+        Assert.Equal(new HashSet<string>() { "3", "4" }, picked);
+    }
+}
