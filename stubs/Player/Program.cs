@@ -148,6 +148,7 @@ static class Program
                 case TMP_Text x: Console.Out.WriteLine("  " + path + ": " + Quote(x.text)); break;
                 case Slider x: Console.Out.WriteLine("  " + path + ": " + x.value.ToString("0.##", CultureInfo.InvariantCulture) + " (slider)"); break;
                 case Button x: Console.Out.WriteLine("  " + path + " (button)" + (x.interactable ? "" : " (disabled)")); break;
+                case Image x when x.fillSet: Console.Out.WriteLine("  " + path + ": " + x.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) + " (fill)"); break;
             }
         }
         foreach (Transform c in t)

@@ -21,8 +21,10 @@ namespace UnityEngine.UI
     public class Image : MaskableGraphic
     {
         float fill = 1f;
+        /// <summary>Stand-in only: the game has set fillAmount (a progress bar), so the player prints it.</summary>
+        public bool fillSet;
         public Sprite sprite { get; set; }
-        public float fillAmount { get => fill; set => fill = Math.Clamp(value, 0f, 1f); }
+        public float fillAmount { get => fill; set { fill = Math.Clamp(value, 0f, 1f); fillSet = true; } }
     }
 
     public class Selectable : MonoBehaviour { public bool interactable { get; set; } = true; }
