@@ -153,20 +153,60 @@ public partial class AiMgr : UnitySingleton<AiMgr>
     }
 
     /// <summary>
-    /// 取楼层AI
+    /// 建楼层表，读学生、VIP 的预制体
+    /// </summary>
+    public override void Awake()
+    {
+        base.Awake();
+        FloorDic = new Dictionary<int, FloorAi>();
+        PrefabBoy = Resources.Load<GameObject>("Ai/Boy");
+        PrefabGirl = Resources.Load<GameObject>("Ai/Girl");
+        VipPrefab = Resources.Load<GameObject>("Ai/Vip");
+    }
+
+    /// <summary>
+    /// 取楼层AI：第一次用到时挂到楼层物体 "Floor"+楼层号 上
     /// </summary>
     FloorAi GetFloor(int floor)
     {
-        return FloorDic[floor];
+        FloorAi floorAi;
+        if (!FloorDic.TryGetValue(floor, out floorAi))
+        {
+            floorAi = GameObject.Find("Floor" + floor).AddComponent<FloorAi>();
+            floorAi.Init(floor);
+            FloorDic[floor] = floorAi;
+        }
+        return floorAi;
     }
 
+    /// <summary>
+    /// 一个 VIP 来到本层，记进本层 VIP 数
+    /// </summary>
     IEnumerator CreatVip(int floor)
     {
+        GetFloor(floor).AddVip(VipPrefab);
+        ConfigMgr.Instance._gdata.map[floor - 1].VipNum++;
         yield break;
     }
 
+    /// <summary>
+    /// 每个已解锁楼层招学生，直到人数到本层学生上限；男女随机，每秒来一个
+    /// </summary>
     IEnumerator RecuitStudentCon()
     {
-        yield break;
+        DMap[] maps = ConfigMgr.Instance._gdata.map;
+        for (int i = 0; i < maps.Length; i++)
+        {
+            if (maps[i].CurrFloor <= 0)
+                continue;
+            FloorAi floorAi = GetFloor(i + 1);
+            while (floorAi.GetStudentNum() < maps[i].GetStudentMax())
+            {
+                sex = Random.Range(0, 2);
+                maps[i].studentCount = floorAi.AddStudent(sex == 0 ? PrefabBoy : PrefabGirl);
+                Debug.Log("招生: " + (i + 1) + "楼 学生 " + maps[i].studentCount + "/" + maps[i].GetStudentMax());
+                yield return new WaitForSeconds(1f);
+            }
+        }
     }
 }

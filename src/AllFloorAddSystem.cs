@@ -16,6 +16,8 @@ public static class AllFloorAddSystem
             DMap dMap = gdata.map[f.floorID - 1];
             GameObject floorObj = Object.Instantiate(Resources.Load<GameObject>("Map/Floor" + f.floorID));
             floorObj.name = "Floor" + f.floorID;
+            // 本层的接待处交给楼层AI
+            AiMgr.Instance.AddReception(f.floorID, floorObj.transform.Find("Reception").position);
             foreach (ClassroomCtrl room in floorObj.GetComponentsInChildren<ClassroomCtrl>(true))
             {
                 room.floor = f.floorID;

@@ -86,5 +86,16 @@ public partial class BossAi : AIBase
     /// </summary>
     void DeleteHp(bool isSkill)
     {
+        // HitNum 是剩下的血；已经离开的 boss 不再扣
+        if (HitNum <= 0)
+            return;
+        HitNum--;
+        if (HitNum == 0)
+        {
+            // 血扣完 boss 离开，存档里的 boss 清掉，保安不再追它
+            ConfigMgr.Instance._gdata.boss = null;
+            EventMgr.Instance.Emit(GameEvent.eSubBoss, this);
+            gameObject.SetActive(false);
+        }
     }
 }

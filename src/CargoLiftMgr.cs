@@ -6,7 +6,7 @@ public class CargoLiftMgr : UnitySingleton<CargoLiftMgr>
     /// <summary>
     /// Keyed by lift Id. The field is public, so other code can change it outside these methods.
     /// </summary>
-    public Dictionary<int, CargoLift> list;
+    public Dictionary<int, CargoLift> list = new Dictionary<int, CargoLift>();
 
     public GameObject prefab;  //预设
     /// <summary>

@@ -10,7 +10,7 @@ public class DroneMgr : UnitySingleton<DroneMgr>
     /// <summary>
     /// 无人机群
     /// </summary>
-    public List<GameObject> DroneList;
+    public List<GameObject> DroneList = new List<GameObject>();
 
     /// <summary>
     /// 无人机预制体

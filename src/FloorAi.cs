@@ -137,40 +137,122 @@ public partial class FloorAi : MonoBehaviour
     //目标列表
     List<GameObject> TargetList = new List<GameObject>();
 
+    //培训对象
+    List<Inflationary> LearnList = new List<Inflationary>();
+
+    //疯狂状态(0 为平静)
+    const int Crazy = 1;
+
+    /// <summary>
+    /// 接上楼层：楼层号、本层的建造点、VIP 起点
+    /// </summary>
+    public void Init(int floor)
+    {
+        Floor = floor;
+        BuildList.AddRange(GetComponentsInChildren<MapCreator>(true));
+        VipStartPoint = transform.Find("VipStartPoint");
+    }
+
+    public int GetStudentNum()
+    {
+        return StudentList.Count;
+    }
+
+    /// <summary>
+    /// 新学生从出生点走向接待处，返回本层学生数
+    /// </summary>
+    public int AddStudent(GameObject prefab)
+    {
+        return Create(prefab, transform.Find("BirthPoint"), StudentList);
+    }
+
+    public int AddVip(GameObject prefab)
+    {
+        return Create(prefab, VipStartPoint, VipStudentList);
+    }
+
+    int Create<T>(GameObject prefab, Transform from, List<T> list) where T : AIBase
+    {
+        T ai = Instantiate(prefab, from.position, Quaternion.identity, transform).GetComponent<T>();
+        ai.Nav.SetDestination(reception);
+        list.Add(ai);
+        return list.Count;
+    }
+
+    //随机取一个，没有时为空
+    static T Pick<T>(List<T> list) where T : class
+    {
+        return list.Count == 0 ? null : list[Random.Range(0, list.Count)];
+    }
+
+    //飞机落地：VIP 下飞机
     void PlaneDownOver(int floor)
     {
+        is_have_plane = true;
+        AiMgr.Instance.CreateVipAi(floor);
     }
 
     void PlaneUpOver()
     {
+        is_have_plane = false;
     }
 
+    /// <summary>
+    /// 随机让一个平静的学生发疯，记进目标列表；没有平静的学生时为空
+    /// </summary>
     public GameObject CrazyStudent()
     {
-        return null;
+        StudentAi ai = Pick(StudentList.FindAll(s => s.GetState() == 0));
+        if (ai == null)
+            return null;
+        ai.SetState(Crazy);
+        TargetList.Add(ai.gameObject);
+        return ai.gameObject;
     }
 
+    /// <summary>
+    /// 第一个还在发疯的学生
+    /// </summary>
     public GameObject CheckCrazyStudent()
     {
-        return null;
+        StudentAi ai = StudentList.Find(s => s.GetState() == Crazy);
+        return ai == null ? null : ai.gameObject;
     }
 
     public GameObject CrazyTeacher()
     {
-        return null;
+        TeacherAi ai = Pick(TeacherActList.FindAll(t => t.State == 0));
+        if (ai == null)
+            return null;
+        ai.SetState(Crazy);
+        TargetList.Add(ai.gameObject);
+        return ai.gameObject;
     }
 
+    /// <summary>
+    /// 随机一个建好的、没着火的建造点着火，挂上火焰特效
+    /// </summary>
     public GameObject BuildFire()
     {
-        return null;
+        MapCreator build = Pick(BuildList.FindAll(b => b.GetLevel() > 0 && !b.IsFire));
+        if (build == null)
+            return null;
+        build.IsFire = true;
+        EffectMgr.Instance.GetEffect("effects_fire").transform.parent = build.transform;
+        TargetList.Add(build.gameObject);
+        return build.gameObject;
     }
 
+    /// <summary>
+    /// 要去处理的第一个目标的位置，没有目标时是接待处
+    /// </summary>
     public Vector3 GetCrazyPost()
     {
-        return Vector3.zero;
+        return HaveTarget() ? TargetList[0].transform.position : reception;
     }
 
     public void AddLearn(Inflationary item)
     {
+        LearnList.Add(item);
     }
 }

@@ -78,16 +78,27 @@ public class NPCCtrl : RoleCtrl
     }
     #endregion
 
+    /// <summary>
+    /// 建状态机(等待、行走、对话、离开)和行为AI，记下出生点，从等待态开始
+    /// </summary>
     private void CreateNPCPrefab()
     {
+        CurrMeshAgent = GetComponent<UnityEngine.AI.NavMeshAgent>();
+        BirthPos = transform.position;
+        CurrNPCFSMManager = new NPCFSMManager() { CurrNPCCtrl = this };
+        CurrNPCFSMManager.Init();
+        roleAI = new NPCAI(this);
+        ChangeState(NPCFSMState.Idle);
     }
 
     private void ShowOne()
     {
+        gameObject.SetActive(true);
     }
 
     private void HideOne()
     {
+        gameObject.SetActive(false);
     }
 
 }

@@ -64,5 +64,11 @@ public partial class RoleCtrl : MonoBehaviour
     /// </summary>
     public virtual void BackToBirth()
     {
+        CurrMeshAgent.Warp(BirthPos);
     }
+
+    /// <summary>
+    /// 出生点
+    /// </summary>
+    protected Vector3 BirthPos;
 }

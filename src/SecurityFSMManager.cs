@@ -71,4 +71,18 @@ public class SecurityFSMManager
     {
         m_CurrFSM.OnUpdate();
     }
+
+    /// <summary>
+    /// 注册发呆、巡逻、跑动、攻击四个状态，从发呆开始
+    /// </summary>
+    public SecurityFSMManager(SecurityCtrl ctrl)
+    {
+        CurrRoleCtrl = ctrl;
+        m_CurrFSM = new FSM<SecurityFSMManager>(this);
+        m_CurrFSM.AddState((sbyte)SecurityFSMState.Idle, new SecurityFSMIdle());
+        m_CurrFSM.AddState((sbyte)SecurityFSMState.Patrol, new SecurityFSMPatrol());
+        m_CurrFSM.AddState((sbyte)SecurityFSMState.Run, new SecurityFSMRun());
+        m_CurrFSM.AddState((sbyte)SecurityFSMState.Attack, new SecurityFSMAttack());
+        ChangeState(SecurityFSMState.Idle);
+    }
 }

@@ -97,4 +97,21 @@ public class StudentAi : AIBase
             Nav.enabled = true;
         }
     }
+
+    /// <summary>
+    /// 预制体上的寻路组件和自身位置
+    /// </summary>
+    void Awake()
+    {
+        Selftransfrom = transform;
+        Nav = GetComponent<NavMeshAgent>();
+    }
+
+    /// <summary>
+    /// Writes the base CurrState, so GetState returns this value.
+    /// </summary>
+    public void SetState(int state)
+    {
+        CurrState = state;
+    }
 }

@@ -197,7 +197,12 @@ public partial class TeacherAdvancedCtrl : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// 相机每个物理帧绕 y 轴转 speed 度/秒，addAngle 记下转过的角度
+	/// </summary>
 	private void Roll()
 	{
+		addAngle += speed * Time.fixedDeltaTime;
+		CurrCamera.transform.localEulerAngles = new Vector3(0f, addAngle, 0f);
 	}
 }

@@ -72,4 +72,13 @@ public class VipAi : AIBase
             Nav.enabled = true;
         }
     }
+
+    /// <summary>
+    /// 预制体上的寻路组件和自身位置
+    /// </summary>
+    void Awake()
+    {
+        Selftransfrom = transform;
+        Nav = GetComponent<NavMeshAgent>();
+    }
 }

@@ -9,4 +9,6 @@ public static class GameEvent
     public const string eReadlyQuest = "eReadlyQuest";
     public const string eStudentChangeClassRoom = "eStudentChangeClassRoom";
     public const string eUpdateResearch = "eUpdateResearch"; // 研究项目开始或做完
+    public const string eAttackBoss = "eAttackBoss"; // 保安能否打 boss(bool)
+    public const string eSubBoss = "eSubBoss"; // boss 离开
 }

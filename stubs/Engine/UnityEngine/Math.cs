@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (the Unity engine): Vector2, Vector3, Quaternion, Color.
+// Stand-in for UnityEngine (the Unity engine): Vector2, Vector3, Quaternion, Color, Random.
 using System;
 using System.Globalization;
 
@@ -88,5 +88,12 @@ namespace UnityEngine
         public static Color green => new Color(0f, 1f, 0f);
         public static Color gray => new Color(0.5f, 0.5f, 0.5f);
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
+    }
+
+    // A fixed seed, so runs repeat exactly.
+    public static class Random
+    {
+        static readonly System.Random rng = new System.Random(0);
+        public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
     }
 }

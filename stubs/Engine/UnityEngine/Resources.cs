@@ -2,6 +2,7 @@
 // AnimationClip, Texture2D), AsyncOperation, AssetBundle, WWW, SceneManagement; prefabs are read from view files.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -122,7 +123,7 @@ namespace UnityEngine
         }
 
         // Line 1: ". <Script>[,<Script>...]"  — the root (named after the file) and its scripts.
-        // Then:   "<path/under/root> [<Component>[,<Component>...]] [onClick=<Method>] [active=false]"
+        // Then:   "<path/under/root> [<Component>[,<Component>...]] [onClick=<Method>] [active=false] [pos=x,y,z]"
         static GameObject Build(string path, string[] lines)
         {
             var root = new GameObject(Path.GetFileName(path), false, true);
@@ -158,6 +159,11 @@ namespace UnityEngine
                 {
                     if (opt.StartsWith("onClick=")) clicks.Add((g, opt.Substring(8)));
                     else if (opt.StartsWith("active=")) g.active = opt.Substring(7) != "false";
+                    else if (opt.StartsWith("pos="))
+                    {
+                        float[] v = opt.Substring(4).Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+                        g.tr.localPosition = new Vector3(v[0], v[1], v[2]);
+                    }
                     else
                         foreach (string n in Names(opt))
                         {
