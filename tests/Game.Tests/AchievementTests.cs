@@ -8,14 +8,6 @@ public class AchievementTests : GameTest
     const string Gold = "Canvas/AchievementUI/ContentOne/Item_Achievement1/";
     const string Build = "Canvas/AchievementUI/ContentOne/Item_Achievement2/";
 
-    static GData Data => ConfigMgr.Instance._gdata;
-
-    static void Click(string path)
-    {
-        GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
-        EngineLoop.Step();
-    }
-
     [Fact]
     public void ReachedAchievementPaysOnceMovesOnAndFillsTheBox()
     {

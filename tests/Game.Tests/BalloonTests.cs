@@ -7,14 +7,6 @@ public class BalloonTests : GameTest
 {
     const string UI = "Canvas/MiniGameBallonUI/";
 
-    static GData Data => ConfigMgr.Instance._gdata;
-
-    static void Click(string path)
-    {
-        GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
-        EngineLoop.Step();
-    }
-
     /// <summary>
     /// From the main screen through the loading page to the balloon screen.
     /// </summary>

@@ -6,14 +6,7 @@ using Xunit;
 
 public class EventAttackTests : GameTest
 {
-    static GData G => ConfigMgr.Instance._gdata;
     const string Item = "Canvas/MainUI/Item_InsertEvent(Clone)";
-
-    static void Click(string path)
-    {
-        GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
-        EngineLoop.Step();
-    }
 
     static void Send(string method) => GameObject.Find("Canvas/MainUI").SendMessage(method);
 
@@ -52,26 +45,26 @@ public class EventAttackTests : GameTest
     public void EventItemOpensItsPanelAndEachGetAddsItsRewardOnce()
     {
         StartGame();
-        G.isCanAddGold = 1;
+        Data.isCanAddGold = 1;
         ConfigMgr.Instance._gameEvent.Find(e => e.id == "2").eventWeight = 0;
         Send("TestShowEvent");
-        Assert.Equal("1", G.getCurMap().CurrSpecialEvent);
+        Assert.Equal("1", Data.getCurMap().CurrSpecialEvent);
         Assert.Equal("300", TextOf(Item + "/Txt_EventValue"));
         Click(Item + "/Btn_EventIco");
         Assert.Equal(0, Items());
         Assert.Equal("An investor visits", TextOf("Canvas/InvestmentUI/Txt_EventName"));
         Assert.Equal("300", TextOf("Canvas/InvestmentUI/Txt_Gold"));
-        double money = G.Money;
+        double money = Data.Money;
         Click("Canvas/InvestmentUI/Btn_GetReward");
         Assert.Null(GameObject.Find("Canvas/InvestmentUI"));
-        Assert.Equal(money + 300, G.Money);
+        Assert.Equal(money + 300, Data.Money);
 
         Send("TestShowEvent");
         Click(Item + "/Btn_EventIco");
         Click("Canvas/InvestmentUI/Btn_TenGetReward");
-        Assert.Equal(money + 300, G.Money);
+        Assert.Equal(money + 300, Data.Money);
         EngineLoop.Run(3);
-        Assert.Equal(money + 300 + 900, G.Money);
+        Assert.Equal(money + 300 + 900, Data.Money);
         Assert.Null(GameObject.Find("Canvas/InvestmentUI"));
     }
 
@@ -79,30 +72,30 @@ public class EventAttackTests : GameTest
     public void TimersAddOneEventAtATimeAndTheWeightedPickSkipsZeroWeights()
     {
         StartGame();
-        G.isCanAddGold = 1;
+        Data.isCanAddGold = 1;
         EngineLoop.Run(56);
         Assert.Equal(1, Items());
-        Assert.NotNull(G.getCurMap().CurrSpecialEvent);
+        Assert.NotNull(Data.getCurMap().CurrSpecialEvent);
         EngineLoop.Run(40);
         Assert.Equal(1, Items());
-        Assert.Null(G.getCurMap().CurrFloorEvent);
+        Assert.Null(Data.getCurMap().CurrFloorEvent);
 
         ConfigMgr.Instance._gameEvent.Find(e => e.id == "3").eventWeight = 0;
         Send("TestShowFloorEvent");
-        Assert.Equal("4", G.getCurMap().CurrFloorEvent);
+        Assert.Equal("4", Data.getCurMap().CurrFloorEvent);
         Object.FindObjectOfType<MainUI_UICtrl>().GetComponentsInChildren<Item_InsertEvent_UICtrl>()[1].SendMessage("ClickEvent");
         Assert.Equal("Level-up reward", TextOf("Canvas/LevelUpUI/Txt_EventName"));
         Assert.Equal("1000", TextOf("Canvas/LevelUpUI/Btn_TenGetReward/Txt_TenGold"));
-        double money = G.Money;
+        double money = Data.Money;
         Click("Canvas/LevelUpUI/Btn_GetReward");
-        Assert.Equal(money + 500, G.Money);
+        Assert.Equal(money + 500, Data.Money);
 
         ConfigMgr.Instance._gameEvent.Find(e => e.id == "3").eventWeight = 2;
         HashSet<string> picked = new HashSet<string>();
         for (int i = 0; i < 50; i++)
         {
             Send("TestShowFloorEvent");
-            picked.Add(G.getCurMap().CurrFloorEvent);
+            picked.Add(Data.getCurMap().CurrFloorEvent);
         }
         Assert.Equal(new HashSet<string>() { "3", "4" }, picked);
     }

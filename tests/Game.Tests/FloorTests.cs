@@ -5,14 +5,6 @@ using Xunit;
 
 public class FloorTests : GameTest
 {
-    static GData Data => ConfigMgr.Instance._gdata;
-
-    static void Click(string path)
-    {
-        GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
-        EngineLoop.Step();
-    }
-
     static MapCreator Spot(string path) => GameObject.Find(path).GetComponent<MapCreator>();
 
     [Fact]

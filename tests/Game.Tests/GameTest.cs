@@ -35,6 +35,17 @@ public abstract class GameTest : IDisposable
         EngineLoop.Run(seconds);
     }
 
+    protected static GData Data => ConfigMgr.Instance._gdata;
+
+    /// <summary>
+    /// A button's onClick, then a frame, as the player's click does.
+    /// </summary>
+    protected static void Click(string path)
+    {
+        GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
+        EngineLoop.Step();
+    }
+
     protected static string TextOf(string path)
     {
         return GameObject.Find(path).GetComponent<Text>().text;

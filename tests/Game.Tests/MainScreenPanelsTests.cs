@@ -5,14 +5,6 @@ using Xunit;
 
 public class MainScreenPanelsTests : GameTest
 {
-    static GData G => ConfigMgr.Instance._gdata;
-
-    static void Click(string path)
-    {
-        GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
-        EngineLoop.Step();
-    }
-
     static bool Active(string path)
     {
         GameObject g = GameObject.Find(path);
@@ -23,22 +15,22 @@ public class MainScreenPanelsTests : GameTest
     public void TurntablePrizeCountsDownThenShowsTakenOnce()
     {
         StartGame();
-        G.isCanAddGold = 1;
-        G.CurrTurntablePrizeGoods = 3;
-        G.CurrTurntablePrize = 500;
-        G.CurrTurntablePrizeTime = 3;
+        Data.isCanAddGold = 1;
+        Data.CurrTurntablePrizeGoods = 3;
+        Data.CurrTurntablePrize = 500;
+        Data.CurrTurntablePrizeTime = 3;
         Click("Canvas/MainUI/Btn_Turntable");
         Assert.Equal("Gold chest", TextOf("Canvas/TurntableUI/Emp_Prize/Txt_PrizeName"));
         Assert.Equal("500", TextOf("Canvas/TurntableUI/Emp_Prize/Txt_PrizeValue"));
         Assert.Equal("00:03", TextOf("Canvas/TurntableUI/Emp_Prize/Txt_Time"));
-        double money = G.Money;
+        double money = Data.Money;
         EngineLoop.Run(1.5f);
-        Assert.InRange(G.CurrTurntablePrizeTime, 1, 2);
-        Assert.Equal("00:0" + G.CurrTurntablePrizeTime, TextOf("Canvas/TurntableUI/Emp_Prize/Txt_Time"));
-        Assert.Equal(money, G.Money);
+        Assert.InRange(Data.CurrTurntablePrizeTime, 1, 2);
+        Assert.Equal("00:0" + Data.CurrTurntablePrizeTime, TextOf("Canvas/TurntableUI/Emp_Prize/Txt_Time"));
+        Assert.Equal(money, Data.Money);
         EngineLoop.Run(5);
         Assert.Equal("Received", TextOf("Canvas/TurntableUI/Emp_Prize/Txt_Time"));
-        Assert.Equal(money + 500, G.Money);
+        Assert.Equal(money + 500, Data.Money);
         Assert.False(Active("Canvas/MainUI/Btn_Turntable/Txt_CanGetTurntable"));
         Click("Canvas/TurntableUI/Emp_Prize/Btn_CanGet");
         Assert.Null(GameObject.Find("Canvas/TurntableUI"));
@@ -53,10 +45,10 @@ public class MainScreenPanelsTests : GameTest
         Assert.Equal("2/s", TextOf("Canvas/MainUI/Txt_SecRevenue"));
         EngineLoop.Run(BuffHandler.VideoBuffTime - 10);
         Assert.StartsWith("00:", TextOf("Canvas/MainUI/Emp_BuffLst/DoubleRevenue/Img_TimeBase/Txt_BuffBtn"));
-        Assert.True(G.isDoubleRevenue);
+        Assert.True(Data.isDoubleRevenue);
         EngineLoop.Run(10);
-        Assert.Empty(G.buffDatas);
-        Assert.False(G.isDoubleRevenue);
+        Assert.Empty(Data.buffDatas);
+        Assert.False(Data.isDoubleRevenue);
         Assert.Equal("1/s", TextOf("Canvas/MainUI/Txt_SecRevenue"));
         Assert.True(Active("Canvas/MainUI/Emp_BuffLst/DoubleRevenue/Img_GetBase"));
     }
@@ -67,17 +59,17 @@ public class MainScreenPanelsTests : GameTest
         StartGame();
         BuffData ended = new BuffData() { BuffKey = "Old", SurplusTime = 0, TotalTime = 10 };
         BuffData running = new BuffData() { BuffKey = "Study", SurplusTime = 2, TotalTime = 4 };
-        G.buffDatas = new List<BuffData>() { ended, running };
+        Data.buffDatas = new List<BuffData>() { ended, running };
         new BuffHandler().LoadBuffData();
-        Assert.Equal(new[] { running }, G.buffDatas);
-        Assert.True(G.isDoubleRevenue);
+        Assert.Equal(new[] { running }, Data.buffDatas);
+        Assert.True(Data.isDoubleRevenue);
 
         GameObject.Find("Canvas/MainUI/Emp_BuffLst").GetComponent<Item_BuffList_UICtrl>().AddEventBuff(running);
         EngineLoop.Run(1.5f);
         Assert.Equal("00:01", TextOf("Canvas/MainUI/Emp_BuffLst/Item_EventBuff(Clone)/Txt_BuffOutTime"));
         EngineLoop.Run(1);
         Assert.Null(GameObject.Find("Canvas/MainUI/Emp_BuffLst/Item_EventBuff(Clone)"));
-        Assert.Empty(G.buffDatas);
+        Assert.Empty(Data.buffDatas);
         Assert.Equal("1/s", TextOf("Canvas/MainUI/Txt_SecRevenue"));
     }
 
@@ -85,18 +77,18 @@ public class MainScreenPanelsTests : GameTest
     public void SignInDayPaysOnceADay()
     {
         StartGame();
-        G.isCanAddGold = 1;
+        Data.isCanAddGold = 1;
         Assert.True(Active("Canvas/MainUI/Btn_SignIn/Txt_CanGetSignIn"));
         Click("Canvas/MainUI/Btn_SignIn");
-        double money = G.Money;
+        double money = Data.Money;
         Click("Canvas/SignInUI/Btn_Get");
-        Assert.Equal(money + 100, G.Money);
+        Assert.Equal(money + 100, Data.Money);
         Transform days = GameObject.Find("Canvas/SignInUI/Emp_Days").transform;
         Assert.True(days.GetChild(0).Find("Img_IsGet").gameObject.activeSelf);
         Assert.False(days.GetChild(1).Find("Img_IsGet").gameObject.activeSelf);
 
         Click("Canvas/SignInUI/Btn_Get");
-        Assert.Equal(money + 100, G.Money);
+        Assert.Equal(money + 100, Data.Money);
         Assert.Equal("Already signed in today", TextOf("Canvas/MsgBox/Txt_TipsValue"));
         Click("Canvas/SignInUI/Btn_Close");
         Assert.False(Active("Canvas/MainUI/Btn_SignIn/Txt_CanGetSignIn"));
@@ -105,7 +97,7 @@ public class MainScreenPanelsTests : GameTest
         LocalStorageMgr.Save_Int_AB(SignInUI_UICtrl.SignIn_Time, 20000101);
         Click("Canvas/MainUI/Btn_SignIn");
         Click("Canvas/SignInUI/Btn_Get");
-        Assert.Equal(money + 300, G.Money);
+        Assert.Equal(money + 300, Data.Money);
     }
 
     [Fact]

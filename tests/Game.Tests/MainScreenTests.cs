@@ -5,14 +5,6 @@ using Xunit;
 
 public class MainScreenTests : GameTest
 {
-    static GData Data => ConfigMgr.Instance._gdata;
-
-    static void Click(string path)
-    {
-        GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
-        EngineLoop.Step();
-    }
-
     [Fact]
     public void IncomeAccruesEachSecondUnlessBlocked()
     {

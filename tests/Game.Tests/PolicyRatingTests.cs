@@ -8,12 +8,6 @@ public class PolicyRatingTests : GameTest
 {
     const string StoreUrl = "OpenURL: market://details?id=YOUR_APP_PACKAGE";
 
-    static void Click(string path)
-    {
-        GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
-        EngineLoop.Step();
-    }
-
     static string Printed(Action action)
     {
         TextWriter old = Console.Out;

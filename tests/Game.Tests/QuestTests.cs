@@ -6,12 +6,6 @@ public class QuestTests : GameTest
 {
     const string Task = "Canvas/MainUI/Emp_TaskList/Item_Task(Clone)/";
 
-    static void Click(string path)
-    {
-        GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
-        EngineLoop.Step();
-    }
-
     [Fact]
     public void FinishingTheQuestPaysOnceAndShowsTheNext()
     {

@@ -7,14 +7,6 @@ public class ShopResearchTests : GameTest
     const string Skin1 = "Canvas/SkinShopUI/Content/Item_Skin1/";
     const string Research = "Canvas/ResearchUI/Content/";
 
-    static GData Data => ConfigMgr.Instance._gdata;
-
-    static void Click(string path)
-    {
-        GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
-        EngineLoop.Step();
-    }
-
     [Fact]
     public void GoldSkinIsBoughtOnceRefusedWhenShortAndWearingRaisesIncome()
     {

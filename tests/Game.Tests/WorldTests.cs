@@ -6,8 +6,6 @@ using Xunit;
 
 public class WorldTests : GameTest
 {
-    static GData Data => ConfigMgr.Instance._gdata;
-
     static StudentAi[] Recruit()
     {
         GameObject.Find("AiMgr").SendMessage("RecuitStudent");
