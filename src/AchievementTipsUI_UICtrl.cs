@@ -57,7 +57,6 @@ public partial class AchievementTipsUI_UICtrl : UI_ctrl
     /// </summary>
     public void SetData(achievements data)
     {
-        currData = data;
         Txt_Name.text = ConfigMgr.Instance.GetLanguage(data.acName);
         Txt_Value.text = ConfigMgr.Instance.GetLanguage(data.acDes);
         CurrTime = 0;

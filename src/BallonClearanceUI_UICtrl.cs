@@ -30,14 +30,12 @@ public partial class BallonClearanceUI_UICtrl : UI_ctrl
     {
         base.OnInit();
         Txt_Title.text = ConfigMgr.Instance.GetLanguage(101010);
-        itemLst = new List<Item_BallonClearance_UICtrl>();
         GameObject prefab = Resources.Load<GameObject>("UI/Item_BallonClearance");
         foreach (mgBallReward data in ConfigMgr.Instance._mgBallReward)
         {
             Item_BallonClearance_UICtrl item = Instantiate(prefab, Content).GetComponent<Item_BallonClearance_UICtrl>();
             item.name = "Item_" + data.id;
             item.SetData(data);
-            itemLst.Add(item);
         }
     }
 

@@ -210,7 +210,6 @@ public partial class BallonCtrl : MonoBehaviour
 		levelCtr.AdEnergyRecovery = AdEnergyRecovery;
 		levelCtr.SkillUp = SkillUp;
 		levelCtr.Ready = StopShooting;
-		levelCtr.Resume = Resume;
 		RefreshAtt();
 	}
 

@@ -85,8 +85,6 @@ public partial class BallonLevelData : MonoBehaviour
 
 	private BallonCtrl ballonCtrl;
 
-	private static readonly System.Random random = new System.Random();
-
 	private void Awake()
 	{
 		curData = ConfigMgr.Instance._gdata;
@@ -96,7 +94,7 @@ public partial class BallonLevelData : MonoBehaviour
 		enemyReleaseGap = new Dictionary<int, int>();
 		enemyFirstRelease = new Dictionary<int, int>();
 		enemiesDequeued = new List<EnemyBallon>();
-		bonus = new Dictionary<int, double> { { 1, 0 }, { 2, 0 } };
+		bonus = new Dictionary<int, double> { { 1, 0 } };
 		slots = new List<Transform>();
 		foreach (Transform slot in transform.Find("rotatablePlatform/slots"))
 		{
@@ -174,7 +172,7 @@ public partial class BallonLevelData : MonoBehaviour
 				e.gameObject.SetActive(false);
 				e.Init(this, ballonCtrl, row.ballType, (float)row.totalHp / row.ballCount);
 				//掉落：dropPercent 的概率掉 dropType（1 金币，2 加时）dropCount 个，碎片每个都掉 ballChip
-				if (random.Next(100) < row.dropPercent)
+				if (Random.Range(0, 100) < row.dropPercent)
 				{
 					if (row.dropType == 1)
 					{
@@ -192,7 +190,6 @@ public partial class BallonLevelData : MonoBehaviour
 		levelTimer = 0;
 		AddFragNum = 0;
 		bonus[1] = 0;
-		bonus[2] = 0;
 		playing = true;
 		startLevelCallback();
 		UnitySingleton<EventMgr>.Instance.Emit("UIEvent_BallonRefreshLevel", null);
@@ -206,7 +203,6 @@ public partial class BallonLevelData : MonoBehaviour
 		curData.Money += e.money;
 		curData.BalloonFragment += e.balloonFrag;
 		bonus[1] += e.money;
-		bonus[2] += e.buffTime;
 		AddFragNum += e.balloonFrag;
 		slotsTmp.Add(e.transform.parent);
 		if (enemiesDequeued.TrueForAll(b => b.death) && new List<List<EnemyBallon>>(enemiesThisLevel.Values).TrueForAll(l => l.Count == 0))

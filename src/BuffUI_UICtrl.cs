@@ -74,12 +74,7 @@ public class BuffUI_UICtrl : UI_ctrl
     {
         base.OnInit();
         buffDatas = ConfigMgr.Instance._gdata.buffDatas;
-        count = buffDatas.Count;
         foreach (BuffData data in buffDatas)
-        {
-            Item_Buff_UICtrl item = Instantiate(Resources.Load<GameObject>("UI/Item_Buff"), Emp_Buff).GetComponent<Item_Buff_UICtrl>();
-            item.SetData(data);
-            tempLst.Add(item);
-        }
+            Instantiate(Resources.Load<GameObject>("UI/Item_Buff"), Emp_Buff).GetComponent<Item_Buff_UICtrl>().SetData(data);
     }
 }

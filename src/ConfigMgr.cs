@@ -227,7 +227,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         {
             CurrGoodsDic[new GoodsAddInfo(p.GoodsType, p.GoodsNeedValue * 10000000)] = new GoodsAddData(p.lifeTime, p.targetDamage * 0.01f, p.FixProf * 0.01f);
         }
-        // Goods are indexed by goodID; a duplicate ID keeps the last row in the dictionary, but
+        // Goods are indexed by goodsID; a duplicate ID keeps the last row in the dictionary, but
         // both rows still go into one of the lists.
         foreach (goodsShop gs in _goodsShop)
         {
@@ -246,7 +246,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                 AchievementsDic[achv.acType].Add(achv);
             else AchievementsDic[achv.acType] = new List<achievements>() { { achv } };
         }
-        // Reward box rows are grouped by boxid, keeping table order within each box.
+        // Reward box rows are grouped by boxID, keeping table order within each box.
         foreach (acrewbox acw in _acrewbox)
         {
             if (AcrewboxDic.ContainsKey(acw.boxID))

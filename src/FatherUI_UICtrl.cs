@@ -52,7 +52,7 @@ public partial class FatherUI_UICtrl : UI_ctrl
     #region ---------- 窗体事件 ----------
 
     /// <summary>
-    /// The event closes the dialogue only while no text is showing.
+    /// The event closes the dialogue only once its text has finished typing.
     /// </summary>
     void OnHideTeachingRocker(string event_name, System.Object udata)
     {

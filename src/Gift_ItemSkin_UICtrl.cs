@@ -36,7 +36,6 @@ public partial class Gift_ItemSkin_UICtrl : UI_ctrl
     /// </summary>
     private void Start()
     {
-        Parent = GetComponentInParent<GiftItemSkin_UICtrl>();
         Text_Tittle.text = CurrSkinData.goodsName;
         Text_Desc.text = CurrSkinData.goodsDes;
     }

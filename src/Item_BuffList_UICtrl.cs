@@ -20,7 +20,6 @@ public class Item_BuffList_UICtrl : UI_ctrl
     /// </summary>
     public void AddEventBuff(BuffData data)
     {
-        Item_EventBuff_UICtrl item = Instantiate(Resources.Load<GameObject>("UI/Item_EventBuff"), transform).GetComponent<Item_EventBuff_UICtrl>();
-        item.SetData(data, transform.childCount - 1);
+        Instantiate(Resources.Load<GameObject>("UI/Item_EventBuff"), transform).GetComponent<Item_EventBuff_UICtrl>().SetData(data);
     }
 }

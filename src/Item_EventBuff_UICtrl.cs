@@ -61,13 +61,10 @@ public partial class Item_EventBuff_UICtrl : UI_ctrl
     }
 
     /// <summary>
-    /// 设置显示的 buff 和它在列表里的位置
+    /// 设置显示的 buff
     /// </summary>
-    public void SetData(BuffData data, int index)
+    public void SetData(BuffData data)
     {
         CurrBuffData = data;
-        EventKey = data.BuffKey;
-        tips = data.Tips;
-        posIndex = index;
     }
 }

@@ -34,7 +34,7 @@ public partial class Item_InsertEvent_UICtrl : UI_ctrl
     }
     private void ClickEvent()
     {
-        // Passes false to OnClickEvent; other callers may pass true to get different handling.
+        // Passes false to OnClickEvent; the event's panel opens the same either way.
         OnClickEvent(false);
     }
 

@@ -34,7 +34,6 @@ public partial class Item_Notice_UICtrl : UI_ctrl
     /// </summary>
     public void SetData(NoticeUI_UICtrl.ItemNotice data, int totalCount, int index)
     {
-        this.data = data;
         TotalCount = totalCount;
         bool isLock = data.floor > NoticeUI_UICtrl.UnlockFloor();
         Txt_Value.text = data.name;

@@ -30,29 +30,4 @@ public partial class Item_Progress_UICtrl : UI_ctrl
     private bool isFirst = true;
     private Image SetImage;
     private AIBase ai;
-
-    /// <summary>
-    /// 开始计时：进度条在 time 秒内走满，走满后隐藏
-    /// </summary>
-    public void SetTime(float time)
-    {
-        ProgressTime = time;
-        CurrTime = 0;
-        BeginTime = true;
-        gameObject.SetActive(true);
-    }
-
-    private void Update()
-    {
-        if (!BeginTime)
-            return;
-        CurrTime += Time.deltaTime;
-        Img_Progress.fillAmount = System.Math.Min(CurrTime / ProgressTime, 1);
-        Txt_Value.text = (int)(Img_Progress.fillAmount * 100) + "%";
-        if (CurrTime >= ProgressTime)
-        {
-            BeginTime = false;
-            gameObject.SetActive(false);
-        }
-    }
 }

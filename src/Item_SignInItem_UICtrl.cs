@@ -46,7 +46,6 @@ public partial class Item_SignInItem_UICtrl : UI_ctrl
     /// </summary>
     public void SetData(SignInItem item, bool isToday)
     {
-        signInItem = item;
         Txt_ItemTitle.text = string.Format(ConfigMgr.Instance.GetLanguage(101104), item.day);
         Txt_ItemValue.text = item.reward.ToString();
         Img_IsGet.SetActive(item.isGet);

@@ -88,7 +88,6 @@ public partial class Item_Task_UICtrl : UI_ctrl
     /// </summary>
     private void SelectTaskTarget(bool isClick)
     {
-        this.isClick = isClick;
         mapCreator = null;
         foreach (MapCreator map in FindObjectsOfType<MapCreator>())
         {

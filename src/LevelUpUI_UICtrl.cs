@@ -37,7 +37,8 @@ public partial class LevelUpUI_UICtrl : UI_ctrl
     }
     void OnClick_2()
     {
-        // OnClick_2 collects gold with false; the other click handlers only close the panel.
+        // OnClick_2 collects gold with false and OnClickTen with true; the other click handlers
+        // only close the panel.
         GetGold(false);
     }
     void OnClickBack()

@@ -227,7 +227,7 @@ public partial class MapCreator : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 每 AddGoldTime 秒：这件物品按 itemPay 产的金币记进教室，教室上飘出数值
+	/// 每 AddGoldTime 秒：这件物品按 itemPay 产的金币记进 Gold，教室上飘出数值
 	/// </summary>
 	private void StartLoopAddGold()
 	{

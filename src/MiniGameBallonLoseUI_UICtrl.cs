@@ -34,7 +34,6 @@ public class MiniGameBallonLoseUI_UICtrl : UI_ctrl
     /// </summary>
     private void Start()
     {
-        curData = ConfigMgr.Instance._gdata;
         bannerTxt.text = ConfigMgr.Instance.GetLanguage(101005);
         goldTxt.text = "+" + goldThisLevel;
         tryAgainBtnTxt.text = ConfigMgr.Instance.GetLanguage(101006);

@@ -409,7 +409,7 @@ public partial class MiniGameBallonUI_UICtrl: UI_ctrl
     /// </summary>
     void AddFragUI()
     {
-        uiCtrl = UnitySingleton<UI_manager>.Instance.ShowUIView<AddBallonFragUI_UICtrl>();
+        UnitySingleton<UI_manager>.Instance.ShowUIView<AddBallonFragUI_UICtrl>();
     }
 
     void RefreshCharge()

@@ -79,7 +79,7 @@ public class NPCCtrl : RoleCtrl
     #endregion
 
     /// <summary>
-    /// 建状态机(等待、行走、对话、离开)和行为AI，记下出生点，从等待态开始
+    /// 建状态机(等待、行走、对话、离开)，记下出生点，从等待态开始
     /// </summary>
     private void CreateNPCPrefab()
     {
@@ -87,7 +87,6 @@ public class NPCCtrl : RoleCtrl
         BirthPos = transform.position;
         CurrNPCFSMManager = new NPCFSMManager() { CurrNPCCtrl = this };
         CurrNPCFSMManager.Init();
-        roleAI = new NPCAI(this);
         ChangeState(NPCFSMState.Idle);
     }
 

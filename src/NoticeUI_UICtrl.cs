@@ -60,11 +60,7 @@ public class NoticeUI_UICtrl : UI_ctrl
         itemNotices = LoadNotices();
         int seen = LocalStorageMgr.Get_Int_AB(Notice_Count);
         foreach (ItemNotice notice in itemNotices)
-        {
-            Item_Notice_UICtrl item = Instantiate(Resources.Load<GameObject>("UI/Item_Notice"), Content).GetComponent<Item_Notice_UICtrl>();
-            item.SetData(notice, seen, totalCount++);
-            item_Notice_UICtrls.Add(item);
-        }
+            Instantiate(Resources.Load<GameObject>("UI/Item_Notice"), Content).GetComponent<Item_Notice_UICtrl>().SetData(notice, seen, totalCount++);
         LocalStorageMgr.Save_Int_AB(Notice_Count, itemNotices.FindAll(n => n.floor <= UnlockFloor()).Count);
         Txt_CopyNum.text = ConfigMgr.Instance.GetRoleID();
     }

@@ -56,14 +56,4 @@ public class RoleCamera : UnitySingleton<RoleCamera>
 	{
 		isFreeView = true;
 	}
-
-	/// <summary>
-	/// 挂在相机上：记下相机和它原本的视野
-	/// </summary>
-	public override void Awake()
-	{
-		base.Awake();
-		camer = GetComponent<Camera>();
-		baseValue = camer.fieldOfView;
-	}
 }

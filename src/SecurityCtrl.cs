@@ -62,14 +62,13 @@ public class SecurityCtrl : RoleCtrl
     }
 
     /// <summary>
-    /// 建状态机和行为AI，记下出生点，听打 boss 和 boss 离开的事件
+    /// 建状态机，记下出生点，听打 boss 和 boss 离开的事件
     /// </summary>
     public override void OnInit()
     {
         base.OnInit();
         CurrMeshAgent = GetComponent<UnityEngine.AI.NavMeshAgent>();
         BirthPos = transform.position;
-        roleAI = new SecurityAI() { CurrRoleCtrl = this };
         securityFSMManager = new SecurityFSMManager(this);
         EventMgr.Instance.AddListener(GameEvent.eAttackBoss, AttackBoss);
         EventMgr.Instance.AddListener(GameEvent.eSubBoss, SubBoss);

@@ -73,7 +73,7 @@ public class StudentAi : AIBase
     float carzzy_time = 0f;
 
     /// <summary>
-    /// Reads Selftransfrom, which must be assigned first or this throws.
+    /// Reads Selftransfrom, which Awake sets.
     /// </summary>
     public Vector3 GetPost()
     {

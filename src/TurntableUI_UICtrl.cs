@@ -91,7 +91,6 @@ public partial class TurntableUI_UICtrl : UI_ctrl
         foreach (TurntableData data in RewardDic.Values)
         {
             TurntableItem item = Instantiate(Resources.Load<GameObject>("UI/TurntableItem"), Img_Turntable).GetComponent<TurntableItem>();
-            item.ItemIndex = data.index;
             item.SetIndex(data);
             turntables[i++] = item;
         }

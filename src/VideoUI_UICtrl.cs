@@ -24,7 +24,7 @@ public partial class VideoUI_UICtrl : UI_ctrl
         ui.reward = reward;
         RewardVideoAd.Show(watched =>
         {
-            if (watched)
+            if (watched && ui != null)
                 ui.OnVideoEnd();
         });
     }

@@ -40,7 +40,7 @@ public class VipAi : AIBase
     int retrun_start_num = 0;//用来检测回到出生点次数
 
     /// <summary>
-    /// Selftransfrom must be assigned before this is called, or it throws.
+    /// Reads Selftransfrom, which Awake sets.
     /// </summary>
     public Vector3 GetPost()
     {

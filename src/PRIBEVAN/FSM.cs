@@ -10,14 +10,8 @@ namespace PRIBEVAN
         private readonly Dictionary<sbyte, FSMState<T>> states = new Dictionary<sbyte, FSMState<T>>();
         private readonly Dictionary<string, object> data = new Dictionary<string, object>();
 
-        public T Owner { get; private set; }
         public sbyte CurrStateIndex { get; private set; }
         public FSMState<T> CurrState { get; private set; }
-
-        public FSM(T owner)
-        {
-            Owner = owner;
-        }
 
         public void AddState(sbyte index, FSMState<T> state)
         {

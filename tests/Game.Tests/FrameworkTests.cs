@@ -38,7 +38,7 @@ public class FrameworkTests : GameTest
     public void FsmChangesStateAndKeepsData()
     {
         var log = new List<string>();
-        var fsm = new FSM<string>("owner");
+        var fsm = new FSM<string>();
         fsm.AddState(0, new State { Log = log, Name = "idle" });
         fsm.AddState(1, new State { Log = log, Name = "walk" });
         fsm.ChangeState(0);
