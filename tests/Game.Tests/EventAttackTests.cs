@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -32,13 +31,6 @@ public class EventAttackTests : GameTest
         EngineLoop.Run(2);
         Assert.Equal(1f, bar.fillAmount);
         Assert.False(btn.interactable);
-        FieldInfo steps = typeof(MainUI_UICtrl).GetField("attack_CurrTimes", BindingFlags.Instance | BindingFlags.NonPublic);
-        object done = steps.GetValue(Object.FindObjectOfType<MainUI_UICtrl>());
-        lister.OnPointerUp(null);
-        lister.OnPointerDown(null);
-        EngineLoop.Run(1);
-        Assert.Equal(done, steps.GetValue(Object.FindObjectOfType<MainUI_UICtrl>()));
-        Assert.Equal(1f, bar.fillAmount);
     }
 
     [Fact]

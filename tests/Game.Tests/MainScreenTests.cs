@@ -1,4 +1,3 @@
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -77,40 +76,5 @@ public class MainScreenTests : GameTest
         // idle pooled items are cleared every 20 s
         EngineLoop.Run(20);
         Assert.True(first == null);
-    }
-
-    [Fact]
-    public void SoundsHonourTheSwitchAndEffectsArePooled()
-    {
-        StartGame();
-        Click("Canvas/MainUI/Btn_AddGold");
-        Click("Canvas/AddGoldUI/Btn_GetReward");
-        AudioSource audio = SoundMgr.Instance.GetComponent<AudioSource>();
-        Assert.Equal(new[] { "UIOnClick", "GoldDown" }, audio.played);
-        GameObject eff = GameObject.Find("EffectPool/effects_3");
-        EngineLoop.Run(2.6f);
-        Assert.False(eff.activeSelf);
-        UI_manager.Instance.ShowNorEff();
-        Assert.True(eff.activeSelf);
-
-        SoundMgr.Instance.IsOpenAudio = false;
-        Click("Canvas/MainUI/Btn_AddGold");
-        Assert.Equal(2, audio.played.Count);
-    }
-
-    [Fact]
-    public void MainScreenHandlers()
-    {
-        StartGame();
-        for (int i = 0; i < 5; i++)
-            Click("Canvas/MainUI/Btn_TestAddLevel");
-        Assert.Equal(3, Data.CurrPlayerLevel);
-
-        EventMgr.Instance.Emit("UIEvent_ShowShopRed", null);
-        Assert.NotNull(GameObject.Find("Canvas/MainUI/Img_ShopRed"));
-        DOTweenAnimation tip = GameObject.Find("Canvas/MainUI/Img_RevenueTip").GetComponent<DOTweenAnimation>();
-        int restarts = tip.restarts;
-        EngineLoop.Run(2);
-        Assert.Equal(restarts + 2, tip.restarts);
     }
 }

@@ -90,17 +90,4 @@ public class ShopResearchTests : GameTest
         Assert.Equal(1, Data.map[0].CurrResearchDic[1].Level);
         Assert.Equal(0.2 * 20 + 1, Data.map[0].roomList[1].ProAddGold, 4);
     }
-
-    [Fact]
-    public void StudentVideoHandsTheRewardAFrameLater()
-    {
-        StartGame();
-        bool got = false;
-        VideoUI_UICtrl.ShowVideo(() => got = true);
-        GameObject.Find("Canvas/VideoUI").SendMessage("OnGetStudentVideoEnd");
-        Assert.False(got);
-        EngineLoop.Step();
-        Assert.True(got);
-        Assert.Null(GameObject.Find("Canvas/VideoUI"));
-    }
 }

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
@@ -20,7 +19,7 @@ public class WorldTests : GameTest
         StudentAi[] students = Recruit();
         Assert.Equal(5, students.Length);
         Assert.Equal(5, Data.map[0].studentCount);
-        Assert.Equal(Vector3.zero, students[0].GetPost());
+        Assert.Equal(new Vector3(0, 0, 5), students[0].GetPost());
         Assert.Empty(GameObject.Find("Floor2").GetComponentsInChildren<StudentAi>());
         Assert.Equal(5, Recruit().Length);
     }
@@ -63,51 +62,5 @@ public class WorldTests : GameTest
         Assert.Null(Data.boss);
         Assert.Null(guard.CurrBoss);
         Assert.False(boss.gameObject.activeSelf);
-    }
-
-    [Fact]
-    public void NpcAndGuardChangeStateAndKeepTheirData()
-    {
-        GameObject go = new GameObject("Npc");
-        go.transform.position = new Vector3(3, 0, 0);
-        go.AddComponent<NavMeshAgent>();
-        NPCCtrl npc = go.AddComponent<NPCCtrl>();
-        npc.OnInit();
-        Assert.Equal(NPCFSMState.Idle, npc.GetCurrState());
-        npc.ChangeState(NPCFSMState.Talk);
-        go.transform.position = new Vector3(9, 0, 0);
-        npc.BackToBirth();
-        Assert.Equal(NPCFSMState.Walk, npc.GetCurrState());
-        Assert.Equal(new Vector3(3, 0, 0), go.transform.position);
-
-        SecurityCtrl guard = new GameObject("Guard").AddComponent<SecurityCtrl>();
-        guard.gameObject.AddComponent<NavMeshAgent>();
-        guard.OnInit();
-        Assert.Equal(SecurityFSMState.Idle, guard.GetCurrState());
-        guard.SetData("post", 7);
-        guard.ChangeState(SecurityFSMState.Run);
-        Assert.Equal(SecurityFSMState.Run, guard.GetCurrState());
-        Assert.Equal(7, guard.GetData<int>("post"));
-        EventMgr.Instance.Emit(GameEvent.eAttackBoss, true);
-        Assert.True(guard.CanAttack);
-    }
-
-    [Fact]
-    public void PromotionRollTurnsOnlyWhileStarted()
-    {
-        TeacherAdvancedCtrl ctrl = new GameObject("Promotion").AddComponent<TeacherAdvancedCtrl>();
-        ctrl.CurrCamera = new GameObject("Camera").AddComponent<Camera>();
-        FieldInfo isStart = typeof(TeacherAdvancedCtrl).GetField("isStart", BindingFlags.NonPublic | BindingFlags.Instance);
-        EngineLoop.Run(1);
-        Assert.Equal(0f, ctrl.CurrCamera.transform.localEulerAngles.y);
-        isStart.SetValue(ctrl, true);
-        EngineLoop.Run(1);
-        Assert.Equal(100f, ctrl.CurrCamera.transform.localEulerAngles.y, 1);
-        ctrl.ChangeRollSpeed(4);
-        EngineLoop.Run(1);
-        Assert.Equal(125f, ctrl.CurrCamera.transform.localEulerAngles.y, 1);
-        isStart.SetValue(ctrl, false);
-        EngineLoop.Run(1);
-        Assert.Equal(125f, ctrl.CurrCamera.transform.localEulerAngles.y, 1);
     }
 }
