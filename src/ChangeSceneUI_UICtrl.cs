@@ -238,6 +238,13 @@ public partial class ChangeSceneUI_UICtrl : UI_ctrl
         lister.onDown = OnPointerDown;
         StartCoroutine(SetPos());
         UpdataUI(CurrFloor);
+        UnitySingleton<EventMgr>.Instance.AddListener("UIEvent_AddGoldOver", CheckUpdate);
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        UnitySingleton<EventMgr>.Instance.RemoveListener("UIEvent_AddGoldOver", CheckUpdate);
     }
 
     /// <summary>
@@ -291,6 +298,7 @@ public partial class ChangeSceneUI_UICtrl : UI_ctrl
         gdata.MaxMapLayer = TargetFloor;
         ConfigMgr.Instance.RefreshMoneyAdd();
         UpdataUI(CurrFloor);
+        EventMgr.Instance.Emit("UIEvent_CheckShowCanGet", null);
         ConfigMgr.Instance.StartCoroutine(ConfigMgr.Instance.UpdateBuildLv(CurrFloorData.floorID, gdata.map[TargetFloor].roomList.Count));
     }
 

@@ -817,13 +817,14 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
     /// 做满 questReqCount 的任务付一次 questRew，记进 questOverlst，换成 nextQuest；
     /// 每个变了的任务发 UIEvent_UpdateTask（DQuest）给任务挂件
     /// </summary>
-    public void AddQuestValue(int questType, int value)
+    public void AddQuestValue(int questType, int value, string itemID = null)
     {
         DMap map = _gdata.getCurMap();
         foreach (DQuest dq in map.questlst.ToArray())
         {
             quest q = GetQuest(dq.id);
-            if (q.questType != questType)
+            // 指明了物品(PointingItemID)的任务只算那件物品
+            if (q.questType != questType || !q.PointingItemID.IsNilOrEmpty() && q.PointingItemID != itemID)
                 continue;
             dq.value += value;
             if (dq.value >= q.questReqCount)

@@ -51,7 +51,7 @@ public partial class Item_InsertEvent_UICtrl : UI_ctrl
             case 1: ui.ShowUIView<InvestmentUI_UICtrl>().SetReward(ev); break;
             case 2: ui.ShowUIView<LearningUI_UICtrl>().SetReward(ev); break;
             case 3: ui.ShowUIView<PowerCubeUI_UICtrl>().SetReward(ev); break;
-            case 4: ui.ShowUIView<LevelUpUI_UICtrl>(); break;
+            case 4: ConfigMgr.Instance._gdata.getCurMap().CurrFloorEvent = ev.id; ui.ShowUIView<LevelUpUI_UICtrl>(); break;
             case 5: ui.ShowUIView<ClassroomUpStarUI_UICtrl>().SetReward(ev); break;
         }
         UnitySingleton<EventMgr>.Instance.Emit("UIEvent_CloseInsert", null);

@@ -78,7 +78,7 @@ public partial class Item_SelectItem_UICtrl : UI_ctrl
         }
         CurrGDATA.Money -= CostGold;
         CurrData.selectData.mapCreator.AddLevel(1);
-        ConfigMgr.Instance.AddQuestValue(2, 1);
+        ConfigMgr.Instance.AddQuestValue(2, 1, CurrData.selectData.mapCreator.GetItemPro().id);
         SetData(CurrData);
     }
 

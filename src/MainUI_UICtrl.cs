@@ -862,6 +862,25 @@ public partial class MainUI_UICtrl : UI_ctrl
     }
 
     /// <summary>
+    /// 点中一个建造点：记为当前建造点，打开它的选择项，显示升级按钮
+    /// </summary>
+    public void SelectMapCreator(MapCreator map)
+    {
+        currMapCreator = map;
+        UnitySingleton<UI_manager>.Instance.ShowUIView<Item_SelectItem_UICtrl>().SetData(new SelectItemData { selectData = new SelectData { mapCreator = map } });
+        Btn_LevelUp.gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// 升级按钮：当前建造点所在教室的建造点作为一批去升星
+    /// </summary>
+    private void OnClickLevelUp()
+    {
+        PlayAudio();
+        UnitySingleton<UI_manager>.Instance.ShowUIView<UpStarUI_UICtrl>().AddMapCreators(new Queue<MapCreator>(currMapCreator.GetComponentInParent<ClassroomCtrl>().GetMapLst()));
+    }
+
+    /// <summary>
     /// 楼层进度按钮：打开楼层界面
     /// </summary>
     private void OnClickFloorProgress()

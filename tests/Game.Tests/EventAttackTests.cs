@@ -9,6 +9,13 @@ public class EventAttackTests : GameTest
 
     static void Send(string method) => GameObject.Find("Canvas/MainUI").SendMessage(method);
 
+    // the floor events' weights: power cube (3), level-up (4), classroom star (5)
+    static void SetWeights(params int[] weights)
+    {
+        for (int i = 0; i < 3; i++)
+            ConfigMgr.Instance._gameEvent.Find(e => e.id == (i + 3).ToString()).eventWeight = weights[i];
+    }
+
     static int Items() => GameObject.Find("Canvas/MainUI").GetComponentsInChildren<Item_InsertEvent_UICtrl>().Length;
 
     [Fact]
@@ -72,9 +79,12 @@ public class EventAttackTests : GameTest
         Assert.Equal(1, Items());
         Assert.Null(Data.getCurMap().CurrFloorEvent);
 
-        ConfigMgr.Instance._gameEvent.Find(e => e.id == "3").eventWeight = 0;
+        // the level-up item opens its own event, though a later floor event was picked
+        SetWeights(0, 1, 0);
         Send("TestShowFloorEvent");
-        Assert.Equal("4", Data.getCurMap().CurrFloorEvent);
+        SetWeights(1, 0, 0);
+        Send("TestShowFloorEvent");
+        Assert.Equal("3", Data.getCurMap().CurrFloorEvent);
         Object.FindObjectOfType<MainUI_UICtrl>().GetComponentsInChildren<Item_InsertEvent_UICtrl>()[1].SendMessage("ClickEvent");
         Assert.Equal("Level-up reward", TextOf("Canvas/LevelUpUI/Txt_EventName"));
         Assert.Equal("1000", TextOf("Canvas/LevelUpUI/Btn_TenGetReward/Txt_TenGold"));
@@ -82,7 +92,7 @@ public class EventAttackTests : GameTest
         Click("Canvas/LevelUpUI/Btn_GetReward");
         Assert.Equal(money + 500, Data.Money);
 
-        ConfigMgr.Instance._gameEvent.Find(e => e.id == "3").eventWeight = 2;
+        SetWeights(2, 1, 0);
         HashSet<string> picked = new HashSet<string>();
         for (int i = 0; i < 50; i++)
         {

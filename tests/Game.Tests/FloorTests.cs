@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -26,6 +25,7 @@ public class FloorTests : GameTest
         Assert.Equal(500, Data.Money);
         Assert.Equal(2, Data.map[1].CurrFloor);
         Assert.Null(GameObject.Find("Canvas/ChangeSceneUI/Btn_Lock"));
+        Assert.Equal("2", TextOf("Canvas/MainUI/Btn_Notice/Img_CanGetNotice/Txt_Notice"));
     }
 
     [Fact]
@@ -50,13 +50,15 @@ public class FloorTests : GameTest
     }
 
     [Fact]
-    public void BuildLevelAndStarFollowItemPayAndRaiseTheIncome()
+    public void TappedSpotBuildsAndLevelsAndItsClassroomStarsUp()
     {
         StartGame();
         Data.isCanAddGold = 1;
         MapCreator board = Spot("Floor1/Classroom2/Item2");
-        Item_SelectItem_UICtrl select = UI_manager.Instance.ShowUIView("Item_SelectItem").GetComponent<Item_SelectItem_UICtrl>();
-        select.SetData(new SelectItemData { selectData = new SelectData { mapCreator = board } });
+        Press("Floor1/Classroom1/Item1");
+        Press("Floor1/Classroom2/Item2");
+        Assert.Equal("Blackboard Lv0", TextOf("Canvas/Item_SelectItem/Txt_SelectName"));
+        Assert.Equal("100", TextOf("Canvas/Item_SelectItem/Txt_SelectGold"));
         Data.Money = 99;
         Click("Canvas/Item_SelectItem/Btn_SelectItem");
         Assert.Equal(0, board.GetLevel());
@@ -73,8 +75,7 @@ public class FloorTests : GameTest
         Assert.Equal(7, Data.CurrSecRevenue);
 
         // a star every 3 levels: the next star costs 200 x 2
-        UpStarUI_UICtrl upStar = UI_manager.Instance.ShowUIView<UpStarUI_UICtrl>();
-        upStar.AddMapCreators(new Queue<MapCreator>(new[] { board }));
+        Click("Canvas/MainUI/Btn_LevelUp");
         Assert.Equal("400", TextOf("Canvas/UpStarUI/Txt_GoldValue"));
         Click("Canvas/UpStarUI/Btn_TenGetReward");
         Assert.Equal(0, board.GetCurrStar());

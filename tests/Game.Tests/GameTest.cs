@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -46,6 +47,16 @@ public abstract class GameTest : IDisposable
     protected static void Click(string path)
     {
         GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
+        EngineLoop.Step();
+    }
+
+    /// <summary>
+    /// Pointer down on an object's handlers, then a frame, as the player's press does.
+    /// </summary>
+    protected static void Press(string path)
+    {
+        foreach (IPointerDownHandler handler in GameObject.Find(path).GetComponents<IPointerDownHandler>())
+            handler.OnPointerDown(null);
         EngineLoop.Step();
     }
 

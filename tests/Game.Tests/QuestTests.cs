@@ -36,10 +36,17 @@ public class QuestTests : GameTest
     {
         StartGame();
         GData g = ConfigMgr.Instance._gdata;
+        g.isCanAddGold = 1;
         ConfigMgr.Instance.AddQuestValue(1, 1);
         EngineLoop.Run(5);
         Assert.Null(GameObject.Find("Canvas/MainUI/Btn_Cash_Achievement"));
-        ConfigMgr.Instance.AddQuestValue(2, 1);
+        // levelling the desk is not "Build the blackboard"; building the blackboard is
+        Press("Floor1/Classroom1/Item1");
+        Click("Canvas/Item_SelectItem/Btn_SelectItem");
+        Assert.Equal("2", Assert.Single(g.getCurMap().questlst).id);
+        Press("Floor1/Classroom2/Item2");
+        Click("Canvas/Item_SelectItem/Btn_SelectItem");
+        Assert.Equal("3", Assert.Single(g.getCurMap().questlst).id);
         double gold = g.Money;
         ConfigMgr.Instance.AddQuestValue(3, 1500);
         Assert.Equal(gold, g.Money);
