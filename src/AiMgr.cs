@@ -165,15 +165,20 @@ public partial class AiMgr : UnitySingleton<AiMgr>
     }
 
     /// <summary>
-    /// 取楼层AI：第一次用到时挂到楼层物体 "Floor"+楼层号 上
+    /// 取楼层AI：第一次用到时挂到楼层物体 "Floor"+楼层号 上；删掉后再取，用回楼层上已有的那个
     /// </summary>
     FloorAi GetFloor(int floor)
     {
         FloorAi floorAi;
         if (!FloorDic.TryGetValue(floor, out floorAi))
         {
-            floorAi = GameObject.Find("Floor" + floor).AddComponent<FloorAi>();
-            floorAi.Init(floor);
+            GameObject floorObj = GameObject.Find("Floor" + floor);
+            floorAi = floorObj.GetComponent<FloorAi>();
+            if (floorAi == null)
+            {
+                floorAi = floorObj.AddComponent<FloorAi>();
+                floorAi.Init(floor);
+            }
             FloorDic[floor] = floorAi;
         }
         return floorAi;
@@ -208,5 +213,24 @@ public partial class AiMgr : UnitySingleton<AiMgr>
                 yield return new WaitForSeconds(1f);
             }
         }
+        IsRandomCreateVIP = true;
+    }
+
+    //VIP 飞机多久来一次
+    const float VipTime = 60f;
+
+    /// <summary>
+    /// 招满学生后开始来 VIP：每 VipTime 秒一楼的飞机降落一次（动画事件 PlaneDownEvent 放下一个 VIP），飞机停着时不再来
+    /// </summary>
+    private void Update()
+    {
+        if (!IsRandomCreateVIP)
+            return;
+        CurrTime += Time.deltaTime;
+        FloorAi floorAi = GetFloor(1);
+        if (CurrTime < VipTime || floorAi.is_have_plane)
+            return;
+        CurrTime = 0;
+        floorAi.SendMessage("PlaneDownEvent");
     }
 }

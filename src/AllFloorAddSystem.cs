@@ -18,6 +18,9 @@ public static class AllFloorAddSystem
             floorObj.name = "Floor" + f.floorID;
             // 本层的接待处交给楼层AI
             AiMgr.Instance.AddReception(f.floorID, floorObj.transform.Find("Reception").position);
+            // 本层的无人机和货梯登记到各自的管理器
+            DroneMgr.Instance.AddDronesController(f.floorID, floorObj.GetComponentInChildren<DronesController>());
+            CargoLiftMgr.Instance.AddCargoLift(f.floorID, floorObj.GetComponentInChildren<CargoLift>());
             foreach (ClassroomCtrl room in floorObj.GetComponentsInChildren<ClassroomCtrl>(true))
             {
                 room.floor = f.floorID;
@@ -43,5 +46,7 @@ public static class AllFloorAddSystem
         }
         EventMgr.Instance.Emit(GameEvent.eCreateMap, null);
         EventMgr.Instance.Emit(GameEvent.eAllFloorAttr, null);
+        // 已解锁的楼层开始招生
+        AiMgr.Instance.RecuitStudent();
     }
 }

@@ -299,6 +299,7 @@ public partial class ChangeSceneUI_UICtrl : UI_ctrl
         ConfigMgr.Instance.RefreshMoneyAdd();
         UpdataUI(CurrFloor);
         EventMgr.Instance.Emit("UIEvent_CheckShowCanGet", null);
+        AiMgr.Instance.RecuitStudent();
         ConfigMgr.Instance.StartCoroutine(ConfigMgr.Instance.UpdateBuildLv(CurrFloorData.floorID, gdata.map[TargetFloor].roomList.Count));
     }
 

@@ -11,6 +11,8 @@ public class Game : UnitySingleton<Game>
 	{
 		StartCoroutine(enter_login_scene());
 		ConfigMgr.Instance.StartCoroutine(ConfigMgr.Instance.Init());
+		// 场景里的主角和摄像机
+		Instantiate(Resources.Load<GameObject>("Map/Scene")).name = "Scene";
 		// 登录场景里的隐私协议页和版本更新页
 		Instantiate(Resources.Load<GameObject>("UI/PrivacyPolicyUI")).name = "PrivacyPolicyUI";
 		GameObject version = Instantiate(Resources.Load<GameObject>("UI/VersionUI"));

@@ -85,9 +85,18 @@ public class NPCCtrl : RoleCtrl
     {
         CurrMeshAgent = GetComponent<UnityEngine.AI.NavMeshAgent>();
         BirthPos = transform.position;
+        roleAI = new NPCAI(this);
         CurrNPCFSMManager = new NPCFSMManager() { CurrNPCCtrl = this };
         CurrNPCFSMManager.Init();
         ChangeState(NPCFSMState.Idle);
+    }
+
+    /// <summary>
+    /// 每帧驱动状态机
+    /// </summary>
+    private void Update()
+    {
+        CurrNPCFSMManager.OnUpdate();
     }
 
     private void ShowOne()

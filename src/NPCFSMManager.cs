@@ -24,7 +24,7 @@ public partial class NPCFSMManager : BaseFSMManager
     /// </summary>
     public override void Init()
     {
-        CurrFSM = new PRIBEVAN.FSM<BaseFSMManager>();
+        CurrFSM = new PRIBEVAN.FSM<BaseFSMManager>() { Owner = this };
         CurrFSM.AddState((sbyte)NPCFSMState.Idle, new NPCFSMIdle());
         CurrFSM.AddState((sbyte)NPCFSMState.Walk, new NPCFSMWalk());
         CurrFSM.AddState((sbyte)NPCFSMState.Talk, new NPCFSMTalk());

@@ -19,6 +19,25 @@ public class NPCFSMWalk : PRIBEVAN.FSMState<BaseFSMManager>
 
     float RunTime;
 
+    /// <summary>
+    /// 走到本层接待处，到了就对话
+    /// </summary>
+    public override void OnUpdate()
+    {
+        NPCCtrl npc = ((NPCFSMManager)Owner).CurrNPCCtrl;
+        if (!isRun)
+        {
+            isRun = true;
+            npc.SetNav(npc.GetReceptionPos());
+        }
+        else if (npc.IsArrived())
+            Owner.ChangeState((sbyte)NPCFSMState.Talk);
+    }
+
+    public override void OnLeave()
+    {
+        isRun = false;
+    }
 
     public override void OnDestroy()
     {

@@ -61,6 +61,16 @@ public partial class Role : UnitySingletonWithoutAutoCreateInstance<Role>
 
 	private List<Collider> touchList;
 
+	/// <summary>
+	/// 动画和寻路取自自己的物体
+	/// </summary>
+	public override void Awake()
+	{
+		base.Awake();
+		animator = GetComponent<Animator>();
+		nav = GetComponent<NavMeshAgent>();
+	}
+
 	public bool IsTake()
 	{
 		return is_take;

@@ -42,6 +42,15 @@ public class RoleCamera : UnitySingleton<RoleCamera>
 	/// </summary>
 	public bool isFreeView { get; set; }
 
+	/// <summary>
+	/// 摄像机取自自己的物体
+	/// </summary>
+	public override void Awake()
+	{
+		base.Awake();
+		camer = GetComponent<Camera>();
+	}
+
 	public float GetBaseView()
 	{
 		return baseValue;

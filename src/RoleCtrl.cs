@@ -16,6 +16,15 @@ public partial class RoleCtrl : MonoBehaviour
     /// </summary>
     public Animator CurrAnim;
 
+    /// <summary>
+    /// 场景里的角色：开始时初始化并打开
+    /// </summary>
+    private void Start()
+    {
+        OnInit();
+        OnOpen();
+    }
+
     public virtual void OnInit()
     {
     }
@@ -71,4 +80,25 @@ public partial class RoleCtrl : MonoBehaviour
     /// 出生点
     /// </summary>
     protected Vector3 BirthPos;
+
+    public Vector3 GetBirthPos()
+    {
+        return BirthPos;
+    }
+
+    /// <summary>
+    /// 本层的接待处（角色在楼层视图里，和 Reception 同级）
+    /// </summary>
+    public Vector3 GetReceptionPos()
+    {
+        return transform.parent.Find("Reception").position;
+    }
+
+    /// <summary>
+    /// 寻路到了目标点
+    /// </summary>
+    public bool IsArrived()
+    {
+        return CurrMeshAgent.remainingDistance < 0.1f;
+    }
 }

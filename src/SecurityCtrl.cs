@@ -52,6 +52,14 @@ public class SecurityCtrl : RoleCtrl
     {
         return securityFSMManager.CurrRoleState;
     }
+    /// <summary>
+    /// 每帧驱动状态机
+    /// </summary>
+    private void Update()
+    {
+        securityFSMManager.OnUpdate();
+    }
+
     public override void OnOpen()
     {
         base.OnOpen();
@@ -69,6 +77,7 @@ public class SecurityCtrl : RoleCtrl
         base.OnInit();
         CurrMeshAgent = GetComponent<UnityEngine.AI.NavMeshAgent>();
         BirthPos = transform.position;
+        roleAI = new SecurityAI() { CurrRoleCtrl = this };
         securityFSMManager = new SecurityFSMManager(this);
         EventMgr.Instance.AddListener(GameEvent.eAttackBoss, AttackBoss);
         EventMgr.Instance.AddListener(GameEvent.eSubBoss, SubBoss);

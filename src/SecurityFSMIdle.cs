@@ -11,6 +11,7 @@ public class SecurityFSMIdle : SecurityFSMBase
     public override void OnUpdate()
     {
         base.OnUpdate();
+        Owner.ChangeState(SecurityFSMState.Patrol);
     }
     /// <summary>
     /// 离开当前状态

@@ -78,7 +78,7 @@ public class SecurityFSMManager
     public SecurityFSMManager(SecurityCtrl ctrl)
     {
         CurrRoleCtrl = ctrl;
-        m_CurrFSM = new FSM<SecurityFSMManager>();
+        m_CurrFSM = new FSM<SecurityFSMManager>() { Owner = this };
         m_CurrFSM.AddState((sbyte)SecurityFSMState.Idle, new SecurityFSMIdle());
         m_CurrFSM.AddState((sbyte)SecurityFSMState.Patrol, new SecurityFSMPatrol());
         m_CurrFSM.AddState((sbyte)SecurityFSMState.Run, new SecurityFSMRun());

@@ -20,7 +20,31 @@ public class SecurityFSMPatrol : SecurityFSMBase
     float currStopTime;
 
     float RunTime;
+
+    /// <summary>
+    /// 每头停留的时间
+    /// </summary>
+    const float StopTime = 2f;
     #endregion
+
+    /// <summary>
+    /// 在出生点和接待处之间来回走，每到一头停 StopTime 秒
+    /// </summary>
+    public override void OnUpdate()
+    {
+        SecurityCtrl guard = Owner.CurrRoleCtrl;
+        if (isRun)
+        {
+            isRun = !guard.IsArrived();
+            return;
+        }
+        currStopTime += Time.deltaTime;
+        if (currStopTime < StopTime)
+            return;
+        currStopTime = 0;
+        isRun = true;
+        guard.SetNav(Vector3.Distance(guard.transform.position, guard.GetBirthPos()) < 0.1f ? guard.GetReceptionPos() : guard.GetBirthPos());
+    }
 
     /// <summary>
     /// 退出当前状态

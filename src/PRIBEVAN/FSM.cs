@@ -10,11 +10,17 @@ namespace PRIBEVAN
         private readonly Dictionary<sbyte, FSMState<T>> states = new Dictionary<sbyte, FSMState<T>>();
         private readonly Dictionary<string, object> data = new Dictionary<string, object>();
 
+        /// <summary>
+        /// 状态机的主人（状态管理器），注册的状态都拿到它
+        /// </summary>
+        public T Owner { get; set; }
+
         public sbyte CurrStateIndex { get; private set; }
         public FSMState<T> CurrState { get; private set; }
 
         public void AddState(sbyte index, FSMState<T> state)
         {
+            state.Owner = Owner;
             states[index] = state;
         }
 

@@ -5,6 +5,11 @@ namespace PRIBEVAN
     /// </summary>
     public class FSMState<T>
     {
+        /// <summary>
+        /// 所属的状态管理器
+        /// </summary>
+        public T Owner { get; set; }
+
         public virtual void OnEnter()
         {
         }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
@@ -5,30 +6,56 @@ using Xunit;
 
 public class WorldTests : GameTest
 {
-    static StudentAi[] Recruit()
-    {
-        GameObject.Find("AiMgr").SendMessage("RecuitStudent");
-        EngineLoop.Run(6);
-        return GameObject.Find("Floor1").GetComponentsInChildren<StudentAi>();
-    }
+    static StudentAi[] Students() => GameObject.Find("Floor1").GetComponentsInChildren<StudentAi>();
 
     [Fact]
-    public void RecruitFillsTheOpenFloorAndStudentsWalkToReception()
+    public void StudentsComeByThemselvesUpToTheFloorsCountAndWalkToReception()
     {
-        StartGame();
-        StudentAi[] students = Recruit();
+        StartGame(10);
+        StudentAi[] students = Students();
         Assert.Equal(5, students.Length);
         Assert.Equal(5, Data.map[0].studentCount);
         Assert.Equal(new Vector3(0, 0, 5), students[0].GetPost());
         Assert.Empty(GameObject.Find("Floor2").GetComponentsInChildren<StudentAi>());
-        Assert.Equal(5, Recruit().Length);
+        // a floor deleted and taken again keeps its own students
+        AiMgr.Instance.DeleteFloor(1);
+        AiMgr.Instance.RecuitStudent();
+        EngineLoop.Run(6);
+        Assert.Equal(5, Students().Length);
+    }
+
+    [Fact]
+    public void TheScenesNpcGuardRoleAndVipMoveOnTheirOwn()
+    {
+        StartGame();
+        NPCCtrl npc = GameObject.Find("Floor1/Npc").GetComponent<NPCCtrl>();
+        Transform guard = GameObject.Find("Floor1/Guard").transform;
+        var states = new List<NPCFSMState>();
+        float nearest = float.MaxValue;
+        for (float t = 0; t < 15; t += Time.deltaTime)
+        {
+            EngineLoop.Step();
+            if (states.Count == 0 || states[states.Count - 1] != npc.GetCurrState())
+                states.Add(npc.GetCurrState());
+            nearest = System.Math.Min(nearest, Vector3.Distance(guard.position, new Vector3(0, 0, 5)));
+        }
+        Assert.Equal(new[] { NPCFSMState.Walk, NPCFSMState.Talk, NPCFSMState.Leave, NPCFSMState.Idle, NPCFSMState.Walk }, states.Take(5));
+        Assert.Equal(SecurityFSMState.Patrol, guard.GetComponent<SecurityCtrl>().GetCurrState());
+        Assert.True(nearest < 0.1f);
+
+        GameObject.Find("Canvas/MainUI").SendMessage("TestMove");
+        Assert.True(Role.Instance.nav.enabled);
+
+        // the plane lands a VIP once the students are in
+        EngineLoop.Run(60);
+        Assert.Single(GameObject.Find("Floor1").GetComponentsInChildren<VipAi>());
+        Assert.Equal(1, Data.map[0].VipNum);
     }
 
     [Fact]
     public void CrazyStudentIsPickedOnlyAmongCalmOnes()
     {
-        StartGame();
-        Recruit();
+        StartGame(10);
         Assert.Null(AiMgr.Instance.CheckrazyStudent(1));
         GameObject first = AiMgr.Instance.CrazyStudent(1);
         var crazy = Enumerable.Range(0, 4).Select(i => AiMgr.Instance.CrazyStudent(1)).Append(first).ToList();
