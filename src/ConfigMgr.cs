@@ -503,6 +503,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                     if (isNew)
                     {
                         _gdata.CurrPlayerLevel = 0;
+                        _gdata.CurrBallonSurplusTime = TurntableUI_UICtrl.FreeTimes;
                         _gdata.Money = 500;
                         UI_manager.Instance.CloseAllPanel();
                         //每日3点半刷新
@@ -549,6 +550,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                         if (currTime != myTime)
                         {
                             _gdata.CurrPlayerLevel = 0;
+                            _gdata.CurrBallonSurplusTime = TurntableUI_UICtrl.FreeTimes;
                             //每日3点半刷新
                             DateTime lastRefreshTime = DateTime.Now.Date.AddTicks(28801000000000);
                             if (DateTime.Now.Hour < 3 || (DateTime.Now.Hour == 3 && DateTime.Now.Minute < 30))

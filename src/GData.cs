@@ -18,7 +18,7 @@ public class GData
     public int BalloonLevel;  // 记录气球等级
     public List<int> CurrGetBalloonReward;//玩家已领气球碎片礼包
     public int CurrAddGoldTime;//一分钟加钱次数
-    public int CurrBallonSurplusTime;//转盘剩余时间
+    public int CurrBallonSurplusTime;//转盘今天剩余次数
     /// <summary>
     /// The time of the last save, used when working out offline earnings.
     /// </summary>

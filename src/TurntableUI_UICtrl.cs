@@ -33,6 +33,11 @@ public partial class TurntableUI_UICtrl : UI_ctrl
     #endregion
 
     /// <summary>
+    /// 每天免费转的次数
+    /// </summary>
+    public const int FreeTimes = 1;
+
+    /// <summary>
     /// Both arguments are ignored; the handler only refreshes the prize data, passing false.
     /// </summary>
     void CheckPrize(string name, object data)
@@ -57,11 +62,13 @@ public partial class TurntableUI_UICtrl : UI_ctrl
     }
 
     /// <summary>
-    /// 显示存档里的转盘奖励：格子、数量、剩余时间；时间到 0 就是已领取
+    /// 显示存档里的转盘奖励：格子、数量、剩余时间；时间到 0 就是已领取，又能转
     /// </summary>
     private void GetTurntablePrizeData(bool isRoll)
     {
         GData gdata = ConfigMgr.Instance._gdata;
+        // 奖励在倒计时就不能转
+        canRoll = gdata.GetCurrTurntablePrizeTime() <= 0;
         // 没有奖励就不显示领取弹窗
         Txt_TitleName.transform.parent.gameObject.SetActive(gdata.GetCurrTurntablePrizeGoods() > 0);
         if (gdata.GetCurrTurntablePrizeGoods() <= 0)
@@ -78,7 +85,52 @@ public partial class TurntableUI_UICtrl : UI_ctrl
     }
 
     /// <summary>
-    /// 按 RewardDic 摆出转盘格子，显示当前奖励
+    /// 剩余次数；没有次数就看视频转
+    /// </summary>
+    private void RefreshTimes()
+    {
+        count = ConfigMgr.Instance._gdata.CurrBallonSurplusTime;
+        Txt_Times.text = count.ToString();
+        Img_ad.SetActive(count <= 0);
+        Txt_Btn.text = ConfigMgr.Instance.GetLanguage(count > 0 ? 101110 : 101009);
+    }
+
+    /// <summary>
+    /// 转动：有奖励在倒计时或正在转就不转；有次数直接转，没有次数看完视频再转
+    /// </summary>
+    private void OnClickRoll()
+    {
+        if (!canRoll)
+            return;
+        canRoll = false;
+        if (count > 0)
+        {
+            ConfigMgr.Instance._gdata.CurrBallonSurplusTime = count - 1;
+            RefreshTimes();
+            Roll();
+        }
+        else
+            VideoUI_UICtrl.ShowVideo(Roll);
+    }
+
+    /// <summary>
+    /// 按权重挑一格，转盘转到它的 Pos，停下后记下奖励并显示
+    /// </summary>
+    private void Roll()
+    {
+        TurntableData data = RewardDic[RewardLst[Random.Range(0, RewardLst.Count)]];
+        Img_Turntable.DOLocalRotate(new Vector3(0, 0, -360 * 5 - data.Pos), 3, RotateMode.FastBeyond360).SetEase(animationCurve).OnComplete(() =>
+        {
+            GData gdata = ConfigMgr.Instance._gdata;
+            gdata.CurrTurntablePrizeGoods = data.index;
+            gdata.CurrTurntablePrize = data.RewardNum;
+            gdata.CurrTurntablePrizeTime = data.OtherValue;
+            GetTurntablePrizeData(true);
+        });
+    }
+
+    /// <summary>
+    /// 按 RewardDic 摆出转盘格子，每格按 weight 放进 RewardLst，显示次数和当前奖励
     /// </summary>
     public override void OnInit()
     {
@@ -87,13 +139,17 @@ public partial class TurntableUI_UICtrl : UI_ctrl
         foreach (TurntableData data in Newtonsoft.Json.JsonConvert.DeserializeObject<List<TurntableData>>(Resources.Load<TextAsset>("TurntableData").text))
             RewardDic[data.index] = data;
         turntables = new TurntableItem[RewardDic.Count];
+        RewardLst = new List<int>();
         int i = 0;
         foreach (TurntableData data in RewardDic.Values)
         {
             TurntableItem item = Instantiate(Resources.Load<GameObject>("UI/TurntableItem"), Img_Turntable).GetComponent<TurntableItem>();
             item.SetIndex(data);
             turntables[i++] = item;
+            for (int w = 0; w < data.weight; w++)
+                RewardLst.Add(data.index);
         }
+        RefreshTimes();
         EventMgr.Instance.AddListener("UIEvent_CheckPrize", CheckPrize);
         GetTurntablePrizeData(false);
     }

@@ -12,28 +12,53 @@ public class MainScreenPanelsTests : GameTest
     }
 
     [Fact]
-    public void TurntablePrizeCountsDownThenShowsTakenOnce()
+    public void RollSetsAPrizeThatPaysOnceAndIsRefusedWhilePending()
     {
         StartGame();
         Data.isCanAddGold = 1;
-        Data.CurrTurntablePrizeGoods = 3;
-        Data.CurrTurntablePrize = 500;
-        Data.CurrTurntablePrizeTime = 3;
         Click("Canvas/MainUI/Btn_Turntable");
-        Assert.Equal("Gold chest", TextOf("Canvas/TurntableUI/Emp_Prize/Txt_PrizeName"));
-        Assert.Equal("500", TextOf("Canvas/TurntableUI/Emp_Prize/Txt_PrizeValue"));
-        Assert.Equal("00:03", TextOf("Canvas/TurntableUI/Emp_Prize/Txt_Time"));
+        Assert.Equal("1", TextOf("Canvas/TurntableUI/Txt_Times"));
+        Click("Canvas/TurntableUI/Btn_Roll");
+        EngineLoop.Run(3.5f);
+        int prize = Data.CurrTurntablePrize, time = Data.CurrTurntablePrizeTime;
+        Assert.True(time > 0);
+        Assert.Equal(prize.ToString(), TextOf("Canvas/TurntableUI/Emp_Prize/Txt_PrizeValue"));
+        Assert.Equal(System.TimeSpan.FromSeconds(time).ToString(@"mm\:ss"), TextOf("Canvas/TurntableUI/Emp_Prize/Txt_Time"));
+        Assert.Equal("0", TextOf("Canvas/TurntableUI/Txt_Times"));
+        Assert.True(Active("Canvas/TurntableUI/Btn_Roll/Img_ad"));
+
+        // 奖励在倒计时：不转、不看视频
+        Click("Canvas/TurntableUI/Btn_Roll");
+        Assert.Null(GameObject.Find("Canvas/VideoUI"));
         double money = Data.Money;
-        EngineLoop.Run(1.5f);
-        Assert.InRange(Data.CurrTurntablePrizeTime, 1, 2);
-        Assert.Equal("00:0" + Data.CurrTurntablePrizeTime, TextOf("Canvas/TurntableUI/Emp_Prize/Txt_Time"));
-        Assert.Equal(money, Data.Money);
-        EngineLoop.Run(5);
+        EngineLoop.Run(time + 3);
+        Assert.Equal(prize, Data.CurrTurntablePrize);
+        Assert.Equal(money + prize, Data.Money);
         Assert.Equal("Received", TextOf("Canvas/TurntableUI/Emp_Prize/Txt_Time"));
-        Assert.Equal(money + 500, Data.Money);
-        Assert.False(Active("Canvas/MainUI/Btn_Turntable/Txt_CanGetTurntable"));
-        Click("Canvas/TurntableUI/Emp_Prize/Btn_CanGet");
-        Assert.Null(GameObject.Find("Canvas/TurntableUI"));
+
+        // 没有次数：看完视频再转
+        Click("Canvas/TurntableUI/Btn_Roll");
+        Assert.NotNull(GameObject.Find("Canvas/VideoUI"));
+        EngineLoop.Run(5.5f);
+        Assert.True(Data.CurrTurntablePrizeTime > 0);
+    }
+
+    [Fact]
+    public void RollsFollowTheWeights()
+    {
+        StartGame();
+        Click("Canvas/MainUI/Btn_Turntable");
+        int[] n = new int[7];
+        for (int i = 0; i < 500; i++)
+        {
+            Click("Canvas/TurntableUI/Btn_Roll");
+            EngineLoop.Run(5.5f);
+            n[Data.CurrTurntablePrizeGoods]++;
+            Data.CurrTurntablePrizeTime = 1;
+            EngineLoop.Run(1);
+        }
+        // 权重 30:25:20:12:8:5
+        Assert.True(n[1] > n[4] && n[4] > n[6] && n[6] > 0, string.Join(",", n));
     }
 
     [Fact]
