@@ -81,18 +81,32 @@ public partial class AchievementUI_UICtrl : UI_ctrl
             item.SetData(this, acType);
             OneLst.Add(item);
         }
+        EventMgr.Instance.AddListener("UIEvent_CheckShowCanGet", OnCheckShowCanGet);
         Refresh();
     }
 
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        EventMgr.Instance.RemoveListener("UIEvent_CheckShowCanGet", OnCheckShowCanGet);
+    }
+
     /// <summary>
-    /// 刷新各行、主界面红点和宝箱进度：宝箱的 guid 是要领的成就总次数，满了亮红点；宝箱领完就收起
+    /// 刷新主界面红点和开着的这个面板（两者都听 UIEvent_CheckShowCanGet）
     /// </summary>
     public void Refresh()
+    {
+        EventMgr.Instance.Emit("UIEvent_CheckShowCanGet", null);
+    }
+
+    /// <summary>
+    /// 刷新各行和宝箱进度：宝箱的 guid 是要领的成就总次数，满了亮红点；宝箱领完就收起
+    /// </summary>
+    private void OnCheckShowCanGet(string name, object data)
     {
         GData gdata = ConfigMgr.Instance._gdata;
         foreach (Item_Achievement_UICtrl item in OneLst)
             item.Refresh();
-        EventMgr.Instance.Emit("UIEvent_CheckShowCanGet", null);
         int count = 0;
         foreach (int got in gdata.AchievementDataDic.Values)
             count += got;

@@ -138,8 +138,12 @@ public partial class BallonCtrl : MonoBehaviour
 		SwitchToStatus(BallonGameStatus.Ready);
 	}
 
+	/// <summary>
+	/// 停止射击回到准备；大招在过关那一下放出时已在准备，SwitchToStatus 不再清它，这里清
+	/// </summary>
 	private void StopShooting()
 	{
+		SPshooting = false;
 		SwitchToStatus(BallonGameStatus.Ready);
 	}
 

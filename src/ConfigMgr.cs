@@ -431,6 +431,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
             else
             {
                 isNew = true;
+                RoleId = Guid.NewGuid().ToString();
                 SaveLocal.Save(KeyConstant.LocalSave_First, "0");
                 WWW w = new WWW(StreamingAssetsLoad.GetLocalPath() + "SystemData.txt");
                 yield return w;
@@ -878,16 +879,12 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
     }
 
     /// <summary>
-    /// 保存存档：第一次保存时记下 roleid，下次启动走老玩家读档
+    /// 保存存档：记下新游戏加载时生成的 roleid，下次启动走老玩家读档
     /// </summary>
     private void SaveData()
     {
         is_saving = true;
-        if (RoleId.IsNilOrEmpty())
-        {
-            RoleId = Guid.NewGuid().ToString();
-            SaveLocal.Save("roleid", RoleId);
-        }
+        SaveLocal.Save("roleid", RoleId);
         _gdata.saveTime = DateMgr.GetInstance().GetServiceTime("yyyy-MM-dd HH:mm:ss").Ticks;
         File.WriteAllText(mSysPath, AESCrypt.Encrypt(JsonConvert.SerializeObject(_gdata)));
         is_saving = false;

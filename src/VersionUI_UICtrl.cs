@@ -17,11 +17,11 @@ public class VersionUI_UICtrl : UnitySingleton<VersionUI_UICtrl>
     public string Android_url;
 
     /// <summary>
-    /// 语言表建好(开始读存档)后，文本取语言表
+    /// 语言表建好(开始读存档，_gdata 有了；读失败也一样)后，文本取语言表
     /// </summary>
     private IEnumerator Start()
     {
-        while (ConfigMgr.Instance.TotalDataLstNum == 0)
+        while (ConfigMgr.Instance._gdata == null)
             yield return null;
         Title.text = ConfigMgr.Instance.GetLanguage(101400);
         Txt_Updates.text = ConfigMgr.Instance.GetLanguage(101401);

@@ -49,11 +49,10 @@ public class AchievementTests : GameTest
         GameObject.Find("Floor1/Classroom2/Item2").GetComponent<MapCreator>().AddLevel(1);
         Assert.Equal("Builder", TextOf("Canvas/AchievementTipsUI/Txt_Name"));
         Assert.Equal("1", TextOf("Canvas/MainUI/Btn_Achievement/Img_CanGetAchievement/Txt_Achievement"));
+        Assert.Equal("2/2", TextOf(Build + "Txt_Pro"));
         EngineLoop.Run(4);
         Assert.Null(GameObject.Find("Canvas/AchievementTipsUI"));
 
-        Click("Canvas/AchievementUI/Btn_Close");
-        Click("Canvas/MainUI/Btn_Achievement");
         Click(Build + "Emp_Btn/Btn_GetReward");
         EngineLoop.Run(3);
         Assert.Equal(money + 400, Data.Money);

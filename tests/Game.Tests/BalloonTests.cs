@@ -39,6 +39,27 @@ public class BalloonTests : GameTest
     }
 
     [Fact]
+    public void SpecialStartedOnTheLastHitEndsAndTheNextLevelWaitsForShoot()
+    {
+        StartGame();
+        Data.BalloonLevel = 3;
+        Data.BalloonAttLevel = 3;
+        Click("Canvas/MainUI/Btn_MiniGame");
+        EngineLoop.Run(1.5f);
+        Click(UI + "Btn_StartGame");
+        GameObject.Find(UI + "Btn_Shoot").GetComponent<Lister>().OnPointerDown(new PointerEventData(null));
+        EngineLoop.Run(3);
+        Assert.Equal("Level 3 cleared! Gold +300, fragments +3", TextOf(UI + "tips"));
+        Assert.True(Object.FindObjectOfType<BallonCtrl>().SPshooting);
+
+        EngineLoop.Run(7);
+        Click(UI + "Btn_StartGame");
+        EngineLoop.Run(5);
+        Assert.Equal(3, Data.BalloonFragment);
+        Assert.Equal(30f, Object.FindObjectOfType<EnemyBallon>().HP);
+    }
+
+    [Fact]
     public void BalloonTakesOneHitPerTimerAndDropsWhenItsHpIsGone()
     {
         OpenMiniGame();

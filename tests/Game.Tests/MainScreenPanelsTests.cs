@@ -103,7 +103,7 @@ public class MainScreenPanelsTests : GameTest
     [Fact]
     public void NoticeListLocksLaterFloorsCopiesTheIdAndClears()
     {
-        StartGame();
+        StartGame(1); // before the first save
         Assert.Equal("1", TextOf("Canvas/MainUI/Btn_Notice/Img_CanGetNotice/Txt_Notice"));
         Click("Canvas/MainUI/Btn_Notice");
         Transform content = GameObject.Find("Canvas/NoticeUI/Content").transform;
@@ -118,6 +118,7 @@ public class MainScreenPanelsTests : GameTest
         GUIUtility.systemCopyBuffer = "x";
         Click("Canvas/NoticeUI/Btn_Copy");
         Assert.Equal(TextOf("Canvas/NoticeUI/Txt_CopyNum"), GUIUtility.systemCopyBuffer);
+        Assert.NotEqual("", GUIUtility.systemCopyBuffer);
         Click("Canvas/NoticeUI/Btn_Close");
         Assert.Null(GameObject.Find("Canvas/NoticeUI"));
         Assert.False(Active("Canvas/MainUI/Btn_Notice/Img_CanGetNotice"));

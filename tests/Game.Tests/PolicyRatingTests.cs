@@ -43,9 +43,20 @@ public class PolicyRatingTests : GameTest
     }
 
     [Fact]
-    public void UpdatePromptShowsLanguageTextsAndOpensTheUpdateLink()
+    public void UpdatePromptShowsLanguageTextsAfterAFailedLoadAndOpensTheUpdateLink()
     {
+        string assets = Path.Combine(SaveDir, "Assets");
+        foreach (string file in Directory.GetFiles(Application.dataPath, "*", SearchOption.AllDirectories))
+        {
+            string copy = Path.Combine(assets, Path.GetRelativePath(Application.dataPath, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(file, copy);
+        }
+        File.WriteAllText(Path.Combine(assets, "StreamingAssets/SystemData.txt"), "too short");
+        Environment.SetEnvironmentVariable("GAME_ASSETS_DIR", assets);
+
         StartGame();
+        Assert.Equal("Initialization failed, please restart the game", TextOf("Canvas/MsgBox/Txt_TipsValue"));
         Assert.Equal("A new version is available", TextOf("VersionUI/Title"));
         Assert.Equal("Update", TextOf("VersionUI/Btn_Updates/Txt_Updates"));
         Assert.Equal("Skip", TextOf("VersionUI/Btn_SkipUpdates/Txt_SkipUpdates"));
