@@ -162,6 +162,37 @@ public partial class AiMgr : UnitySingleton<AiMgr>
         PrefabBoy = Resources.Load<GameObject>("Ai/Boy");
         PrefabGirl = Resources.Load<GameObject>("Ai/Girl");
         VipPrefab = Resources.Load<GameObject>("Ai/Vip");
+        BossPrefab = Resources.Load<GameObject>("Ai/Boss");
+    }
+
+    //boss 要挨几次打才离开
+    const int BossHitNum = 3;
+
+    /// <summary>
+    /// boss 来到 floor 层的出生点
+    /// </summary>
+    public void CreateBoss(int floor)
+    {
+        Vector3 pos = GameObject.Find("Floor" + floor).transform.Find("BirthPoint").position;
+        LoadBoss(new DBoss() { floor = floor, PostX = pos.x, PostY = pos.y, PostZ = pos.z });
+    }
+
+    /// <summary>
+    /// 按 DBoss 生成 boss（读档时用存档里的）：记进存档，本层有了 boss，本层保安盯上它，主界面显示擦除
+    /// </summary>
+    public void LoadBoss(DBoss data)
+    {
+        ConfigMgr.Instance._gdata.boss = data;
+        FloorAi floorAi = GetFloor(data.floor);
+        floorAi.have_boss = true;
+        BossAi boss = Instantiate(BossPrefab, new Vector3(data.PostX, data.PostY, data.PostZ), Quaternion.identity, floorAi.transform).GetComponent<BossAi>();
+        boss.HitNum = BossHitNum;
+        foreach (SecurityCtrl guard in floorAi.GetComponentsInChildren<SecurityCtrl>())
+        {
+            guard.CurrBoss = boss;
+            guard.haveBoss = true;
+        }
+        EventMgr.Instance.Emit("UIEvent_ShowAttack", null);
     }
 
     /// <summary>

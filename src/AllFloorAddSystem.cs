@@ -46,7 +46,9 @@ public static class AllFloorAddSystem
         }
         EventMgr.Instance.Emit(GameEvent.eCreateMap, null);
         EventMgr.Instance.Emit(GameEvent.eAllFloorAttr, null);
-        // 已解锁的楼层开始招生
+        // 已解锁的楼层开始招生；存档里的 boss 回来
         AiMgr.Instance.RecuitStudent();
+        if (gdata.boss != null)
+            AiMgr.Instance.LoadBoss(gdata.boss);
     }
 }

@@ -90,12 +90,18 @@ public partial class BossAi : AIBase
         if (HitNum <= 0)
             return;
         HitNum--;
+        Debug.Log("boss 剩余血量: " + HitNum);
         if (HitNum == 0)
         {
-            // 血扣完 boss 离开，存档里的 boss 清掉，保安不再追它
+            // 血扣完 boss 离开，存档里的 boss 清掉，保安不再追它，擦除收起
             ConfigMgr.Instance._gdata.boss = null;
+            GetComponentInParent<FloorAi>().have_boss = false;
             EventMgr.Instance.Emit(GameEvent.eSubBoss, this);
+            EventMgr.Instance.Emit("UIEvent_HideAttack", null);
             gameObject.SetActive(false);
         }
+        else
+            // 还在：擦除重新可用
+            EventMgr.Instance.Emit("UIEvent_ShowAttack", null);
     }
 }

@@ -767,7 +767,7 @@ public partial class MainUI_UICtrl : UI_ctrl
         attack_CurrProgress = System.Math.Min(attack_CurrProgress + attack_addProgress, 1f);
         Img_AttackProgress.fillAmount = attack_CurrProgress;
         if (attack_CurrProgress >= 1f)
-            OnAttackOver();
+            EventMgr.Instance.Emit("UIEvent_AttackOver", null);
     }
 
     /// <summary>
@@ -794,13 +794,14 @@ public partial class MainUI_UICtrl : UI_ctrl
     }
 
     /// <summary>
-    /// 擦除完成：进入 CD，按钮不能再按，到下一次 ShowAttack
+    /// 擦除完成：进入 CD，按钮不能再按，到下一次 ShowAttack；保安去打 boss
     /// </summary>
     private void OnAttackOver()
     {
         isAttack = isAttacking = false;
         isAttackCD = isAttacked = true;
         Btn_Attack.interactable = false;
+        EventMgr.Instance.Emit(GameEvent.eAttackBoss, true);
     }
 
     /// <summary>
@@ -1131,14 +1132,28 @@ public partial class MainUI_UICtrl : UI_ctrl
     private int attack_CurrTimes = 0;
 
     /// <summary>
-    /// 擦除按钮的按下/抬起接到 OnAttackPointerDown/Up
+    /// 擦除按钮的按下/抬起接到 OnAttackPointerDown/Up；boss 来了显示擦除、走了收起，有 boss 才显示
     /// </summary>
     private void InitAttack()
     {
         attackLister = Btn_Attack.GetComponent<Lister>();
         attackLister.onDown = OnAttackPointerDown;
         attackLister.onUp = OnAttackPointerUp;
-        ShowAttack();
+        EventMgr.Instance.AddListener("UIEvent_ShowAttack", ShowAttackCallback);
+        EventMgr.Instance.AddListener("UIEvent_HideAttack", HideAttackCallback);
+        EventMgr.Instance.AddListener("UIEvent_AttackOver", AttackOverCallback);
+        if (CurrGdata.boss != null)
+            ShowAttack();
+        else
+            HideAttack();
+    }
+
+    public override void OnDestroy()
+    {
+        base.OnDestroy();
+        EventMgr.Instance.RemoveListener("UIEvent_ShowAttack", ShowAttackCallback);
+        EventMgr.Instance.RemoveListener("UIEvent_HideAttack", HideAttackCallback);
+        EventMgr.Instance.RemoveListener("UIEvent_AttackOver", AttackOverCallback);
     }
 
     /// <summary>
@@ -1154,7 +1169,7 @@ public partial class MainUI_UICtrl : UI_ctrl
     }
 
     /// <summary>
-    /// 计时到了、主界面上又没有事件时，弹一个特殊/楼层事件
+    /// 计时到了、主界面上又没有事件时，弹一个特殊/楼层事件；楼层计时到了没有 boss 时来一个 boss
     /// </summary>
     private void UpdateEvent()
     {
@@ -1165,10 +1180,14 @@ public partial class MainUI_UICtrl : UI_ctrl
             TouchSpeciaEvent();
         }
         FloorNextTime -= Time.deltaTime;
-        if (FloorNextTime <= 0 && !haveInsert)
+        // boss 和楼层事件用同一个计时：没有 boss 时来一个
+        if (FloorNextTime <= 0 && (!haveInsert || CurrGdata.boss == null))
         {
             FloorNextTime = FloorInterval;
-            TouchFloorEvent();
+            if (CurrGdata.boss == null)
+                AiMgr.Instance.CreateBoss(CurrGdata.CurMapLayer + 1);
+            if (!haveInsert)
+                TouchFloorEvent();
         }
     }
 

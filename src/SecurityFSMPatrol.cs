@@ -28,11 +28,16 @@ public class SecurityFSMPatrol : SecurityFSMBase
     #endregion
 
     /// <summary>
-    /// 在出生点和接待处之间来回走，每到一头停 StopTime 秒
+    /// 在出生点和接待处之间来回走，每到一头停 StopTime 秒；能打本层的 boss 时跑过去
     /// </summary>
     public override void OnUpdate()
     {
         SecurityCtrl guard = Owner.CurrRoleCtrl;
+        if (guard.CanAttack && guard.haveBoss)
+        {
+            Owner.ChangeState(SecurityFSMState.Run);
+            return;
+        }
         if (isRun)
         {
             isRun = !guard.IsArrived();
@@ -52,6 +57,8 @@ public class SecurityFSMPatrol : SecurityFSMBase
     public override void OnLeave()
     {
         base.OnLeave();
+        isRun = false;
+        currStopTime = 0;
     }
 
     public override void OnDestroy()

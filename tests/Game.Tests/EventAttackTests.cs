@@ -19,25 +19,43 @@ public class EventAttackTests : GameTest
     static int Items() => GameObject.Find("Canvas/MainUI").GetComponentsInChildren<Item_InsertEvent_UICtrl>().Length;
 
     [Fact]
-    public void EraseFillsOnlyWhilePressedAndIsOverOnceAtTheEnd()
+    public void TheBossComesAndStaysOverAReloadAndEachFullEraseSendsTheGuardToHitIt()
     {
         StartGame();
-        Lister lister = GameObject.Find("Canvas/MainUI/Btn_Attack").GetComponent<Lister>();
-        Button btn = lister.GetComponent<Button>();
+        Transform main = GameObject.Find("Canvas/MainUI").transform;
+        Assert.False(main.Find("Btn_Attack").gameObject.activeSelf);
+        EngineLoop.Run(90);
+        Assert.Equal(1, Data.boss.floor);
+        EngineLoop.Quit();
+        EngineLoop.Reset();
+        StartGame();
+
+        BossAi boss = Object.FindObjectOfType<BossAi>();
+        GameObject btn = GameObject.Find("Canvas/MainUI/Btn_Attack");
+        Lister lister = btn.GetComponent<Lister>();
         Image bar = GameObject.Find("Canvas/MainUI/Btn_Attack/Img_AttackProgress").GetComponent<Image>();
-        Assert.Equal(0f, bar.fillAmount);
         lister.OnPointerDown(null);
         EngineLoop.Run(0.5f);
         lister.OnPointerUp(null);
         float half = bar.fillAmount;
         Assert.InRange(half, 0.45f, 0.55f);
-        EngineLoop.Run(2);
+        EngineLoop.Run(8);
         Assert.Equal(half, bar.fillAmount);
-        Assert.True(btn.interactable);
-        lister.OnPointerDown(null);
-        EngineLoop.Run(2);
-        Assert.Equal(1f, bar.fillAmount);
-        Assert.False(btn.interactable);
+        Assert.Equal(3, boss.HitNum);
+
+        // each full erase: the button waits, the guard runs over and hits once, the erase is back
+        for (int hits = 2; hits >= 0; hits--)
+        {
+            lister.OnPointerDown(null);
+            EngineLoop.Run(1.5f);
+            Assert.False(btn.GetComponent<Button>().interactable);
+            lister.OnPointerUp(null);
+            EngineLoop.Run(8);
+            Assert.Equal(hits, boss.HitNum);
+        }
+        Assert.Null(Data.boss);
+        Assert.False(btn.activeSelf);
+        Assert.False(boss.gameObject.activeSelf);
     }
 
     [Fact]

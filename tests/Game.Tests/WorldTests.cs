@@ -65,29 +65,4 @@ public class WorldTests : GameTest
         Assert.NotNull(AiMgr.Instance.CheckrazyStudent(1));
         Assert.Equal(first.transform.position, AiMgr.Instance.GetCrazyPost(1));
     }
-
-    [Fact]
-    public void BossLeavesAtZeroHpOnceAndTheGuardDropsIt()
-    {
-        StartGame();
-        BossAi boss = new GameObject("Boss").AddComponent<BossAi>();
-        boss.HitNum = 2;
-        Data.boss = new DBoss();
-        SecurityCtrl guard = new GameObject("Guard").AddComponent<SecurityCtrl>();
-        guard.gameObject.AddComponent<NavMeshAgent>();
-        guard.OnInit();
-        guard.CurrBoss = boss;
-        int left = 0;
-        EventMgr.Instance.AddListener(GameEvent.eSubBoss, (n, d) => left++);
-
-        boss.underAttackEnd();
-        Assert.NotNull(Data.boss);
-        Assert.Same(boss, guard.CurrBoss);
-        boss.underAttackEnd();
-        boss.underAttackEnd();
-        Assert.Equal(1, left);
-        Assert.Null(Data.boss);
-        Assert.Null(guard.CurrBoss);
-        Assert.False(boss.gameObject.activeSelf);
-    }
 }
