@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -64,7 +65,7 @@ public partial class Item_SelectItem_UICtrl : UI_ctrl
     }
 
     /// <summary>
-    /// 建造或升级选中的物品：金币不够就提示，否则扣一次 CostGold 升一级
+    /// 建造或升级选中的物品(讲台是招聘或升级老师，升级时播放老师进阶)：金币不够就提示，否则扣一次 CostGold 升一级
     /// </summary>
     private void OnClickButton()
     {
@@ -77,8 +78,18 @@ public partial class Item_SelectItem_UICtrl : UI_ctrl
             return;
         }
         CurrGDATA.Money -= CostGold;
-        CurrData.selectData.mapCreator.AddLevel(1);
-        ConfigMgr.Instance.AddQuestValue(2, 1, CurrData.selectData.mapCreator.GetItemPro().id);
+        MapCreator map = CurrData.selectData.mapCreator;
+        if (map.is_have_teacher)
+        {
+            map.AddTeacherLevel(NextAddValue);
+            if (CurrCountOrLv > 0)
+                UnitySingleton<UI_manager>.Instance.ShowUIView<TeacherAdvancedUI_UICtrl>().SetData(CurrCountOrLv + 1, teacherMaxLv, (float)(NextAddValue - CurrAddValue));
+        }
+        else
+        {
+            map.AddLevel(1);
+            ConfigMgr.Instance.AddQuestValue(2, 1, map.GetItemPro().id);
+        }
         SetData(CurrData);
     }
 
@@ -90,12 +101,33 @@ public partial class Item_SelectItem_UICtrl : UI_ctrl
         CurrData = data;
         CurrGDATA = ConfigMgr.Instance._gdata;
         MapCreator map = data.selectData.mapCreator;
-        CurrCountOrLv = map.GetLevel();
-        MaxCountOrLv = map.GetItemPay().LvLimit;
+        if (map.is_have_teacher)
+            SetTeacher(map);
+        else
+        {
+            CurrCountOrLv = map.GetLevel();
+            MaxCountOrLv = map.GetItemPay().LvLimit;
+            CostGold = map.GetLevelUpGold(CurrCountOrLv);
+        }
         isMax = CurrCountOrLv >= MaxCountOrLv;
-        CostGold = map.GetLevelUpGold(CurrCountOrLv);
         Txt_SelectName.text = ConfigMgr.Instance.GetLanguage(map.GetItemPro().itemName) + " Lv" + CurrCountOrLv;
         Txt_SelectGold.text = isMax ? "MAX" : CostGold.ToString("0");
         Txt_Star.text = map.GetCurrStar().ToString();
+    }
+
+    /// <summary>
+    /// 讲台：等级是本教室的老师等级(最高 teacherMaxLv)；没有老师按 recruitTeacher 招聘，之后按下一级 teacher 行升级
+    /// </summary>
+    private void SetTeacher(MapCreator map)
+    {
+        DClassRoom room = map.ClassRoom;
+        List<teacher> rows = ConfigMgr.Instance._teacher.FindAll(t => t.floorID == map.Fid && t.classID == map.Rid);
+        teacherMaxLv = MaxCountOrLv = rows.Count;
+        CurrCountOrLv = room.teacherLv;
+        preTeacher = rows.Find(t => t.teacherLevel == CurrCountOrLv);
+        teacher next = rows.Find(t => t.teacherLevel == CurrCountOrLv + 1);
+        CurrAddValue = preTeacher == null ? 0 : preTeacher.MakeGoldBonus;
+        NextAddValue = next == null ? CurrAddValue : next.MakeGoldBonus;
+        CostGold = !room.isHaveTeacher ? ConfigMgr.Instance._recruitTeacher.Find(r => r.lecternID == map.GetItemPro().id).payGold : next == null ? 0 : next.payGold;
     }
 }

@@ -192,6 +192,8 @@ public partial class MapCreator : MonoBehaviour
 		playerExType = CurrItemPro.playerExType;
 		npcExType = CurrItemPro.npcExType;
 		npcExtime = CurrItemPro.npcExtime;
+		// 讲台：recruitTeacher 的 lecternID 是这件物品，这里招聘和升级本教室的老师
+		is_have_teacher = ConfigMgr.Instance._recruitTeacher.Exists(r => r.lecternID == CurrItemPro.id);
 		// 每秒产出一次，和每秒收益一致
 		AddGoldTime = 1;
 		StartCoroutine(Init());
@@ -266,10 +268,24 @@ public partial class MapCreator : MonoBehaviour
 	}
 
 	/// <summary>
+	/// 招聘或升级本教室的老师：升一级，记下这一级 teacher 行的经济加成，刷新星级和每秒收益
+	/// </summary>
+	public void AddTeacherLevel(double addGold)
+	{
+		ClassRoom.isHaveTeacher = true;
+		ClassRoom.teacherLv++;
+		ClassRoom.teacherAddGold = addGold;
+		StartCoroutine(Init());
+		ConfigMgr.Instance.RefreshMoneyAdd();
+	}
+
+	/// <summary>
 	/// 升星：直接升到下一颗星的等级(金币由升星界面一次扣掉 UpStarTargetGold)
 	/// </summary>
 	public void UpStar()
 	{
-		AddLevel(System.Math.Min((CurrStar + 1) * GetItemPay().starLevel, MaxLevel) - Level);
+		// 讲台的星来自老师，不随物品升星
+		if (!is_have_teacher)
+			AddLevel(System.Math.Min((CurrStar + 1) * GetItemPay().starLevel, MaxLevel) - Level);
 	}
 }

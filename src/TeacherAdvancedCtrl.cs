@@ -80,6 +80,35 @@ public partial class TeacherAdvancedCtrl : MonoBehaviour
 	}
 
 	/// <summary>
+	/// 进阶界面打开：接上界面，锁住点击，相机转起来，记下这次的加成 value
+	/// </summary>
+	public void StartRoll(TeacherAdvancedUI_UICtrl ui, string id, float value)
+	{
+		uI_UICtrl = ui;
+		Id = id;
+		tempValue = value;
+		ui.unLock.SetActive(value: true);
+		ui.GetComponent<GraphicRaycaster>().enabled = false;
+		lvjue.gameObject.SetActive(value: true);
+		isStart = true;
+		StartCoroutine(StopRoll());
+	}
+
+	/// <summary>
+	/// 转速每 0.5 秒一档慢下来(100、50、33、25)，停下后播放正面(0)的进阶
+	/// </summary>
+	private IEnumerator StopRoll()
+	{
+		for (int i = 1; i <= 4; i++)
+		{
+			ChangeRollSpeed(i);
+			yield return new WaitForSeconds(0.5f);
+		}
+		isStart = false;
+		StartCoroutine(SetValue(0, Id, tempValue));
+	}
+
+	/// <summary>
 	/// Roll runs in FixedUpdate, only while isStart is true.
 	/// </summary>
 	private void FixedUpdate()
