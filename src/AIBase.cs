@@ -34,6 +34,14 @@ public class AIBase : MonoBehaviour
         return CurrState;
     }
 
+    /// <summary>
+    /// 表情气泡的挂点
+    /// </summary>
+    public Transform GetExpression()
+    {
+        return expression;
+    }
+
     bool isTalk;
 
     public NavMeshAgent Nav;

@@ -99,12 +99,24 @@ public class StudentAi : AIBase
     }
 
     /// <summary>
-    /// 预制体上的寻路组件和自身位置
+    /// 预制体上的寻路组件、自身位置和表情挂点
     /// </summary>
     void Awake()
     {
         Selftransfrom = transform;
         Nav = GetComponent<NavMeshAgent>();
+        expression = transform.Find("Expression");
+    }
+
+    /// <summary>
+    /// 走到接待处：停下，冒一个进校(enter)的气泡
+    /// </summary>
+    void Update()
+    {
+        if (!Nav.hasPath || Nav.remainingDistance > 0f)
+            return;
+        Nav.ResetPath();
+        ExpressionMgr.Instance.Show(this, "enter");
     }
 
     /// <summary>

@@ -82,21 +82,21 @@ public class QuestTests : GameTest
     }
 
     [Fact]
-    public void ABubbleShowsItsTalkLineForItsTimeThenGoesBackToThePool()
+    public void AStudentReachingReceptionShowsItsBubbleForItsTimeThenItGoesBackToThePool()
     {
-        StartGame();
-        MainUI_UICtrl main = GameObject.Find("Canvas/MainUI").GetComponent<MainUI_UICtrl>();
-        Transform student = new GameObject("Student").transform;
-        main.ShowExpression(student, "learn", 2);
-        EngineLoop.Step();
+        StartGame(1);
+        const string Bubble = "Canvas/MainUI/Item_Expressions(Clone)";
+        while (GameObject.Find(Bubble) == null)
+            EngineLoop.Step();
         Item_Expressions_UICtrl bubble = Object.FindObjectOfType<Item_Expressions_UICtrl>();
-        Assert.Equal("Study hard!", TextOf("Canvas/MainUI/Item_Expressions(Clone)/Txt_Value"));
+        Assert.Equal("Welcome to the school!", TextOf(Bubble + "/Txt_Value"));
+        EngineLoop.Step();
+        Assert.Equal(new Vector3(0, 2, 5), bubble.transform.position);
 
         EngineLoop.Run(2.5f);
         Assert.False(bubble.gameObject.activeSelf);
-        main.ShowExpression(new GameObject("Teacher").transform, "enter", 1);
-        EngineLoop.Step();
-        Assert.Same(bubble, Object.FindObjectOfType<Item_Expressions_UICtrl>());
-        Assert.Equal("Welcome to the school!", TextOf("Canvas/MainUI/Item_Expressions(Clone)/Txt_Value"));
+        EngineLoop.Run(1);
+        Assert.True(bubble.gameObject.activeSelf);
+        Assert.Single(Resources.FindObjectsOfTypeAll<Item_Expressions_UICtrl>());
     }
 }
