@@ -27,7 +27,7 @@ public class MainScreenPanelsTests : GameTest
         Assert.Equal("0", TextOf("Canvas/TurntableUI/Txt_Times"));
         Assert.True(Active("Canvas/TurntableUI/Btn_Roll/Img_ad"));
 
-        // 奖励在倒计时：不转、不看视频
+        // a prize counting down: no roll, no video
         Click("Canvas/TurntableUI/Btn_Roll");
         Assert.Null(GameObject.Find("Canvas/VideoUI"));
         double money = Data.Money;
@@ -36,7 +36,7 @@ public class MainScreenPanelsTests : GameTest
         Assert.Equal(money + prize, Data.Money);
         Assert.Equal("Received", TextOf("Canvas/TurntableUI/Emp_Prize/Txt_Time"));
 
-        // 没有次数：看完视频再转
+        // no rolls left: the roll goes through a video
         Click("Canvas/TurntableUI/Btn_Roll");
         Assert.NotNull(GameObject.Find("Canvas/VideoUI"));
         EngineLoop.Run(5.5f);
@@ -57,7 +57,7 @@ public class MainScreenPanelsTests : GameTest
             Data.CurrTurntablePrizeTime = 1;
             EngineLoop.Run(1);
         }
-        // 权重 30:25:20:12:8:5
+        // weights 30:25:20:12:8:5
         Assert.True(n[1] > n[4] && n[4] > n[6] && n[6] > 0, string.Join(",", n));
     }
 
