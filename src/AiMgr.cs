@@ -222,7 +222,9 @@ public partial class AiMgr : UnitySingleton<AiMgr>
     {
         GetFloor(floor).AddVip(VipPrefab);
         ConfigMgr.Instance._gdata.map[floor - 1].VipNum++;
-        yield break;
+        yield return null;
+        // VIP 下了飞机，飞机起飞(同降落一样发动画事件 PlaneUpEvent)
+        GetFloor(floor).SendMessage("PlaneUpEvent");
     }
 
     /// <summary>

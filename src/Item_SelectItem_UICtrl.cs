@@ -86,10 +86,15 @@ public partial class Item_SelectItem_UICtrl : UI_ctrl
                 UnitySingleton<UI_manager>.Instance.ShowUIView<TeacherAdvancedUI_UICtrl>().SetData(CurrCountOrLv + 1, teacherMaxLv, (float)(NextAddValue - CurrAddValue));
         }
         else
-        {
             map.AddLevel(1);
-            ConfigMgr.Instance.AddQuestValue(2, 1, map.GetItemPro().id);
-        }
+        SetData(CurrData);
+    }
+
+    /// <summary>
+    /// 按选中建造点现在的等级重画(升星之后)
+    /// </summary>
+    public void Refresh()
+    {
         SetData(CurrData);
     }
 

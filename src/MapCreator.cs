@@ -262,6 +262,7 @@ public partial class MapCreator : MonoBehaviour
 		if (!ClassRoom.buildItemList.TryGetValue(CurrItemPro.id, out item))
 			ClassRoom.buildItemList[CurrItemPro.id] = item = new DItem() { itemType = itemType, itemID = CurrItemPro.itemTypeSec };
 		item.level += add;
+		ConfigMgr.Instance.AddQuestValue(2, add, CurrItemPro.id);
 		StartCoroutine(Init());
 		ConfigMgr.Instance.RefreshMoneyAdd();
 		ConfigMgr.Instance.CheckAchievement();

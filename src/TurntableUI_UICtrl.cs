@@ -114,19 +114,16 @@ public partial class TurntableUI_UICtrl : UI_ctrl
     }
 
     /// <summary>
-    /// 按权重挑一格，转盘转到它的 Pos，停下后记下奖励并显示
+    /// 按权重挑一格并记下奖励(转到一半关掉也不丢)，转盘转到它的 Pos，停下后显示
     /// </summary>
     private void Roll()
     {
         TurntableData data = RewardDic[RewardLst[Random.Range(0, RewardLst.Count)]];
-        Img_Turntable.DOLocalRotate(new Vector3(0, 0, -360 * 5 - data.Pos), 3, RotateMode.FastBeyond360).SetEase(animationCurve).OnComplete(() =>
-        {
-            GData gdata = ConfigMgr.Instance._gdata;
-            gdata.CurrTurntablePrizeGoods = data.index;
-            gdata.CurrTurntablePrize = data.RewardNum;
-            gdata.CurrTurntablePrizeTime = data.OtherValue;
-            GetTurntablePrizeData(true);
-        });
+        GData gdata = ConfigMgr.Instance._gdata;
+        gdata.CurrTurntablePrizeGoods = data.index;
+        gdata.CurrTurntablePrize = data.RewardNum;
+        gdata.CurrTurntablePrizeTime = data.OtherValue;
+        Img_Turntable.DOLocalRotate(new Vector3(0, 0, -360 * 5 - data.Pos), 3, RotateMode.FastBeyond360).SetEase(animationCurve).OnComplete(() => GetTurntablePrizeData(true));
     }
 
     /// <summary>

@@ -53,6 +53,10 @@ public partial class UpStarUI_UICtrl : UI_ctrl
         gdata.Money -= TargetGold;
         foreach (MapCreator map in mapCreators.Dequeue())
             map.UpStar();
+        // 打开着的选择项按新等级重画
+        Item_SelectItem_UICtrl select = FindObjectOfType<Item_SelectItem_UICtrl>();
+        if (select != null)
+            select.Refresh();
         if (mapCreators.Count > 0)
             ShowFirst();
         else Btn_close();

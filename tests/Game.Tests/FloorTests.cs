@@ -14,7 +14,7 @@ public class FloorTests : GameTest
         Click("Canvas/MainUI/Btn_FloorProgress");
         Assert.Equal("Floor 1", TextOf("Canvas/ChangeSceneUI/Txt_Floor"));
         Assert.Equal("1/2", TextOf("Canvas/ChangeSceneUI/Txt_BuildProgress"));
-        Assert.Equal("1000", TextOf("Canvas/ChangeSceneUI/Txt_Gold"));
+        Assert.Equal("1000", TextOf("Canvas/ChangeSceneUI/Btn_Lock/Txt_Gold"));
 
         Click("Canvas/ChangeSceneUI/Btn_Lock");
         Assert.Equal("Not enough gold", TextOf("Canvas/MsgBox/Txt_TipsValue"));
@@ -86,6 +86,8 @@ public class FloorTests : GameTest
         Assert.Equal(1, Data.map[0].roomList[2].CurrClassroomStar);
         Assert.Equal(10, Data.CurrSecRevenue);
         Assert.Null(GameObject.Find("Canvas/UpStarUI"));
+        Assert.Equal("Blackboard Lv3", TextOf("Canvas/Item_SelectItem/Txt_SelectName"));
+        Assert.Equal("600", TextOf("Canvas/Item_SelectItem/Txt_SelectGold"));
         EngineLoop.Run(1.5f);
         Assert.Equal("+9", GameObject.Find("Floor1/Classroom2/Emp_ValuePos").GetComponentInChildren<Text>().text);
     }

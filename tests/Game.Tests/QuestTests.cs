@@ -29,6 +29,15 @@ public class QuestTests : GameTest
         ConfigMgr.Instance.AddQuestValue(1, 1);
         Assert.Equal(gold, g.Money);
         Assert.Single(g.getCurMap().questOverlst);
+
+        // the star-up that builds the blackboard counts for it: 700 paid, 200 back
+        g.isCanAddGold = 1;
+        Press("Floor1/Classroom2/Item2");
+        Click("Canvas/MainUI/Btn_LevelUp");
+        g.Money = 700;
+        Click("Canvas/UpStarUI/Btn_TenGetReward");
+        Assert.Equal(200, g.Money);
+        Assert.Equal("3", Assert.Single(g.getCurMap().questlst).id);
     }
 
     [Fact]

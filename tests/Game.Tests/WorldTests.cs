@@ -46,10 +46,12 @@ public class WorldTests : GameTest
         GameObject.Find("Canvas/MainUI").SendMessage("TestMove");
         Assert.True(Role.Instance.nav.enabled);
 
-        // the plane lands a VIP once the students are in
+        // the plane lands a VIP once the students are in, takes off, and lands the next after the interval
         EngineLoop.Run(60);
         Assert.Single(GameObject.Find("Floor1").GetComponentsInChildren<VipAi>());
         Assert.Equal(1, Data.map[0].VipNum);
+        EngineLoop.Run(60);
+        Assert.Equal(2, Data.map[0].VipNum);
     }
 
     [Fact]
