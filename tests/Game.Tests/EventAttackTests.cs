@@ -103,7 +103,7 @@ public class EventAttackTests : GameTest
         SetWeights(1, 0, 0);
         Send("TestShowFloorEvent");
         Assert.Equal("3", Data.getCurMap().CurrFloorEvent);
-        Object.FindObjectOfType<MainUI_UICtrl>().GetComponentsInChildren<Item_InsertEvent_UICtrl>()[1].SendMessage("ClickEvent");
+        Object.FindObjectOfType<MainUI_UICtrl>().GetComponentsInChildren<Item_InsertEvent_UICtrl>()[1].transform.Find("Btn_EventIco").GetComponent<Button>().onClick.Invoke();
         Assert.Equal("Level-up reward", TextOf("Canvas/LevelUpUI/Txt_EventName"));
         Assert.Equal("1000", TextOf("Canvas/LevelUpUI/Btn_TenGetReward/Txt_TenGold"));
         double money = Data.Money;

@@ -119,15 +119,18 @@ public class FloorTests : GameTest
         StartGame();
         Data.isCanAddGold = 1;
         double gold = Data.Money;
-        ClassroomUpStarUI_UICtrl star = UI_manager.Instance.ShowUIView<ClassroomUpStarUI_UICtrl>();
-        star.SetReward(ConfigMgr.Instance._gameEvent.Find(e => e.id == "5"));
+        // the classroom star event (5) from its item
+        ConfigMgr.Instance._gameEvent.ForEach(e => e.eventWeight = e.id == "5" ? 1 : 0);
+        GameObject.Find("Canvas/MainUI").SendMessage("TestShowFloorEvent");
+        Click("Canvas/MainUI/Item_InsertEvent(Clone)/Btn_EventIco");
         Click("Canvas/ClassroomUpStarUI/Btn_GetRewardTen");
         EngineLoop.Run(3);
         Assert.Equal(gold + 400 * 2, Data.Money);
         Assert.Null(GameObject.Find("Canvas/ClassroomUpStarUI"));
 
         Data.MoneyAccumulate = 1000;
-        UI_manager.Instance.ShowUIView<OperationStateUI_UICtrl>();
+        Click("Canvas/MainUI/Btn_FloorProgress");
+        Click("Canvas/ChangeSceneUI/Btn_Lock2");
         Assert.Equal("1000/1000", TextOf("Canvas/OperationStateUI/txt_operationRevenue"));
         Click("Canvas/OperationStateUI/getReward");
         Click("Canvas/OperationStateUI/getReward");

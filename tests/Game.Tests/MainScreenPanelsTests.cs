@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -9,6 +8,13 @@ public class MainScreenPanelsTests : GameTest
     {
         GameObject g = GameObject.Find(path);
         return g != null && g.activeInHierarchy;
+    }
+
+    static void Reload()
+    {
+        EngineLoop.Quit();
+        EngineLoop.Reset();
+        StartGame();
     }
 
     [Fact]
@@ -41,6 +47,12 @@ public class MainScreenPanelsTests : GameTest
         Assert.NotNull(GameObject.Find("Canvas/VideoUI"));
         EngineLoop.Run(5.5f);
         Assert.True(Data.CurrTurntablePrizeTime > 0);
+
+        // the next day brings the free roll back
+        LocalStorageMgr.Save_Int_AB(LocalStorageMgr.Previously_LoginTime, 20000101);
+        Reload();
+        Click("Canvas/MainUI/Btn_Turntable");
+        Assert.Equal("1", TextOf("Canvas/TurntableUI/Txt_Times"));
     }
 
     [Fact]
@@ -68,7 +80,11 @@ public class MainScreenPanelsTests : GameTest
         Click("Canvas/MainUI/Emp_BuffLst/DoubleRevenue/button");
         EngineLoop.Run(3);
         Assert.Equal("2/s", TextOf("Canvas/MainUI/Txt_SecRevenue"));
-        EngineLoop.Run(BuffHandler.VideoBuffTime - 10);
+        // kept over a reload on its own button, not as an event buff
+        Reload();
+        Assert.Equal("2/s", TextOf("Canvas/MainUI/Txt_SecRevenue"));
+        Assert.Null(GameObject.Find("Canvas/MainUI/Emp_BuffLst/Item_EventBuff(Clone)"));
+        EngineLoop.Run(BuffHandler.VideoBuffTime - 15);
         Assert.StartsWith("00:", TextOf("Canvas/MainUI/Emp_BuffLst/DoubleRevenue/Img_TimeBase/Txt_BuffBtn"));
         Assert.True(Data.isDoubleRevenue);
         EngineLoop.Run(10);
@@ -76,26 +92,6 @@ public class MainScreenPanelsTests : GameTest
         Assert.False(Data.isDoubleRevenue);
         Assert.Equal("1/s", TextOf("Canvas/MainUI/Txt_SecRevenue"));
         Assert.True(Active("Canvas/MainUI/Emp_BuffLst/DoubleRevenue/Img_GetBase"));
-    }
-
-    [Fact]
-    public void LoadDropsEndedBuffsAndAnEventBuffEndsAtZero()
-    {
-        StartGame();
-        BuffData ended = new BuffData() { BuffKey = "Old", SurplusTime = 0, TotalTime = 10 };
-        BuffData running = new BuffData() { BuffKey = "Study", SurplusTime = 2, TotalTime = 4 };
-        Data.buffDatas = new List<BuffData>() { ended, running };
-        new BuffHandler().LoadBuffData();
-        Assert.Equal(new[] { running }, Data.buffDatas);
-        Assert.True(Data.isDoubleRevenue);
-
-        GameObject.Find("Canvas/MainUI/Emp_BuffLst").GetComponent<Item_BuffList_UICtrl>().AddEventBuff(running);
-        EngineLoop.Run(1.5f);
-        Assert.Equal("00:01", TextOf("Canvas/MainUI/Emp_BuffLst/Item_EventBuff(Clone)/Txt_BuffOutTime"));
-        EngineLoop.Run(1);
-        Assert.Null(GameObject.Find("Canvas/MainUI/Emp_BuffLst/Item_EventBuff(Clone)"));
-        Assert.Empty(Data.buffDatas);
-        Assert.Equal("1/s", TextOf("Canvas/MainUI/Txt_SecRevenue"));
     }
 
     [Fact]

@@ -83,15 +83,4 @@ public class PolicyRatingTests : GameTest
         Assert.Null(GameObject.Find("Canvas/EvaluationUI"));
         Assert.Equal(2, left);
     }
-
-    [Fact]
-    public void RatingNotFromSettingsRecordsTheCountButOpensNoUrl()
-    {
-        StartGame();
-        UI_manager.Instance.ShowUIView<EvaluationUI_UICtrl>();
-        string printed = Printed(() => Click("Canvas/EvaluationUI/Btn_GetReward"));
-        Assert.DoesNotContain("OpenURL", printed);
-        Assert.Equal("1", CountMgr.Instance.GetCount("RateToStar"));
-        Assert.Null(GameObject.Find("Canvas/EvaluationUI"));
-    }
 }

@@ -66,9 +66,7 @@ public class QuestTests : GameTest
     [Fact]
     public void TheGuideTypesItsLineAndCannotCloseInItsFirstSecond()
     {
-        new GameObject("Game").AddComponent<Game>();
-        while (GameObject.Find("Canvas/FatherUI") == null)
-            EngineLoop.Step();
+        StartGame(0.1f);
         Assert.Equal("Father", TextOf("Canvas/FatherUI/Txt_FatherName"));
         Click("Canvas/FatherUI/Btn_Close");
         Assert.NotNull(GameObject.Find("Canvas/FatherUI"));
@@ -84,10 +82,8 @@ public class QuestTests : GameTest
     [Fact]
     public void AStudentReachingReceptionShowsItsBubbleForItsTimeThenItGoesBackToThePool()
     {
-        StartGame(1);
+        StartGame(3.3f);
         const string Bubble = "Canvas/MainUI/Item_Expressions(Clone)";
-        while (GameObject.Find(Bubble) == null)
-            EngineLoop.Step();
         Item_Expressions_UICtrl bubble = Object.FindObjectOfType<Item_Expressions_UICtrl>();
         Assert.Equal("Welcome to the school!", TextOf(Bubble + "/Txt_Value"));
         EngineLoop.Step();

@@ -68,17 +68,17 @@ public class SaveTests : GameTest
     }
 
     [Fact]
-    public void VideoButtonsAddTheGoldTimesTheirMultipleAfterTheVideo()
+    public void TheVideoButtonAddsTheGoldAfterTheVideo()
     {
         StartGame();
         Restart(g => { g.saveTime = SecondsAgo(100); g.isCanAddGold = 1; });
         double off = Assetsmgr.Instance.OffGold;
         double money = ConfigMgr.Instance._gdata.Money;
 
-        GameObject.Find("Canvas/OfflineRawardUI").SendMessage("TwentyReceiveReward");
+        Click("Canvas/OfflineRawardUI/Btn_TenGetReward");
         Assert.Equal(money, ConfigMgr.Instance._gdata.Money);
         EngineLoop.Run(3);
-        Assert.Equal(money + off * 5, ConfigMgr.Instance._gdata.Money);
+        Assert.Equal(money + off, ConfigMgr.Instance._gdata.Money);
         Assert.Null(GameObject.Find("Canvas/OfflineRawardUI"));
     }
 

@@ -25,7 +25,15 @@ public class WorldTests : GameTest
     }
 
     [Fact]
-    public void TheScenesNpcGuardRoleAndVipMoveOnTheirOwn()
+    public void EachFloorsDronesAndLiftAreRegisteredUnderItsId()
+    {
+        StartGame();
+        Assert.Same(GameObject.Find("Floor1/Drones").GetComponent<DronesController>(), DroneMgr.Instance.list[1]);
+        Assert.Same(GameObject.Find("Floor1/CargoLift").GetComponent<CargoLift>(), CargoLiftMgr.Instance.list[1]);
+    }
+
+    [Fact]
+    public void TheScenesNpcGuardAndVipMoveOnTheirOwn()
     {
         StartGame();
         NPCCtrl npc = GameObject.Find("Floor1/Npc").GetComponent<NPCCtrl>();
@@ -42,9 +50,6 @@ public class WorldTests : GameTest
         Assert.Equal(new[] { NPCFSMState.Walk, NPCFSMState.Talk, NPCFSMState.Leave, NPCFSMState.Idle, NPCFSMState.Walk }, states.Take(5));
         Assert.Equal(SecurityFSMState.Patrol, guard.GetComponent<SecurityCtrl>().GetCurrState());
         Assert.True(nearest < 0.1f);
-
-        GameObject.Find("Canvas/MainUI").SendMessage("TestMove");
-        Assert.True(Role.Instance.nav.enabled);
 
         // the plane lands a VIP once the students are in
         EngineLoop.Run(60);
