@@ -26,9 +26,7 @@ public class EventAttackTests : GameTest
         Assert.False(main.Find("Btn_Attack").gameObject.activeSelf);
         EngineLoop.Run(90);
         Assert.Equal(1, Data.boss.floor);
-        EngineLoop.Quit();
-        EngineLoop.Reset();
-        StartGame();
+        Reload();
 
         BossAi boss = Object.FindObjectOfType<BossAi>();
         GameObject btn = GameObject.Find("Canvas/MainUI/Btn_Attack");

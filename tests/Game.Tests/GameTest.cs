@@ -39,6 +39,16 @@ public abstract class GameTest : IDisposable
         EngineLoop.Run(seconds);
     }
 
+    /// <summary>
+    /// Quits as the player does, then starts again from the save.
+    /// </summary>
+    protected static void Reload()
+    {
+        EngineLoop.Quit();
+        EngineLoop.Reset();
+        StartGame();
+    }
+
     protected static GData Data => ConfigMgr.Instance._gdata;
 
     /// <summary>

@@ -10,13 +10,6 @@ public class MainScreenPanelsTests : GameTest
         return g != null && g.activeInHierarchy;
     }
 
-    static void Reload()
-    {
-        EngineLoop.Quit();
-        EngineLoop.Reset();
-        StartGame();
-    }
-
     [Fact]
     public void RollSetsAPrizeThatPaysOnceAndIsRefusedWhilePending()
     {
