@@ -427,6 +427,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                 yield return w;
                 _gdata = new GData();
                 dataLst = w.text;
+                w.Dispose();
             }
             else
             {
@@ -436,6 +437,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                 WWW w = new WWW(StreamingAssetsLoad.GetLocalPath() + "SystemData.txt");
                 yield return w;
                 dataLst = w.text;
+                w.Dispose();
             }
             // Text shorter than 30 characters, a save or the new-game data, is treated as a
             // failed read: an error box is shown and loading stops, leaving _gdata as an empty
@@ -516,8 +518,8 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                         }
                         else
                         {
-                            // 28,801,000,000,000 ticks is 8 hours and 0.1 seconds after midnight.
-                            DateTime lastRefreshTime = DateTime.Now.Date.AddTicks(28801000000000);
+                            // 126,000,000,000 ticks is 3 hours 30 minutes after midnight.
+                            DateTime lastRefreshTime = DateTime.Now.Date.AddTicks(126000000000);
                             // Before 3:30 the last refresh point is moved back a day. Power goes
                             // back to 10 once the refresh point and the service time are a full
                             // day or more apart.
@@ -553,7 +555,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                             _gdata.CurrPlayerLevel = 0;
                             _gdata.CurrBallonSurplusTime = TurntableUI_UICtrl.FreeTimes;
                             //每日3点半刷新
-                            DateTime lastRefreshTime = DateTime.Now.Date.AddTicks(28801000000000);
+                            DateTime lastRefreshTime = DateTime.Now.Date.AddTicks(126000000000);
                             if (DateTime.Now.Hour < 3 || (DateTime.Now.Hour == 3 && DateTime.Now.Minute < 30))
                             {
                                 lastRefreshTime = lastRefreshTime.AddDays(-1);

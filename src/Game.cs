@@ -21,14 +21,16 @@ public class Game : UnitySingleton<Game>
 	}
 
 	/// <summary>
-	/// Loads an asset bundle asynchronously from the path get_file returns; the bundle is only held
-	/// in a local, so the coroutine hands nothing back.
+	/// Loads an asset bundle asynchronously from the path get_file returns and unloads it again, so
+	/// the same bundle can be loaded on the next call; the coroutine hands nothing back.
 	/// </summary>
 	private IEnumerator get_asset(string name)
 	{
 		AssetBundleCreateRequest asset_loading = AssetBundle.LoadFromFileAsync(AssetBundleDir.instance.get_file(name));
 		yield return asset_loading;
 		AssetBundle ab = asset_loading.assetBundle;
+		if (ab != null)
+			ab.Unload(false);
 		yield break;
 	}
 

@@ -85,13 +85,15 @@ public partial class GameConfigDataBase
         yield return www;
         try
         {
-            // Entries are added only for a finished request with no error string.
+            // A finished request with no error string is parsed into tempLst, and its rows are
+            // added to dataDic.
             if (www.isDone && string.IsNullOrEmpty(www.error))
             {
                 MethodInfo method = GetType().GetMethod("LoadFromString");
                 MethodInfo generic = method.MakeGenericMethod(GetType());
 
                 List<T> y = tempLst;
+                y.AddRange((IEnumerable<T>)generic.Invoke(this, new object[] { www.text }));
 
                 foreach (var d in y)
                     dataDic[fileName].Add(d.getid().ToString(), d);
