@@ -10,7 +10,7 @@ public class BigGoldMgr : UnitySingleton<BigGoldMgr>
     private Queue<BigGold> bigGoldQueue = new Queue<BigGold>();
     private FDdrones fDdrones = null;
 
-    private FDdrones FirstFrone = null;
+    private FDdrones FirstDrone = null;
 
     protected DMap dMap;
     /// <summary>

@@ -124,7 +124,7 @@ public partial class ChangeSceneUI_UICtrl : UI_ctrl
     /// </summary>
     private float PosInterval = 0;
 
-    private floor CurrFloorData;
+    private floor NextFloorData;
 
     private Lister lister;
 
@@ -136,7 +136,8 @@ public partial class ChangeSceneUI_UICtrl : UI_ctrl
     /// </summary>
     private int BuildProgress = 0;
     /// <summary>
-    /// Button state values: -1 locked, 0 upgrade, 1 unlock.
+    /// Button state values: -1 no next floor, 0 next floor already open, 1 next floor still
+    /// locked (the unlock button shows).
     /// </summary>
     private int BtnState = 0;       //按钮状态 -1 锁定 0 升级 1 解锁
 
@@ -193,9 +194,9 @@ public partial class ChangeSceneUI_UICtrl : UI_ctrl
     /// <summary>
     /// Stores where the press began, for comparing with the release position.
     /// </summary>
-    private void OnPointerDown(PointerEventData pos)
+    private void OnPointerDown(PointerEventData eventData)
     {
-        DownPos = pos.position;
+        DownPos = eventData.position;
     }
 
 
@@ -266,12 +267,12 @@ public partial class ChangeSceneUI_UICtrl : UI_ctrl
             Btn_Lock.SetActive(false);
             return;
         }
-        CurrFloorData = ConfigMgr.Instance._floor[TargetFloor];
+        NextFloorData = ConfigMgr.Instance._floor[TargetFloor];
         BtnState = gdata.map[TargetFloor].CurrFloor > 0 ? 0 : 1;
         Btn_Lock.SetActive(BtnState == 1);
-        Txt_Gold.text = CurrFloorData.unlockGold.ToString("0");
-        Txt_RoleLv.text = gdata.CurrPlayerLevel + "/" + CurrFloorData.unlockLevel;
-        Txt_StudentCount.text = map.GetStudentCount() + "/" + CurrFloorData.requireStudent;
+        Txt_Gold.text = NextFloorData.unlockGold.ToString("0");
+        Txt_RoleLv.text = gdata.CurrPlayerLevel + "/" + NextFloorData.unlockLevel;
+        Txt_StudentCount.text = map.GetStudentCount() + "/" + NextFloorData.requireStudent;
     }
 
     /// <summary>
@@ -282,25 +283,25 @@ public partial class ChangeSceneUI_UICtrl : UI_ctrl
     {
         GData gdata = ConfigMgr.Instance._gdata;
         DMap map = gdata.map[CurrFloor];
-        if (gdata.Money < CurrFloorData.unlockGold)
+        if (gdata.Money < NextFloorData.unlockGold)
         {
             UnitySingleton<UI_manager>.Instance.ShowUIView<MainUI_UICtrl>().GoldNoEnough();
             return;
         }
-        if (gdata.CurrPlayerLevel < CurrFloorData.unlockLevel || map.GetStudentCount() < CurrFloorData.requireStudent || map.droneCount < CurrFloorData.requireDrones
-            || map.GetStarCount() < CurrFloorData.starPer || gdata.CurrSecRevenue < CurrFloorData.requirePro)
+        if (gdata.CurrPlayerLevel < NextFloorData.unlockLevel || map.GetStudentCount() < NextFloorData.requireStudent || map.droneCount < NextFloorData.requireDrones
+            || map.GetStarCount() < NextFloorData.starPer || gdata.CurrSecRevenue < NextFloorData.requirePro)
         {
             ShowMsgBoxTran.Show("100703");
             return;
         }
-        gdata.Money -= CurrFloorData.unlockGold;
-        gdata.map[TargetFloor].CurrFloor = CurrFloorData.floorID;
+        gdata.Money -= NextFloorData.unlockGold;
+        gdata.map[TargetFloor].CurrFloor = NextFloorData.floorID;
         gdata.MaxMapLayer = TargetFloor;
         ConfigMgr.Instance.RefreshMoneyAdd();
         UpdataUI(CurrFloor);
         EventMgr.Instance.Emit("UIEvent_CheckShowCanGet", null);
         AiMgr.Instance.RecuitStudent();
-        ConfigMgr.Instance.StartCoroutine(ConfigMgr.Instance.UpdateBuildLv(CurrFloorData.floorID, gdata.map[TargetFloor].roomList.Count));
+        ConfigMgr.Instance.StartCoroutine(ConfigMgr.Instance.UpdateBuildLv(NextFloorData.floorID, gdata.map[TargetFloor].roomList.Count));
     }
 
     /// <summary>

@@ -232,9 +232,8 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         foreach (goodsShop gs in _goodsShop)
         {
             goodsShopDic[gs.goodsID] = gs;
-            // The type column is compared as text against the enum's integer value, so every row
-            // of another type lands in FragmentsLst.
-            if (gs.goodsType.ToString() == ((int)ItemType.type_Skin).ToString())
+            // Every row whose type is not the skin type lands in FragmentsLst.
+            if (gs.goodsType == (int)ItemType.type_Skin)
                 skinLst.Add(gs);
             else FragmentsLst.Add(gs);
         }
@@ -314,7 +313,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         }
         foreach (teacher t in _teacher)
         {
-            // If floorID and classID are ints, + adds them before the string is made, so floor 1
+            // floorID and classID are ints, so + adds them before the string is made: floor 1
             // room 2 and floor 2 room 1 share the key "3".
             string roomEconomyMaxKey = t.floorID + t.classID + "";
             // 新建最大值
@@ -335,11 +334,11 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         foreach (teacher t in _teacher)
         {
             // 新建关键字 floor id
-            string floorid = "" + t.floorID + t.classID + t.teacherLevel;
-            if (!teacherDic.ContainsKey(floorid))
-                teacherDic.Add(floorid, new List<teacher>());
+            string teacherKey = "" + t.floorID + t.classID + t.teacherLevel;
+            if (!teacherDic.ContainsKey(teacherKey))
+                teacherDic.Add(teacherKey, new List<teacher>());
             // 添加对象
-            teacherDic[floorid].Add(t);
+            teacherDic[teacherKey].Add(t);
         }
         foreach (FDdrones fDdrones in _FDdrones)
         {
@@ -368,16 +367,16 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
             }
         }
         //研究所数据
-        foreach (projectPay resMuti in _projectPay)
+        foreach (projectPay payRow in _projectPay)
         {
             // Research pay rows are grouped by payID in table order; GetProjectPays reads from
             // these groups.
-            int payUid = resMuti.payID;
+            int payUid = payRow.payID;
             if (!ResearchPayDic.ContainsKey(payUid))
             {
                 ResearchPayDic.Add(payUid, new List<projectPay>());
             }
-            ResearchPayDic[payUid].Add(resMuti);
+            ResearchPayDic[payUid].Add(payRow);
         }
         // 多国语言对应
         foreach (language _lang in _language)
@@ -409,7 +408,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
         //判断 _gdata是否已经初始化
         if (!mIsDataInited)
         {
-            string dataLst = string.Empty;
+            string dataText = string.Empty;
 
             if (!RoleId.IsNilOrEmpty())
             {
@@ -426,7 +425,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                 Debug.LogWarning("读取data.txt");
                 yield return w;
                 _gdata = new GData();
-                dataLst = w.text;
+                dataText = w.text;
                 w.Dispose();
             }
             else
@@ -436,22 +435,22 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                 SaveLocal.Save(KeyConstant.LocalSave_First, "0");
                 WWW w = new WWW(StreamingAssetsLoad.GetLocalPath() + "SystemData.txt");
                 yield return w;
-                dataLst = w.text;
+                dataText = w.text;
                 w.Dispose();
             }
             // Text shorter than 30 characters, a save or the new-game data, is treated as a
             // failed read: an error box is shown and loading stops, leaving _gdata as an empty
             // GData.
-            if (dataLst.Length < 30)
+            if (dataText.Length < 30)
             {
                 ShowMsgBoxTran.Show(KeyConstant.System_Initialize_Fail);
                 yield break;
             }
-            if (!string.IsNullOrEmpty(dataLst))
+            if (!string.IsNullOrEmpty(dataText))
             {
                 // The save text is AES-encrypted JSON, so it is decrypted before it is
                 // deserialized.
-                _gdata = JsonConvert.DeserializeObject<GData>(AESCrypt.Decrypt(dataLst));
+                _gdata = JsonConvert.DeserializeObject<GData>(AESCrypt.Decrypt(dataText));
                 if (_gdata != null)
                 {
                     // The load total is 3 fixed tasks, plus one for each floor with CurrFloor
@@ -460,9 +459,9 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                     this.CurrDataLstNum = 0;
                     //  3 个任务要加载 任务/地图显示/静态数据
                     this.TotalDataLstNum = 3;
-                    foreach (DMap itemDate in _gdata.map)
+                    foreach (DMap map in _gdata.map)
                     {
-                        if (itemDate.CurrFloor > 0)
+                        if (map.CurrFloor > 0)
                             this.TotalDataLstNum += 1;
                     }
                     //地图一定显示 + 1
@@ -527,11 +526,10 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                             {
                                 lastRefreshTime = lastRefreshTime.AddDays(-1);
                             }
-                            TimeSpan diffDay = new TimeSpan(lastRefreshTime.Ticks);
-                            TimeSpan diffDay1 = new TimeSpan(DateMgr.GetInstance().GetServiceTime("yyyy-MM-dd HH:mm:ss").Ticks);
-                            TimeSpan diffDay2 = diffDay1.Subtract(diffDay).Duration();
-                            int dayDiffer = diffDay2.Days;
-                            if (dayDiffer > 0)
+                            TimeSpan refreshSpan = new TimeSpan(lastRefreshTime.Ticks);
+                            TimeSpan nowSpan = new TimeSpan(DateMgr.GetInstance().GetServiceTime("yyyy-MM-dd HH:mm:ss").Ticks);
+                            TimeSpan sinceRefresh = nowSpan.Subtract(refreshSpan).Duration();
+                            if (sinceRefresh.Days > 0)
                             {
                                 _gdata.CurrGetPower = 10;
                             }
@@ -541,16 +539,16 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                         UI_manager.Instance.ShowUIView<FatherUI_UICtrl>();
                         LocalStorageMgr.Save_Int_AB(LocalStorageMgr.Previously_LoginTime, DateMgr.getYear() * 10000 + DateMgr.getMonth() * 100 + DateMgr.getDay());
                         LocalStorageMgr.Save_Int_AB(LocalStorageMgr.Previously_LoginWeek, DateMgr.getWeek());
-                        StartCoroutine(IE_AccLF());
+                        StartCoroutine(IE_InitIsOverNextFrame());
                     }
                     else
                     {
                         // The date is packed as yyyyMMdd, so 5 March 2024 becomes 20240305. The
                         // daily reset runs when this differs from the date stored at the last
                         // login.
-                        int currTime = DateMgr.getYear() * 10000 + DateMgr.getMonth() * 100 + DateMgr.getDay();
-                        int myTime = LocalStorageMgr.Get_Int_AB(LocalStorageMgr.Previously_LoginTime);
-                        if (currTime != myTime)
+                        int todayDate = DateMgr.getYear() * 10000 + DateMgr.getMonth() * 100 + DateMgr.getDay();
+                        int lastLoginDate = LocalStorageMgr.Get_Int_AB(LocalStorageMgr.Previously_LoginTime);
+                        if (todayDate != lastLoginDate)
                         {
                             _gdata.CurrPlayerLevel = 0;
                             _gdata.CurrBallonSurplusTime = TurntableUI_UICtrl.FreeTimes;
@@ -560,11 +558,10 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
                             {
                                 lastRefreshTime = lastRefreshTime.AddDays(-1);
                             }
-                            TimeSpan diffDay = new TimeSpan(lastRefreshTime.Ticks);
-                            TimeSpan diffDay1 = new TimeSpan(DateMgr.GetInstance().GetServiceTime("yyyy-MM-dd HH:mm:ss").Ticks);
-                            TimeSpan diffDay2 = diffDay1.Subtract(diffDay).Duration();
-                            int dayDiffer = diffDay2.Days;
-                            if (dayDiffer > 0)
+                            TimeSpan refreshSpan = new TimeSpan(lastRefreshTime.Ticks);
+                            TimeSpan nowSpan = new TimeSpan(DateMgr.GetInstance().GetServiceTime("yyyy-MM-dd HH:mm:ss").Ticks);
+                            TimeSpan sinceRefresh = nowSpan.Subtract(refreshSpan).Duration();
+                            if (sinceRefresh.Days > 0)
                             {
                                 _gdata.CurrGetPower = 10;
                             }
@@ -618,7 +615,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
     /// <summary>
     /// 放在提示框一次
     /// </summary>
-    /// <param name="str"></param>
+    /// <param name="_key"></param>
     /// <param name="_tran"></param>
     private void ShowMsgBox(string _key, Transform _tran, bool isPrent)
     {
@@ -742,7 +739,7 @@ public class ConfigMgr : UnitySingleton<ConfigMgr>
     /// <summary>
     /// 新玩家：等一帧让新手引导先打开，然后加载完成
     /// </summary>
-    private IEnumerator IE_AccLF()
+    private IEnumerator IE_InitIsOverNextFrame()
     {
         yield return null;
         InitIsOver();

@@ -40,13 +40,13 @@ public class EnergyObj : MonoBehaviour
     //获取的PowerIndex
     private int PowerIndex;
 
-    private Animator mTor;
+    private Animator mAnimator;
 
     private void Awake()
     {
         // Cached once in Awake so later code skips repeated lookups; it stays null when no
         // Animator is attached.
-        mTor = GetComponent<Animator>();
+        mAnimator = GetComponent<Animator>();
     }
 
 

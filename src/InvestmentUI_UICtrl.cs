@@ -23,9 +23,9 @@ public class InvestmentUI_UICtrl : UI_ctrl
     private Button Btn_Close;
     double currGold;
     /// <summary>
-    /// Callback used when the window closes.
+    /// Close callback; nothing sets or calls it.
     /// </summary>
-    Action isCloseAction;
+    Action closeAction;
     #region ---------- 窗体事件 ----------
     void OnClose()
     {

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public partial class Item_BuffBtn_UICtrl : UI_ctrl
 {
 
-    string BuffName;
+    string BuffKey;
 
     List<BuffData> buffDatas;
 
@@ -25,9 +25,9 @@ public partial class Item_BuffBtn_UICtrl : UI_ctrl
 
     int BuffTime = 0;     //当前buff 剩余时间
     /// <summary>
-    /// Time saved up, kept apart from the remaining time.
+    /// The buff's whole length, the denominator of the icon's fill.
     /// </summary>
-    int SaveTime = 0;     //积累时间
+    int TotalTime = 0;     //积累时间
 
     Image Img_Icon;
 
@@ -50,7 +50,7 @@ public partial class Item_BuffBtn_UICtrl : UI_ctrl
     private void Init()
     {
         // 按钮物体名就是它的 buff key
-        BuffName = name;
+        BuffKey = name;
         buffDatas = ConfigMgr.Instance._gdata.buffDatas;
         button.onClick.AddListener(OnClickBuff);
         ShowBuff();
@@ -61,7 +61,7 @@ public partial class Item_BuffBtn_UICtrl : UI_ctrl
     /// </summary>
     private void ShowBuff()
     {
-        BuffData data = buffDatas.Find(b => b.BuffKey == BuffName);
+        BuffData data = buffDatas.Find(b => b.BuffKey == BuffKey);
         isGo = data != null;
         Img_TimeBase.SetActive(isGo);
         Img_GetBase.SetActive(!isGo);
@@ -75,14 +75,14 @@ public partial class Item_BuffBtn_UICtrl : UI_ctrl
             return;
         }
         BuffTime = (int)data.SurplusTime;
-        SaveTime = (int)data.TotalTime;
+        TotalTime = (int)data.TotalTime;
         ShowTime();
     }
 
     private void ShowTime()
     {
         Txt_BuffBtn.text = System.TimeSpan.FromSeconds(BuffTime).ToString(@"mm\:ss");
-        Img_Icon.fillAmount = (float)BuffTime / SaveTime;
+        Img_Icon.fillAmount = (float)BuffTime / TotalTime;
     }
 
     /// <summary>
@@ -98,7 +98,7 @@ public partial class Item_BuffBtn_UICtrl : UI_ctrl
         if (!isGo || (CurrTime += Time.deltaTime) < 1)
             return;
         CurrTime -= 1;
-        BuffData data = buffDatas.Find(b => b.BuffKey == BuffName);
+        BuffData data = buffDatas.Find(b => b.BuffKey == BuffKey);
         BuffTime = (int)(data.SurplusTime -= 1);
         if (BuffTime > 0)
         {
@@ -121,7 +121,7 @@ public partial class Item_BuffBtn_UICtrl : UI_ctrl
         }
         VideoUI_UICtrl.ShowVideo(() =>
         {
-            BuffData data = BuffHandler.AddBuff(BuffName, "101101", ConfigMgr.Instance.GetLanguage(101102), BuffHandler.VideoBuffTime);
+            BuffData data = BuffHandler.AddBuff(BuffKey, "101101", ConfigMgr.Instance.GetLanguage(101102), BuffHandler.VideoBuffTime);
             ShowBuff();
             UI_manager.Instance.ShowUIView<UIEff_Buff_UICtrl>().SetData(data.BuffName, transform);
         });

@@ -13,10 +13,10 @@ public partial class NPCFSMManager : BaseFSMManager
     /// 切换态
     /// </summary>
     /// <param name="state"></param>
-    public void ChangeState(NPCFSMState nPCFSMState)
+    public void ChangeState(NPCFSMState state)
     {
         // The enum is narrowed to sbyte before it reaches the base state machine.
-        base.ChangeState((sbyte)nPCFSMState);
+        base.ChangeState((sbyte)state);
     }
 
     /// <summary>

@@ -31,8 +31,7 @@ public class OperationStateUI_UICtrl : UI_ctrl
     private DMap curFloorData;
 
     /// <summary>
-    /// Placeholder that only logs. It should be replaced before the go-to button can do anything
-    /// useful.
+    /// Default go-to callback; it only logs.
     /// </summary>
     private UnityEngine.Events.UnityAction gotoButtonCallBack = () =>
     {
@@ -120,7 +119,7 @@ public class OperationStateUI_UICtrl : UI_ctrl
 
 
 
-    private floor CurrFloorData;
+    private floor NextFloorData;
 
     private void Close()
     {
@@ -135,17 +134,17 @@ public class OperationStateUI_UICtrl : UI_ctrl
         base.OnInit();
         GData gdata = ConfigMgr.Instance._gdata;
         curFloorData = gdata.getCurMap();
-        CurrFloorData = ConfigMgr.Instance._floor[System.Math.Min(gdata.CurMapLayer + 1, ConfigMgr.Instance._floor.Count - 1)];
+        NextFloorData = ConfigMgr.Instance._floor[System.Math.Min(gdata.CurMapLayer + 1, ConfigMgr.Instance._floor.Count - 1)];
         revenueThisFloor = gdata.CurrSecRevenue;
-        revenueRequiredThisFloor = CurrFloorData.requirePro;
+        revenueRequiredThisFloor = NextFloorData.requirePro;
         studentsThisFloor = curFloorData.GetStudentCount();
-        studentsRequiredThisFloor = CurrFloorData.requireStudent;
+        studentsRequiredThisFloor = NextFloorData.requireStudent;
         buildingsThisFloor = curFloorData.GetBuildCount();
         buildingsMaxThisFloor = ConfigMgr.Instance._floor[gdata.CurMapLayer].GetBuildMax();
         droneThisFloor = curFloorData.droneCount;
-        droneThisFloorMax = CurrFloorData.requireDrones;
+        droneThisFloorMax = NextFloorData.requireDrones;
         buildingStarThisFloor = curFloorData.GetStarCount();
-        buildingStarMaxThisFloor = CurrFloorData.starPer;
+        buildingStarMaxThisFloor = NextFloorData.starPer;
         operationRevenueRequireIndex = System.Math.Min(gdata.operationRevenueRequireIndex, ConfigMgr.Instance._incomeRewards.Count - 1);
         operationRevenu = gdata.MoneyAccumulate;
         operationRevenueRequire = ConfigMgr.Instance._incomeRewards[operationRevenueRequireIndex].incomeNeeds;
