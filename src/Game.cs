@@ -31,7 +31,6 @@ public class Game : UnitySingleton<Game>
 		AssetBundle ab = asset_loading.assetBundle;
 		if (ab != null)
 			ab.Unload(false);
-		yield break;
 	}
 
 	/// <summary>
@@ -39,8 +38,6 @@ public class Game : UnitySingleton<Game>
 	/// </summary>
 	private IEnumerator enter_login_scene()
 	{
-		AsyncOperation ao = SceneManager.LoadSceneAsync("Login");
-		yield return ao;
-		yield break;
+		yield return SceneManager.LoadSceneAsync("Login");
 	}
 }

@@ -14,7 +14,7 @@ public partial class GameConfigDataBase
     //从文档中读取
     protected virtual string getFilePath()
     {
-        // Subclasses return their table name, which is joined before the file name when loading.
+        // Subclasses return their table name: LoadTable loads Resources/<name> and keys dataDic by it.
         return "";
     }
     /// <summary>
@@ -74,9 +74,6 @@ public partial class GameConfigDataBase
 
         // Releases the text asset once its contents have been read.
         Resources.UnloadAsset(txt);
-
-        yield break;
-
     }
     private IEnumerator LoadFromStreamingAssets<T>(string fileName, List<T> tempLst) where T : GameConfigDataBase
     {
@@ -92,10 +89,9 @@ public partial class GameConfigDataBase
                 MethodInfo method = GetType().GetMethod("LoadFromString");
                 MethodInfo generic = method.MakeGenericMethod(GetType());
 
-                List<T> y = tempLst;
-                y.AddRange((IEnumerable<T>)generic.Invoke(this, new object[] { www.text }));
+                tempLst.AddRange((IEnumerable<T>)generic.Invoke(this, new object[] { www.text }));
 
-                foreach (var d in y)
+                foreach (var d in tempLst)
                     dataDic[fileName].Add(d.getid().ToString(), d);
                 Debug.LogError("dataDic[fileName].Add(y.id.ToString(), y)");
             }

@@ -157,7 +157,7 @@ public partial class MapCreator : MonoBehaviour
 
 	private void ShowClassroomAnim()
 	{
-		ClassroomAnim.SetActive(value: true);
+		ClassroomAnim.SetActive(true);
 	}
 
 	public MapType CurrMapType;

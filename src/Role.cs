@@ -124,12 +124,12 @@ public partial class Role : UnitySingletonWithoutAutoCreateInstance<Role>
 
 	public void ShowRole()
 	{
-		gameObject.SetActive(value: true);
+		gameObject.SetActive(true);
 	}
 
 	public void HideRole()
 	{
-		gameObject.SetActive(value: false);
+		gameObject.SetActive(false);
 	}
 
 	/// <summary>

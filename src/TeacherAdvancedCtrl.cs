@@ -51,7 +51,7 @@ public partial class TeacherAdvancedCtrl : MonoBehaviour
 	/// </summary>
 	public void ChangeRollSpeed(int speedValue)
 	{
-		speed = 100f / (float)speedValue;
+		speed = 100f / speedValue;
 	}
 
 	public void PlayTeacherAnim(string name)
@@ -87,9 +87,9 @@ public partial class TeacherAdvancedCtrl : MonoBehaviour
 		uI_UICtrl = ui;
 		Id = id;
 		tempValue = value;
-		ui.unLock.SetActive(value: true);
+		ui.unLock.SetActive(true);
 		ui.GetComponent<GraphicRaycaster>().enabled = false;
-		lvjue.gameObject.SetActive(value: true);
+		lvjue.gameObject.SetActive(true);
 		isStart = true;
 		StartCoroutine(StopRoll());
 	}
@@ -142,7 +142,7 @@ public partial class TeacherAdvancedCtrl : MonoBehaviour
 				if (uI_UICtrl.level % uI_UICtrl.lvPow == 2)
 				{
 					PlayPromotionAnim2("xiaofeng_1");
-					PowerupActivateBlue.gameObject.SetActive(value: true);
+					PowerupActivateBlue.gameObject.SetActive(true);
 					PowerupActivateBlue.Play();
 				}
 				break;
@@ -151,31 +151,31 @@ public partial class TeacherAdvancedCtrl : MonoBehaviour
 			case 1:
 				for (int i = 0; i < Levels.Length; i++)
 				{
-					Levels[i].SetActive(value: false);
+					Levels[i].SetActive(false);
 				}
-				Levels[CurrCamera.GetComponent<CameraCtrl>().Level1[proValue]].SetActive(value: true);
+				Levels[CurrCamera.GetComponent<CameraCtrl>().Level1[proValue]].SetActive(true);
 				vector = new Vector3(-100f, 0f, 0f);
 				PlayPromotionAnim("teacher_qingjuexing_0");
 				if (uI_UICtrl.level % uI_UICtrl.lvPow == 2)
 				{
 					PlayPromotionAnim2("xiaofeng_0");
-					PowerupActivateBlue.gameObject.SetActive(value: true);
+					PowerupActivateBlue.gameObject.SetActive(true);
 					PowerupActivateBlue.Play();
 				}
 				break;
 			case 2:
 				for (int j = 0; j < Levels.Length; j++)
 				{
-					Levels[j].SetActive(value: false);
+					Levels[j].SetActive(false);
 				}
 				
-				Levels[CurrCamera.GetComponent<CameraCtrl>().Level1[proValue]].SetActive(value: true);
+				Levels[CurrCamera.GetComponent<CameraCtrl>().Level1[proValue]].SetActive(true);
 				vector = new Vector3(0f, 0f, 100f);
 				PlayPromotionAnim("teacher_qingjuexing_2");
 				if (uI_UICtrl.level % uI_UICtrl.lvPow == 2)
 				{
 					PlayPromotionAnim2("xiaofeng_2");
-					PowerupActivateBlue.gameObject.SetActive(value: true);
+					PowerupActivateBlue.gameObject.SetActive(true);
 					PowerupActivateBlue.Play();
 				}
 				MonoBehaviour.print("*************************" + valueData);
@@ -183,22 +183,22 @@ public partial class TeacherAdvancedCtrl : MonoBehaviour
 				// valueData, replacing the Level1 choice made just above.
 				for (int k = 0; k < Levels.Length; k++)
 				{
-					Levels[k].SetActive(value: false);
+					Levels[k].SetActive(false);
 				}
-				Levels[CurrCamera.GetComponent<CameraCtrl>().Level2[valueData]].SetActive(value: true);
+				Levels[CurrCamera.GetComponent<CameraCtrl>().Level2[valueData]].SetActive(true);
 				break;
 			case 3:
 				for (int l = 0; l < Levels.Length; l++)
 				{
-					Levels[l].SetActive(value: false);
+					Levels[l].SetActive(false);
 				}
-				Levels[CurrCamera.GetComponent<CameraCtrl>().Level1[proValue]].SetActive(value: true);
+				Levels[CurrCamera.GetComponent<CameraCtrl>().Level1[proValue]].SetActive(true);
 				vector = new Vector3(0f, 0f, -100f);
 				PlayPromotionAnim("teacher_qingjuexing_3");
 				if (uI_UICtrl.level % uI_UICtrl.lvPow == 2)
 				{
 					PlayPromotionAnim2("xiaofeng_3");
-					PowerupActivateBlue.gameObject.SetActive(value: true);
+					PowerupActivateBlue.gameObject.SetActive(true);
 					PowerupActivateBlue.Play();
 				}
 				break;
@@ -211,13 +211,13 @@ public partial class TeacherAdvancedCtrl : MonoBehaviour
 			yield return new WaitForSeconds(1f);
 			CurrCamera.transform.DOLocalRotate(new Vector3(0f, 0f, 0f), 0.01f).OnComplete(delegate
 			{
-				uI_UICtrl.unLock.SetActive(value: false);
+				uI_UICtrl.unLock.SetActive(false);
 				uI_UICtrl.gameObject.GetComponent<GraphicRaycaster>().enabled = true;
 				// AddListener adds the close handler again on every run, so it does not replace
 				// earlier ones.
 				uI_UICtrl.btnColse.onClick.AddListener(uI_UICtrl.OnClickColse);
-				lvjue.gameObject.SetActive(value: false);
-				uI_UICtrl.gameObject.SetActive(value: false);
+				lvjue.gameObject.SetActive(false);
+				uI_UICtrl.gameObject.SetActive(false);
 			});
 			// The idle animations start 0.1s later, once the 0.01s tween has had time to finish.
 			yield return new WaitForSeconds(0.1f);
