@@ -30,7 +30,7 @@ public partial class AchievementTipsUI_UICtrl : UI_ctrl
     private achievements currData;
 
     /// <summary>
-    /// Components are looked up during Awake, so the base setup has to run before InitComponent.
+    /// base.Awake already binds the components; the InitComponent call here binds them again.
     /// </summary>
     public override void Awake()
     {

@@ -14,8 +14,8 @@ public partial class AiMgr : UnitySingleton<AiMgr>
     GameObject IceBossPrefab; //Icepower
     public GameObject IcePrefab;  //冰效果
     /// <summary>
-    /// Keyed by floor number. Every per-floor method goes through GetFloor, so how it treats a
-    /// floor it has not seen applies to all of them.
+    /// Keyed by floor number. Lookups go through GetFloor, which fills in a floor it has not
+    /// seen; DeleteFloor removes one directly.
     /// </summary>
     Dictionary<int, FloorAi> FloorDic; //楼层AI
     Dictionary<int, float> AnimatorTimeDic; //学生animator的时间
@@ -37,7 +37,7 @@ public partial class AiMgr : UnitySingleton<AiMgr>
     /// <summary>
     /// 设置疯狂学生
     /// </summary>
-    /// <param name="Floor"></param>
+    /// <param name="floor"></param>
     /// <returns></returns>
     public GameObject CrazyStudent(int floor)
     {
@@ -57,7 +57,7 @@ public partial class AiMgr : UnitySingleton<AiMgr>
     /// <summary>
     /// 设置疯狂老师
     /// </summary>
-    /// <param name="Floor"></param>
+    /// <param name="floor"></param>
     /// <returns></returns>
     public GameObject CrazyTeacher(int floor)
     {
@@ -68,7 +68,7 @@ public partial class AiMgr : UnitySingleton<AiMgr>
     /// <summary>
     /// 放火
     /// </summary>
-    /// <param name="Floor"></param>
+    /// <param name="floor"></param>
     /// <returns></returns>
     public GameObject BuildFire(int floor)
     {

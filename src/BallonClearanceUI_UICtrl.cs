@@ -15,7 +15,7 @@ public partial class BallonClearanceUI_UICtrl : UI_ctrl
     private int TempCount;
 
     /// <summary>
-    /// Base Awake must finish before the child components are looked up.
+    /// base.Awake already binds the components; the InitComponent call here binds them again.
     /// </summary>
     public override void Awake()
     {

@@ -11,7 +11,7 @@ public class Item_ClassroomAdd_UICtrl : UI_ctrl
     private Camera UICamera;
 
     /// <summary>
-    /// Clears the start flag when destroyed so nothing keeps running.
+    /// Clears the start flag when destroyed.
     /// </summary>
     public override void OnDestroy()
     {

@@ -26,7 +26,7 @@ public class Item_CompleteTask_UICtrl : UI_ctrl
     bool isStay = false;
     float AddInterval = 0;
     /// <summary>
-    /// Finished values stay on screen for 2 seconds.
+    /// Stay time of finished values; nothing reads it, Del() keeps the item 3 seconds.
     /// </summary>
     float StayTime = 2f;
 

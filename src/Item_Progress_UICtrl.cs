@@ -9,7 +9,7 @@ public partial class Item_Progress_UICtrl : UI_ctrl
     private float ProgressTime;
     private float CurrTime;
     /// <summary>
-    /// Stays false until a timer starts, so no progress is counted before that.
+    /// Starts false; nothing reads it.
     /// </summary>
     private bool BeginTime = false;
     private Image Img_Progress;
@@ -20,12 +20,11 @@ public partial class Item_Progress_UICtrl : UI_ctrl
     public override void Awake()
     {
         base.Awake();
-        // Components are looked up in Awake, so the image and text fields are set before the timer
-        // starts.
+        // base.Awake already binds the components; this binds them again.
         InitComponent();
     }
     /// <summary>
-    /// True until the first pass through the code that reads it.
+    /// Starts true; nothing reads it.
     /// </summary>
     private bool isFirst = true;
     private Image SetImage;

@@ -33,7 +33,7 @@ public partial class Item_Skin_UICtrl : UI_ctrl
     private GameObject Img_Fragments;
     private GameObject Img_AdIcon;
     /// <summary>
-    /// Per the existing note, this object toggles the red highlight.
+    /// Toggles the red highlight.
     /// </summary>
     private GameObject Img_AdRed;//切换发红
     private Image Img_FragmentsPro;
@@ -46,7 +46,7 @@ public partial class Item_Skin_UICtrl : UI_ctrl
     private GameObject Img_ValueBase;
     private Text Txt_Value;
     /// <summary>
-    /// Per the existing note, this timer guards against lost rendering.
+    /// Guards against lost rendering.
     /// </summary>
     private float tempTime = 0; //防止渲染丢失
     public void OnUpdataChangeSkinState()

@@ -15,8 +15,7 @@ public partial class UIEff_Buff_UICtrl : UI_ctrl
     private bool isGo;
     private Transform target;
     /// <summary>
-    /// base.Awake runs before InitComponent, so the base view setup is in place before components
-    /// are looked up.
+    /// base.Awake already binds the components; the InitComponent call here binds them again.
     /// </summary>
     public override void Awake()
     {

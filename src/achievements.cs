@@ -17,7 +17,7 @@ public class achievements : GameConfigDataBase
 
     protected override string getFilePath()
     {
-        // Table name for this config, joined before the file name when loading.
+        // Table name: the Resources file this config loads from.
         return "achievements";
     }
 

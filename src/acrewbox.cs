@@ -9,7 +9,7 @@ public class acrewbox:GameConfigDataBase {
  
 	protected override string getFilePath()
 	{
-		// Table name joined before the file name when this config loads.
+		// Table name: the Resources file this config loads from.
 		return "acrewbox";
 	}
 
