@@ -4,7 +4,8 @@ using UnityEngine;
 public class CargoLiftMgr : UnitySingleton<CargoLiftMgr>
 {
     /// <summary>
-    /// Keyed by floor number, one lift a floor. The field is public, so other code can change it outside these methods.
+    /// Keyed by floor number, one lift a floor. The field is public, so other code can change it
+    /// outside these methods.
     /// </summary>
     public Dictionary<int, CargoLift> list = new Dictionary<int, CargoLift>();
 
